@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using DataBaseSystem;
+namespace AssemblyCSharp
+{
+	public class BenefitBeanManager : BeanManager,LoginIMP
+	{
+		public BenefitBeanManager()
+		{
+		sTableName = "tbl_user_benefit";
+		sConllectionName = "BenefitBeanManager,sColName";
+		iConllectioninitNum=2;
+		collectiontype = typeof(Hashtable);
+		initConllection();
+        }
+        public override bool isSystemData()
+        {
+            return false;
+        }
+        public bool DosthBeforeLogin()
+        {
+            return true;
+        }
+		public override Bean initBeanBySDR(mySqliteReader  sqReader,DBManager2 db2,DBManager2 db3)
+		{
+			try
+			{
+                BenefitBean a=new BenefitBean(sqReader.getStr("sUID") +"|"+ sqReader.getStr("benKey"));
+                    a.OpsUID=sqReader.getStr ("sUID");
+                   a.OpbenKey=sqReader.getStr ("benKey");
+                    a.OpbenSchedule=sqReader.getStr ("benSchedule");
+                    a.OpbenState=sqReader.getInt ("benState");
+                    return a;
+			}
+			catch(Exception e)
+			{
+				Debug.LogException (e);
+			}
+			return null;
+		}
+		public override string getBeanName()
+		{
+            return "AssemblyCSharp.BenefitBean";
+		}
+		public override void myCreateTable (List<DBparameter> dbpara)
+		{
+			try
+			{
+				DBparameter  tempDB1 = new DBparameter ();
+				tempDB1.tableName=sTableName;
+				tempDB1.cols=new string[]{"sUID","benKey","benState","benSchedule"};
+				tempDB1.colType=new string[]{"text","text","integer","integer"};
+				dbpara.Add(tempDB1);
+			}
+			catch (Exception ex) 
+			{
+				ex.ToString ();
+			}
+			
+		}
+	}
+
+}

@@ -1,0 +1,582 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Object=UnityEngine.Object;
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Screen that lists the player's cards as tiles. It is built once, when the tile prefab has
+	/// loaded, and rebuilt one card at a time when CardManager reports a change.
+	/// </summary>
+	public class CardListShow:FunctionBasic
+	{
+		public UITable table;
+		private CardManager cardManager;
+		public bool isUsingShow=false;
+		public string priority="Desc";
+		public string sCardSelfID;
+		public string isUpWei=string.Empty;
+		public string isUpLevel=string.Empty;
+		public GameObject[] ActiveObj;
+		public GameObject[] UnActiveObj;
+		public GameObject[] ActiveAnim;
+		public GameObject[] UnActiveAnim;
+		public UIDraggableCamera listcamera;
+		public int maxLines;
+
+		public bool isNeedTips=true;
+
+		public GameObject[] UsingActiveObj;
+		public GameObject[] UsingUnActiveObj;
+		//球星身上需要使用其他图标的物件
+		public string[] cardchild;
+
+		private string sChooseCard=string.Empty;
+		// Use this for initialization
+		void Start () 
+		{	
+			base.Start();
+			// The prefab may already be in memory. When it isn't, the coroutine loads it and
+			// setmyobj stores it, and Update then draws the list.
+			ResOldBean r=ResOldBeanBasic.getInstance().getprepareAsset("ui_res/ui/card_item",new setMyObj(setmyobj),0);
+			prefabobj=r.mainasset;
+			if(prefabobj==null)
+			{
+				StartCoroutine(ResOldBeanBasic.getInstance().getRes(r,new setMyObj(setmyobj),0));
+			}
+
+		}
+		public void setmyobj(Object o,object i)
+		{
+			prefabobj=o;
+		}
+		//建立球星LIST
+		private bool isinit=false;
+
+		private Object popup_o;
+		public GameObject o;
+		private Object prefabobj=null;
+		private void setCard_item(Object oo)
+		{
+			popup_o=oo;
+			o=(GameObject)popup_o;
+
+		}
+		public void  Update()
+		{
+			// The prefab can arrive on a later frame, so drawing waits until it is present. isinit
+			// makes sure it is drawn only once per enable.
+			if(!isinit&&prefabobj!=null){
+				isinit=true;
+				drawlist(null);
+			}
+		}
+		public void OnEnable()
+		{
+			sCardSelfID=buttonPara.getPara("sCardSelfID")+string.Empty;
+			table=this.gameObject.transform.GetComponent<UITable>();
+			//邦定回调的类
+			cardManager=(CardManager)BeanManager.getManagerInstance("CardManager");
+
+			if(buttonPara!=null){
+				object oChooseCard=buttonPara.getPara("sChooseCard");
+				if(oChooseCard!=null)
+					sChooseCard=oChooseCard+string.Empty;
+			}
+			// Clearing the flag makes Update redraw the list on the next frame after each enable.
+			isinit=false;
+
+
+		}
+		public override string dosthbeforeenter ()
+		{
+
+			// The callback that is registered here has to be removed on exit, or later card
+			// updates would call drawlist on a screen that has been destroyed.
+			BeanManager.RegistUpdateInfo("AssemblyCSharp.CardManager",new updateInfo(drawlistupdate));
+			return string.Empty;
+		}
+		public override void dosthbeforeexit ()
+		{
+			BeanManager.RemoveUpdateInfo("AssemblyCSharp.CardManager",new updateInfo(drawlistupdate));
+			int count=this.gameObject.transform.childCount;
+			try
+			{
+				if(count>0)
+				{
+					// Destroy is deferred until the end of the frame, so childCount and
+					// GetChild(i) stay valid while this loop runs.
+					for(int i=0;i<count;i++)
+					{
+						
+						Destroy(this.gameObject.transform.GetChild(i).gameObject);
+					}
+				}
+				
+			}catch(Exception e)
+			{
+				Debug.LogWarning("e="+e.ToString());
+			}
+		}
+		
+		private void drawlistupdate(object bean)
+		{
+			drawlist(bean);
+			
+		}
+		/**
+		 * 绘制LIST
+		 **/ 
+		private void    drawlist(object bean)
+		{
+			//如果改变过来的是单个的BEAN
+			if(bean!=null)
+			{
+				for (int i=0;i<this.gameObject.transform.childCount;i++) 
+				{
+					string k=this.gameObject.transform.GetChild(i).FindChild("card_item_btn").GetComponent<clickbutton>().ParaValue[0];
+					//比较ID是否一致
+					if(((CardBean)bean).getKey().Equals(k))
+					{
+						Destroy(this.gameObject.transform.GetChild(i).gameObject);//消除该实例化对象
+					}
+					
+				}
+				this.table.repositionNow=true;
+				return ;
+				
+			}
+			if(buttonPara==null)
+			{
+				Debug.LogWarning("cardlistshow drawlist buttonPara is null");
+				return ;
+			}
+			string allChooseID=buttonPara.getPara("sAllChooseID")+string.Empty;
+			OrderType[] ots=null;
+			if(priority.Equals("Desc"))
+			{
+				ots=new OrderType[2]{OrderType.Desc,OrderType.Desc};
+			}else
+			{
+				ots=new OrderType[2]{OrderType.Asc,OrderType.Asc};
+			}
+			List<Bean> lb=cardManager.getListFromCollection(new string[]{"OpiStar","OpiLevel"},
+			                                    ots,null,null);	
+			// Unless isUpLevel is "xianshi", cards whose attribute type contains "score" are
+			// pulled out and put first. The loop walks backwards, so lb1 holds them in reverse,
+			// and the later backward copy puts them back in their original order.
+			if(!"xianshi".Equals(isUpLevel))
+			{
+				//按照球衣星级排序
+				List<Bean> lb1=new List<Bean>();
+				List<Bean> originallb=lb;
+				for(int i=lb.Count-1;i>=0;i--)
+				{
+					//获取实际卡片信息
+					CardSysBean cardsysB=(CardSysBean)BeanManager.getManagerInstance(typeof(CardSysManager)).
+						getBeanWithOutNet(((CardBean)lb[i]).OpsCardID);
+					//通过ID加载实际的球星信息
+					//截取球星类型是否为球衣类型，如果是则记录在LIST里面
+					string sAttType=cardsysB.OpsCardAttType;
+					if(sAttType.IndexOf("score")>=0)
+					{
+						lb1.Add(originallb[i]);
+						// originallb is the same list as lb, so this removal also shortens lb.
+						// Walking backwards keeps the lower indexes valid.
+						originallb.RemoveAt(i);
+					}
+				}
+				int cardjswz=lb1.Count;
+				//按照最新级别排序
+				if(isUpLevel!=null&&!string.Empty.Equals(isUpLevel))
+				{
+					for(int i=0;i<originallb.Count;i++)
+					{
+						lb1.Add(originallb[i]);
+					}
+					lb.Clear();
+					//按照顺序 依次加入
+					for(int i=cardjswz-1;i>=0;i--)
+					{
+						lb.Add(lb1[i]);
+					}
+					for(int i=cardjswz;i<lb1.Count;i++)
+					{
+						lb.Add(lb1[i]);
+					}
+				}
+			}
+
+			//按照球员上阵排序
+			if(isUpWei!=null&&!string.Empty.Equals(isUpWei))
+			{
+				List<Bean> lbcard=BeanManager.getManagerInstance("CardFightManager").getListFromCollection("OpiLevel",
+					                                                                 OrderType.Desc,null,null);	
+				List<Bean> ll=lb;
+				
+				//按顺序按照国家球阵数组，将球员信息和数据取出，先放到队列里
+				for(int i=0;i<5;i++)
+				{
+					//根据球员的类型 和形象 获取球员的BEAN
+					CardFight cf=(CardFight)BeanManager.getManagerInstance("CardFightManager").
+						getBeanWithOutNet(""+(i+1)+"|"+GlobalGame.sUID+"|1");
+					
+					Bean b=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cf.OpsCardId);
+					
+					lbcard[i]=b;
+				}
+				// ll is the same list as lb, so fielded cards are removed from lb here. This stops
+				// them from showing up twice once they are added after the five fielded slots.
+				for(int i=lb.Count-1;i>=0;i--)
+				{
+					bool isusing=CardBasic.getInstance().checkIsUsing((CardBean)lb[i]);
+					if(isusing)
+					{
+						//删除阵容中的
+						ll.RemoveAt(i);
+					}
+				}
+				for(int i=0;i<lb.Count;i++)
+				{
+					lbcard.Add(lb[i]);
+				}
+
+				lb.Clear();
+				lb.AddRange(lbcard);
+			}
+			if(lb==null||lb.Count<=0)
+			{
+				return ;
+			}
+			CardEvent cpledge_concent=this.gameObject.GetComponent<CardEvent>();
+			//绘制图表
+			for(int i=0;i<lb.Count;i++)
+			{
+				bool isusing=CardBasic.getInstance().checkIsUsing((CardBean)lb[i]);
+				// Fielded cards get no tile unless isUsingShow is set.
+				if(isusing&&!isUsingShow)continue;
+
+				bool isself=false;
+				// sCardSelfID is either a single key or a list delimited with "|". A card that
+				// matches gets no tile, so a card is never shown as material for itself.
+				if(sCardSelfID.Equals(getCardKey(lb[i]))||sCardSelfID.IndexOf("|"+getCardKey(lb[i])+"|")>=0)
+				{
+					isusing=true;
+					isself=true;
+				}else
+				{
+
+					GameObject i1=(GameObject)Instantiate(prefabobj);
+
+					i1.GetComponent<UIDragCamera>().draggableCamera=listcamera;
+					GameObject i2=i1.transform.FindChild("card_item_btn").gameObject;
+
+					i2.transform.FindChild("player").GetComponent<AutoAddCardPrefab>().sCardSysID=((CardBean)lb[i]).OpsCardID;
+
+					i1.name="item"+T.getOrderStr(i);
+					i1.transform.parent=table.transform;
+					i1.transform.localScale=new Vector3(1,1,1);
+					i1.transform.localRotation = Quaternion.Euler(Vector3.zero);
+					// allChooseID is delimited with "|", for example "|12|40|". Wrapping the key
+					// in "|" keeps key 2 from matching inside 12.
+					if(!StringDeal.isNull(allChooseID)&&allChooseID.IndexOf("|"+lb[i].getKey()+"|")>=0)
+					{
+						i2.transform.FindChild("Sprite (cs_chark)").gameObject.SetActive(true);
+					}
+					if(isusing)
+					{
+
+						// Fielded cards use a separate set of active and inactive objects, and the
+						// extra child icons named in cardchild are switched on for them.
+						i2.GetComponent<clickbutton>().ActiveGameObject=UsingActiveObj;
+						i2.GetComponent<clickbutton>().UnActiveGameObject=UsingUnActiveObj;
+						i2.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
+						i2.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
+
+						if(cardchild!=null)
+						{
+							for(int j=0;j<cardchild.Length;j++)
+							{
+								i2.transform.FindChild(cardchild[j]).gameObject.SetActive(true);
+							}
+						}
+						
+					}else
+					{
+						i2.GetComponent<clickbutton>().ActiveGameObject=ActiveObj;
+						i2.GetComponent<clickbutton>().UnActiveGameObject=UnActiveObj;
+						i2.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
+						i2.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
+						
+						if(cardchild!=null)
+						{
+							for(int j=0;j<cardchild.Length;j++)
+							{
+								
+								i2.transform.FindChild(cardchild[j]).gameObject.SetActive(false);
+							}
+						}
+					}
+					
+
+					// int.Parse throws if the level is not numeric. The "0" fallback from
+					// getCardLevel still parses.
+					int opilevel=int.Parse(getCardLevel(lb[i]));
+					i2.transform.FindChild("l_lv").GetComponent<UILabel>().text="等级："+opilevel;
+					i2.transform.FindChild("l_attack").GetComponent<UILabel>().text="攻击："+ getCardAttack(lb[i]);
+					i2.transform.FindChild("l_defence").GetComponent<UILabel>().text="防御："+ getCardDefense(lb[i]);
+					i2.transform.FindChild("l_hp").GetComponent<UILabel>().text="血值："+getCardHP(lb[i]);
+					i2.transform.FindChild("l_name").GetComponent<UILabel>().text=getCardName(lb[i])+"";
+					
+					i2.GetComponent<UIDragCamera>().draggableCamera=listcamera;
+					i2.GetComponent<clickbutton>().sParaKey=new string[]{"sChooseCardID","sCardUserID","cardsysID","xqcardfightID"};
+					i2.GetComponent<clickbutton>().ParaValue=new string[]{lb[i].getKey(),lb[i].getKey(),
+						((CardBean)cardManager.getBeanWithOutNet(lb[i].getKey())).OpsCardID,((CardBean)cardManager.getBeanWithOutNet(lb[i].getKey())).OpsCardID};
+					
+					i2.GetComponent<CardItemInfo>().sCardKey=lb[i].getKey();
+
+					if(!StringDeal.isNull(sChooseCard)){
+						if(sChooseCard.Equals(lb[i].getKey()))
+						{
+							i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(true);
+							
+						}else
+							i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
+					}else
+						i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
+					CardSysBean cardsysB=(CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)lb[i]).OpsCardID);
+					//储存球员上阵的key值
+					if(cpledge_concent!=null){
+						// The screen's own CardEvent parameters come first and the tile's four
+						// card parameters are appended after them. Any CardEvent entries with
+						// those four names are left as null slots, so the tile's values are the
+						// ones that count.
+						if(cpledge_concent.sParaKey!=null&&cpledge_concent.sParaKey.Length>0)
+						{
+
+							string[] sParaKey=new string[cpledge_concent.sParaKey.Length+
+							                             i2.GetComponent<clickbutton>().sParaKey.Length];
+							
+							string[] ParaValue=new string[cpledge_concent.sParaKey.Length+
+							                              i2.GetComponent<clickbutton>().sParaKey.Length];
+							for(int z=0;z<cpledge_concent.sParaKey.Length;z++)
+							{
+								if("sChooseCardID".Equals(cpledge_concent.sParaKey[z])||
+								   "sCardUserID".Equals(cpledge_concent.sParaKey[z])||
+								   "cardsysID".Equals(cpledge_concent.sParaKey[z])||
+								   "xqcardfightID".Equals(cpledge_concent.sParaKey[z]))
+								{
+									continue;
+								}
+								sParaKey[z]=cpledge_concent.sParaKey[z];
+								ParaValue[z]=cpledge_concent.ParaValue[z];
+							}
+							string[] clicksParaKey=i2.GetComponent<clickbutton>().sParaKey;
+							string[] clicksParaValue=i2.GetComponent<clickbutton>().ParaValue;
+							for(int j=0;j<clicksParaKey.Length;j++)
+							{
+								sParaKey[j+cpledge_concent.sParaKey.Length]=clicksParaKey[j];
+								ParaValue[j+cpledge_concent.sParaKey.Length]=clicksParaValue[j];
+							}
+							i2.GetComponent<clickbutton>().sParaKey=sParaKey;
+							i2.GetComponent<clickbutton>().ParaValue=ParaValue;
+						}
+						i2.GetComponent<clickbutton>().addClickCard(new ClickCardDelegate ( cpledge_concent.ClickCardChoose));
+						// A fielded card is made unclickable and shows a "using" popup instead.
+						// The exception is when ActiveObj contains an object named "pop", which
+						// then handles the click.
+						if(isNeedTips&&isusing&&!isself)
+						{
+							//判断当前节点下有没有需要创建的节点动画
+							bool isHaveNextAni=false;
+							foreach(GameObject go in ActiveObj)
+							{
+								if(go.name=="pop")
+								{
+									isHaveNextAni=true;
+									break;
+								}
+							}
+							if(!isHaveNextAni)
+							{
+								i2.GetComponent<clickbutton>().canClick=false;
+								i2.GetComponent<UiSoundEffect>().click_isback=false;
+								
+								i2.GetComponent<clickbutton>().popName="using";
+								i2.GetComponent<clickbutton>().popDetial="球星已上位";
+								UIButtonScale buttonscale=i2.GetComponent<UIButtonScale>();
+								if(buttonscale!=null)
+								{
+									buttonscale.enabled=false;
+									
+								}
+							}else
+							{
+								i2.GetComponent<clickbutton>().canClick=true;
+								i2.GetComponent<UiSoundEffect>().click_isback=true;
+								
+							}
+						}else
+						{
+							i2.GetComponent<clickbutton>().canClick=true;
+							i2.GetComponent<UiSoundEffect>().click_isback=true;
+						}
+					}
+					i2.SetActive(true);
+				}
+				
+			}
+			
+			// The material chooser totals up the tiles that are ticked, so it is refreshed after
+			// every redraw.
+			GameObject o=GameObject.Find("material-choose");
+			if(o!=null){
+				o.GetComponent<CardMeterialChoose>().updateInfo();
+			}
+
+			// The list scroll is only unlocked when there are more cards than fit in maxLines.
+			// lb.Count also includes cards that were skipped above.
+			if(lb.Count>maxLines){
+				listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(false);
+			}else{
+				listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(true);
+			}
+
+			if(lb.Count==0){
+				listcamera.gameObject.SetActive(false);
+			}else{
+				listcamera.gameObject.SetActive(true);
+			}
+			table.repositionNow=true;
+		}
+		//　获取等级
+		public string getCardLevel(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			return 				((CardBean)be).OpiLevel+string.Empty;
+		}
+
+		public string getCardSprite(Bean cardFightBean1)
+		{
+			
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			return CardSysBasic.getInstance().getCardSprite((CardBean)be);
+		}
+		public string getCardAttbgSprite(Bean cardFightBean1)
+		{
+			
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "frame_wind1";
+			}
+			
+			Bean cs=BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)be).OpsCardID);
+			if(cs==null){
+				return "frame_wind1";
+			}
+			// The sprite name is built from the attribute type, so that type string for example
+			// gives "frame_" + type + "1".
+			return "frame_"+((CardSysBean)cs).OpsCardAttType+"1";
+		}
+		public string getCardAttfraSprite(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "frame_wind";
+			}
+			Bean cs=BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)be).OpsCardID);
+			if(cs==null){
+				return "frame_wind";
+			}
+			return "frame_"+((CardSysBean)cs).OpsCardAttType;
+		}
+
+		public string getCardKey(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			return 				((CardBean)be).getKey()+string.Empty;
+		}
+		
+		public string getCardAttack(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			int att=CardBasic.getInstance().getCardAtt((CardBean)be);
+			
+			
+			
+			
+			return string.Empty+att;
+		}
+		public string getCardHP(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			int att=CardBasic.getInstance().getCardHP((CardBean)be);
+			
+			
+			
+			
+			return string.Empty+att;
+		}
+		public string getCardDefense(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			int att=CardBasic.getInstance().getCardDef((CardBean)be);
+			
+			return string.Empty+att;
+		}
+		public string getCardName(Bean cardFightBean1)
+		{
+			Bean be=BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+			if(be==null)
+			{
+				return "0";
+			}
+			
+			
+			CardSysBean cs=(CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)be).OpsCardID);
+			return 				cs.OpsCardName+string.Empty;
+		}
+
+
+		
+	}
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+namespace AssemblyCSharp {
+public class DestroyCapacity : BasicProcess {
+	public int time=0;
+	void Start () {
+	// Removes this info box two seconds after it appears.
+	InvokeRepeating("DestroyCapacityGo", 2, 0);
+	}
+	
+		public override string dosthbeforeenter()
+	{
+	return string.Empty;
+	}
+	
+	//消除技能信息框定时器
+	public void DestroyCapacityGo()
+	{
+	Destroy(gameObject);
+	}
+	
+	void Update () {
+	}
+}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+    /// <summary>
+    /// This is a marker type with no behaviour of its own.
+    /// </summary>
+    public class LockWindow :MyButtonBasicProcess
+    {
+    }
+}

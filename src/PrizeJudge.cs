@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	public class PrizeJudge : MyButtonBasicProcess
+	{
+		public GameObject[] prizeObj;
+
+		public GameObject[] lackGoldsObj;
+
+		/// <summary>
+		/// Shows the prize objects when the player's gold covers the draw cost for the "times"
+		/// parameter, and the lack-of-gold objects otherwise. It throws if the draw bean or the
+		/// user bean is missing.
+		/// </summary>
+		private void OnEnable()
+		{
+			MyDebug.Log("prize", "judge prize enter");
+			string text = (string)this.buttonPara.getPara("times");
+			LuckyDrawBean bean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(text);
+			string s = bean.opiGolds.ToString();
+			UserBean userBean = (UserBean)BeanManager.getManagerInstance("UserBeanManager").getBean(GlobalGame.sUID);
+			if (userBean.OpiGold >= System.Convert.ToInt32(s))
+			{
+				this.ActiveGameObject = this.prizeObj;
+			}
+			else
+			{
+				this.ActiveGameObject = this.lackGoldsObj;
+			}
+			// Current objects are hidden before the chosen set is shown.
+			this.setUnActiveObj();
+			this.setActiveObj();
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System.Collections;
+
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Endless progress for the player. It is not system data and is not preloaded at login.
+	/// </summary>
+	public class UserEndlessSessionManager : BeanManager , LoginIMP
+	{
+		public UserEndlessSessionManager ()
+		{
+			sTableName = "tbl_user_session_endless";
+			sConllectionName = "UserEndlessSessionManager,sColName";
+			iConllectioninitNum = 10;
+			collectiontype = typeof(Hashtable);
+			initConllection ();
+		}
+		
+		public override bool isSystemData ()
+		{
+			return false;
+		}
+
+		public bool DosthBeforeLogin ()
+		{
+			return true;
+		}
+		
+		/// <summary>
+		/// Only the key is read from the row, so the round fields start at 0. A row with an empty
+		/// sUID gives null.
+		/// </summary>
+		public override Bean initBeanBySDR (mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
+		{
+			string str = sqReader.getStr("sUID");
+			if(!StringDeal.isNull(str))
+			{
+				UserEndlessSession bean = new UserEndlessSession(str);
+				return bean;
+			}
+			return null;
+		}
+		
+		public override string getBeanName ()
+		{
+			return "AssemblyCSharp.UserEndlessSession";
+		}
+	}
+}

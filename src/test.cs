@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	public class test : MonoBehaviour
+	{
+		public test()
+		{
+			
+		}
+
+		public void Start()
+		{
+			
+
+			}
+
+		}
+
+}
