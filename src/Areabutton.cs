@@ -72,7 +72,7 @@ namespace AssemblyCSharp
                         // preload reads it and calls setMyLoading when done.
                         this.scenceManagerinstance.OpsLoadScenceName = this.LoadScenceName;
                         this.isReturnOK = true;
-                        this.scenceManagerinstance.PresetMyLoading = new ScenceManager.PerPareNextOver(this.setMyLoading);
+                        this.scenceManagerinstance.PresetMyLoading = new PerPareNextOver(this.setMyLoading);
                         this.scenceManagerinstance.isNeedStartPrePare = true;
                     }
                 }
@@ -144,7 +144,7 @@ namespace AssemblyCSharp
                 {
                     this.isHasLoading = true;
                     this.loadingSlider.OpsLabel = "正在加载游戏资源";
-                    this.loadingSlider.setSliderOver(new LoadingSlider.SliderOver(this.SliderOver));
+                    this.loadingSlider.setSliderOver(new SliderOver(this.SliderOver));
                 }
             }
             this.setActiveObj();

@@ -652,11 +652,11 @@ namespace AssemblyCSharp
 		/**
 		 * 根据参数得到排序后的List集合可多条组合查询
 		 * */
-		public List<Bean> getListFromCollection(string sComParePara,OrderType sOrder,string[] sParaName,string[] sParaValue)
+		public List<Bean> getListFromCollection(string sComParePara=null,OrderType sOrder=OrderType.Asc,string[] sParaName=null,string[] sParaValue=null)
 		{
 			return getListFromCollection(new string[]{sComParePara},new OrderType[]{sOrder},sParaName,sParaValue);
 		}		
-		public List<Bean> getListFromCollection(string[] sComParePara,OrderType[] sOrder,string[] sParaName,string[] sParaValue)
+		public List<Bean> getListFromCollection(string[] sComParePara,OrderType[] sOrder,string[] sParaName=null,string[] sParaValue=null)
 		{
  			if(this.ih!=null)
 			{

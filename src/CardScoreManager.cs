@@ -10,7 +10,7 @@ namespace AssemblyCSharp
 	/// <summary>
 	/// Read-only system table of upgrade score thresholds, reloaded from tbl_card_score.
 	/// </summary>
-	public class CardScoreManager : BeanManager
+	public class CardScoreManager : BeanManager, LoginIMP
 	{
 		public CardScoreManager ()
 		{

@@ -9,6 +9,7 @@ namespace AssemblyCSharp
     /// </summary>
     public class FriendSearchManager : BeanManager
     {
+        protected new Hashtable ih { get { return (Hashtable)base.ih; } }
         public FriendSearchManager()
         {
             sConllectionName = typeof(FriendSearchManager).Name + ",sColName";

@@ -9,6 +9,7 @@ namespace AssemblyCSharp{
 	/// Holds the pending locks by key; the screen counts as locked while any remain.
 	/// </summary>
 	public class LockWindowManager : BeanManager {
+		protected new Hashtable ih { get { return (Hashtable)base.ih; } }
 
 		
 		public LockWindowManager() {

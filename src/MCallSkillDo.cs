@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using AssemblyCSharp;
 using System.Collections.Generic;
 
 public class MCallSkillDo : BasicSkillDo

@@ -10,7 +10,7 @@ namespace AssemblyCSharp
     /// <summary>
     /// Holds the freshly fetched manifest read from NewResTxtName.
     /// </summary>
-    public class ResBeanManager : BeanManager
+    public class ResBeanManager : BeanManager, StartGameIMP
     {
         public ResBeanManager()
         {

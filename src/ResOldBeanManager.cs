@@ -11,7 +11,7 @@ namespace AssemblyCSharp
     /// <summary>
     /// Holds the local manifest, stored as ResTxtName in the persistent data folder.
     /// </summary>
-    public class ResOldBeanManager : BeanManager
+    public class ResOldBeanManager : BeanManager, StartGameIMP
     {
 
         private ArrayList infoall;

@@ -1,0 +1,10 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Managers that count the player's club capacity.
+	/// </summary>
+	public interface BagIMP
+	{
+		bool getBagsNum();
+	}
+}

@@ -1,0 +1,7 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Called when every queued avatar has been downloaded.
+	/// </summary>
+	public delegate void DownAllOverDele();
+}

@@ -1,0 +1,10 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// A side of the fight that takes turns.
+	/// </summary>
+	public interface FightTurnIMP
+	{
+		FightTurnIMP getNextTurn();
+	}
+}

@@ -1,0 +1,7 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Called while the phone is shaken.
+	/// </summary>
+	public delegate void shakeDelegate(ShakePage shakePage);
+}

@@ -1,0 +1,174 @@
+// Stand-in for Unity's built-in components: Camera, AudioSource, Animation (with AnimationState),
+// Animator, Renderer, SpriteRenderer, Collider, BoxCollider, Rigidbody, Collision, ContactPoint,
+// ParticleEmitter, GUIElement, GUIText, GUITexture. Nothing is drawn, heard or simulated: they
+// keep the values the scripts set. Clips have no length, so a played animation or sound is
+// playing only during the frame in which it was started.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class Camera : Behaviour
+    {
+        public Rect pixelRect { get { return new Rect(0f, 0f, Screen.width, Screen.height); } }
+
+        // The first enabled camera on an active object.
+        public static Camera main
+        {
+            get
+            {
+                foreach (var go in Scene.AllObjects())
+                {
+                    if (!go.activeInHierarchy) continue;
+                    var cam = go.GetComponent<Camera>();
+                    if (cam != null && cam.enabled) return cam;
+                }
+                return null;
+            }
+        }
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        bool playing;
+        int startFrame = -1;
+        float startTime;
+
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        public float volume { get; set; } = 1f;
+
+        public bool isPlaying
+        {
+            get
+            {
+                if (!playing) return false;
+                float length = clip == null ? 0f : clip.length;
+                return loop || Time.frameCount == startFrame || Time.time < startTime + length;
+            }
+        }
+
+        public void Play() { playing = true; startFrame = Time.frameCount; startTime = Time.time; }
+        public void Pause() { playing = false; }
+        public void Stop() { playing = false; }
+    }
+
+    public sealed class AnimationState { internal string name; }
+
+    public sealed class Animation : Behaviour
+    {
+        readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        string firstClip;
+        int playFrame = -1;
+
+        public bool isPlaying { get { return playFrame == Time.frameCount; } }
+
+        // For the host: a clip the object has in the scene (Unity's own AddClip).
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            clips[newName] = clip;
+            if (firstClip == null) firstClip = newName;
+        }
+
+        public AnimationClip GetClip(string name)
+        {
+            AnimationClip clip;
+            return name != null && clips.TryGetValue(name, out clip) ? clip : null;
+        }
+
+        // Plays the first clip; false when there is none.
+        public bool Play() { return firstClip != null && Play(firstClip); }
+
+        public bool Play(string animation)
+        {
+            if (GetClip(animation) == null)
+            {
+                Debug.LogWarning("Animation on '" + name + "' has no clip named '" + animation + "'; nothing is played.");
+                return false;
+            }
+            playFrame = Time.frameCount;
+            return true;
+        }
+
+        public AnimationState PlayQueued(string animation)
+        {
+            return Play(animation) ? new AnimationState { name = animation } : null;
+        }
+    }
+
+    public sealed class Animator : Behaviour
+    {
+        internal string state;
+        public void Play(string stateName) { state = stateName; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 size { get; set; } = Vector3.one;
+    }
+
+    public sealed class Rigidbody : Component
+    {
+        public void Sleep() { }
+        public void AddForce(float x, float y, float z) { }
+    }
+
+    public struct ContactPoint
+    {
+        internal Vector3 p, n;
+        public Vector3 point { get { return p; } }
+        public Vector3 normal { get { return n; } }
+    }
+
+    // There is no physics: nothing makes collisions, so OnCollisionEnter is never sent.
+    public class Collision
+    {
+        internal Collider other;
+        internal ContactPoint[] points = new ContactPoint[0];
+        public Collider collider { get { return other; } }
+        public ContactPoint[] contacts { get { return points; } }
+    }
+
+    public class ParticleEmitter : Component
+    {
+        public bool emit { get; set; }
+    }
+
+    public class GUIElement : Behaviour
+    {
+        // A GUITexture is hit inside its pixelInset, placed at its position in screen fractions.
+        public bool HitTest(Vector3 screenPosition)
+        {
+            var gt = this as GUITexture;
+            if (gt == null) return false;
+            var p = transform.position;
+            var r = gt.pixelInset;
+            var onScreen = new Rect(p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height);
+            return onScreen.Contains(new Vector2(screenPosition.x, screenPosition.y));
+        }
+    }
+
+    public sealed class GUIText : GUIElement { }
+
+    public sealed class GUITexture : GUIElement
+    {
+        public Rect pixelInset { get; set; }
+        public Texture texture { get; set; }
+    }
+}

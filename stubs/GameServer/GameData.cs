@@ -1,0 +1,142 @@
+// Stand-in for the game's server (not a rebuild of it): reads the small data file (data.txt)
+// that says what the stand-in answers. The format is described at the top of data.txt.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace GameServerStandIn
+{
+    public class BeanField
+    {
+        public bool IsInt;
+        public string Name;
+        public string Value;
+    }
+
+    public class BeanDef
+    {
+        public string Class;
+        public string Key;
+        public bool Del;
+        public bool IfRegistered;
+        public List<BeanField> Fields = new List<BeanField>();
+    }
+
+    public class LogicDef
+    {
+        public string Name;
+        public List<KeyValuePair<string, string>> Reply = new List<KeyValuePair<string, string>>();
+        public List<KeyValuePair<string, string>> NewUserReply = new List<KeyValuePair<string, string>>();
+        public bool Registers;
+        public List<BeanDef> Beans = new List<BeanDef>();
+    }
+
+    public class GameData
+    {
+        public Dictionary<string, LogicDef> Logics = new Dictionary<string, LogicDef>();
+        public List<BeanDef> ReadBeans = new List<BeanDef>();
+        public HashSet<string> NewUsers = new HashSet<string>();
+
+        /// <summary>Every bean of the file, in file order: logic blocks first, then the read block.</summary>
+        public IEnumerable<BeanDef> AllBeans()
+        {
+            foreach (LogicDef l in Logics.Values)
+                foreach (BeanDef b in l.Beans) yield return b;
+            foreach (BeanDef b in ReadBeans) yield return b;
+        }
+
+        public static GameData Load(string path)
+        {
+            GameData d = new GameData();
+            LogicDef logic = null;
+            List<BeanDef> beanList = null;
+            BeanDef bean = null;
+            string[] lines = File.ReadAllLines(path, Encoding.UTF8);
+            for (int n = 0; n < lines.Length; n++)
+            {
+                string line = lines[n].Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                int sp = line.IndexOf(' ');
+                string word = sp < 0 ? line : line.Substring(0, sp);
+                string rest = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+                string where = Path.GetFileName(path) + " line " + (n + 1) + ": ";
+                switch (word)
+                {
+                    case "newuser":
+                        d.NewUsers.Add(rest);
+                        break;
+                    case "logic":
+                        if (rest.Length == 0) throw new FormatException(where + "logic needs a name");
+                        if (!d.Logics.TryGetValue(rest, out logic))
+                        {
+                            logic = new LogicDef { Name = rest };
+                            d.Logics.Add(rest, logic);
+                        }
+                        beanList = logic.Beans;
+                        bean = null;
+                        break;
+                    case "read":
+                        logic = null;
+                        beanList = d.ReadBeans;
+                        bean = null;
+                        break;
+                    case "reply":
+                    case "newuser-reply":
+                        if (logic == null) throw new FormatException(where + word + " outside a logic block");
+                        (word == "reply" ? logic.Reply : logic.NewUserReply).Add(Pair(rest, where));
+                        break;
+                    case "registers":
+                        if (logic == null) throw new FormatException(where + "registers outside a logic block");
+                        logic.Registers = true;
+                        break;
+                    case "bean":
+                        if (beanList == null) throw new FormatException(where + "bean outside a logic or read block");
+                        string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (p.Length < 2) throw new FormatException(where + "bean needs a class and a key");
+                        bean = new BeanDef { Class = p[0], Key = p[1] };
+                        for (int i = 2; i < p.Length; i++)
+                        {
+                            if (p[i] == "del") bean.Del = true;
+                            else if (p[i] == "ifregistered") bean.IfRegistered = true;
+                            else throw new FormatException(where + "unknown bean option " + p[i]);
+                        }
+                        beanList.Add(bean);
+                        break;
+                    case "int":
+                    case "string":
+                        if (bean == null) throw new FormatException(where + word + " outside a bean");
+                        int sp2 = rest.IndexOf(' ');
+                        string name = sp2 < 0 ? rest : rest.Substring(0, sp2);
+                        string value = sp2 < 0 ? string.Empty : rest.Substring(sp2 + 1);
+                        if (name.Length == 0) throw new FormatException(where + word + " needs a field name");
+                        bean.Fields.Add(new BeanField { IsInt = word == "int", Name = name, Value = value });
+                        break;
+                    default:
+                        throw new FormatException(where + "unknown line '" + word + "'");
+                }
+            }
+            return d;
+        }
+
+        /// <summary>"k=v" → (k, v). The client splits replies on '&' and '=', so neither may be in them.</summary>
+        private static KeyValuePair<string, string> Pair(string s, string where)
+        {
+            int eq = s.IndexOf('=');
+            string k = eq < 0 ? s : s.Substring(0, eq);
+            string v = eq < 0 ? string.Empty : s.Substring(eq + 1);
+            if (k.Length == 0 || k.Contains("&") || v.Contains("&") || v.Contains("="))
+                throw new FormatException(where + "reply field must be k=v without '&' or a second '=': " + s);
+            return new KeyValuePair<string, string>(k, v);
+        }
+
+        private static readonly Regex Placeholder = new Regex(@"\{([A-Za-z_][A-Za-z0-9_]*)\}");
+
+        /// <summary>Replaces {name} by lookup(name); names lookup doesn't know stay as they are.</summary>
+        public static string Subst(string s, Func<string, string> lookup)
+        {
+            return Placeholder.Replace(s, m => lookup(m.Groups[1].Value) ?? m.Value);
+        }
+    }
+}
