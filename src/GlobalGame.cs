@@ -55,7 +55,7 @@ namespace AssemblyCSharp{
 		public static string sGameImageurl = "http://cdn.example:9001/10000/downloadapk/jjsjbgif.png";
 		public static string sGameDownloadurl = "http://download.example/download.jsp";
 		
-		public static readonly string ResServerUrl = "http://203.0.113.10:9001/download";
+		public static readonly string ResServerUrl = System.Environment.GetEnvironmentVariable("GAME_RES_SERVER_URL") ?? "http://203.0.113.10:9001/download";
 		
 		public static int Game_Status_NOLogin = -1;
 		//db不完整

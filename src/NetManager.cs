@@ -757,8 +757,8 @@ public class NetConf
 		{
 		}
 		
-	public static string sIp = "203.0.113.10";
-	public static int iPort = 7001;
+	public static string sIp = System.Environment.GetEnvironmentVariable("GAME_SERVER_IP") ?? "203.0.113.10";
+	public static int iPort = int.Parse(System.Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "7001");
 	public static int Wait_ReConnect_Second = 3000;
 
 }

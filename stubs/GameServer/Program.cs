@@ -20,6 +20,14 @@ namespace GameServerStandIn
     {
         public static int Main(string[] args)
         {
+            if (!StartAll()) return 1;
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        /// <summary>Starts both servers in the background, as settings say; false when the data file can't be read.</summary>
+        public static bool StartAll()
+        {
             string projectDir = FindProjectDir();
             int gamePort = IntSetting("GAME_SERVER_PORT", 7001);
             int resPort = IntSetting("RES_SERVER_PORT", 9001);
@@ -38,21 +46,24 @@ namespace GameServerStandIn
             catch (Exception e)
             {
                 Console.Error.WriteLine("cannot read " + dataPath + ": " + e.Message);
-                return 1;
+                return false;
             }
             Log.Line("stand-in game server; data from " + dataPath);
             new GameTcpServer(gamePort, store).Start();
             new ResHttpServer(resPort, resDir, dbPath).Start();
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
+            return true;
         }
 
-        /// <summary>The folder holding GameServer.csproj, found upwards from the exe; else the exe's folder.</summary>
+        /// <summary>The folder holding GameServer.csproj, found upwards from the exe (also as a sibling
+        /// folder GameServer, for the Player that starts it); else the exe's folder.</summary>
         private static string FindProjectDir()
         {
             string start = AppDomain.CurrentDomain.BaseDirectory;
             for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+            {
                 if (File.Exists(Path.Combine(d.FullName, "GameServer.csproj"))) return d.FullName;
+                if (File.Exists(Path.Combine(d.FullName, "GameServer", "GameServer.csproj"))) return Path.Combine(d.FullName, "GameServer");
+            }
             return start;
         }
 

@@ -5,7 +5,8 @@
 //   getSystemProperty -> receivePhoneInfo("model=..&os=..&deviceid=..")  (plain facts of this machine)
 //   loginSDK          -> messgae("uid=..&sid=..&expires_in=..&pay_token=..&pfKey=..&pf=..&nickname=..")
 //                        SIGN-IN STAND-IN: no real sign-in; uid and session come from the settings
-//                        UNITY_QQ_UID (default 10001) and UNITY_QQ_SESSION (default session-<uid>).
+//                        UNITY_QQ_UID (default 10001) and UNITY_QQ_SESSION (default session-<uid>),
+//                        or from the saved session the game hands in.
 //   paySDK            -> BILLING STAND-IN: no payment is ever made; the call is only logged. The
 //                        scripts expect no answer from the pay call (they have no pay callback).
 //   onshare           -> onQQSuccess(<the share's "type" value>); a share without a type is only logged.
@@ -48,7 +49,7 @@ namespace UnityEngine
                     Reply(target, "receivePhoneInfo", PhoneInfo());
                     break;
                 case "loginSDK":
-                    Reply(target, "messgae", LoginReply());
+                    Reply(target, "messgae", LoginReply(Field(text, "uid"), Field(text, "sSessionKey")));
                     break;
                 case "paySDK":
                     Debug.Log("Billing stand-in: paySDK(" + text + ") - no payment made, the order stays unpaid.");
@@ -70,10 +71,11 @@ namespace UnityEngine
                 + "&deviceid=" + SystemInfo.deviceUniqueIdentifier;
         }
 
-        static string LoginReply()
+        // A saved session handed in is signed in again as it is.
+        static string LoginReply(string savedUid, string savedSession)
         {
-            string uid = Settings.Setting("UNITY_QQ_UID", "10001");
-            string session = Settings.Setting("UNITY_QQ_SESSION", "session-" + uid);
+            string uid = savedUid ?? Settings.Setting("UNITY_QQ_UID", "10001");
+            string session = savedSession ?? Settings.Setting("UNITY_QQ_SESSION", "session-" + uid);
             return "uid=" + uid + "&sid=" + session + "&expires_in=7776000&pay_token=paytoken-" + uid
                 + "&pfKey=pfkey-" + uid + "&pf=standin&nickname=player" + uid;
         }

@@ -35,6 +35,9 @@ namespace UnityEngine
         static readonly List<AsyncOperation> pendingOps = new List<AsyncOperation>();
         static readonly List<string> levelNames = new List<string>();
 
+        /// <summary>The root objects of the scene, inactive ones too (for the host's look-ups).</summary>
+        public static GameObject[] Roots() { return Scene.RootsSnapshot(); }
+
         public static void RunFrames(int n)
         {
             for (int i = 0; i < n; i++) RunFrame();
