@@ -26,6 +26,9 @@ namespace UnityEngine
         // Set by the host: builds the objects of a level, by level name, when it is loaded.
         public static Action<string> SceneLoader;
 
+        // Set by the host: gives a loaded placeholder asset (by its name) its children and components.
+        public static Action<string, GameObject> PrefabBuilder;
+
         // Set by Application.Quit(); the host decides to stop.
         public static bool QuitRequested { get; internal set; }
 

@@ -1,7 +1,8 @@
 // Stand-in for Unity's Resources and AssetBundle. No art or prefabs exist here: a loaded asset is
 // a blank placeholder, an empty GameObject (not in the scene) named after the last part of the
 // path, carrying the game's component of that name if there is one (e.g. "ScenceManager").
-// The same path gives the same placeholder, as Unity gives the same asset.
+// The same path gives the same placeholder, as Unity gives the same asset. The host may give a
+// placeholder the children and components its callers look up (PlayerLoop.PrefabBuilder).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -46,6 +47,7 @@ namespace UnityEngine
             var go = new GameObject(name, true);
             var type = ComponentType(name);
             if (type != null) Lifecycle.AddComponent(go, type, false);
+            if (PlayerLoop.PrefabBuilder != null) PlayerLoop.PrefabBuilder(name, go);
             return go;
         }
 
