@@ -1,0 +1,74 @@
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+
+/// <summary>
+/// Runs the Player (stubs/Player) as its users do, with its own stand-in servers on ports of its
+/// own and a fresh data folder, types the commands and returns everything it printed.
+/// </summary>
+static class PlayerRun
+{
+	private static int runs = (Process.GetCurrentProcess().Id % 300) * 20;
+
+	static PlayerRun()
+	{
+		Player.Program.BuildPackagedDb(Path.Combine(TestPaths.Repo, "StreamingAssets", "db"));
+	}
+
+	public static string NewDataFolder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "player-" + System.Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	/// <summary>A copy of the stand-in server's data file with one text replaced.</summary>
+	public static string DataWith(string text, string replacement)
+	{
+		string file = Path.Combine(NewDataFolder(), "data.txt");
+		File.WriteAllText(file, File.ReadAllText(Path.Combine(TestPaths.Repo, "stubs", "GameServer", "data.txt")).Replace(text, replacement));
+		return file;
+	}
+
+	/// <summary>Runs the commands; settings are "NAME=value" pairs.</summary>
+	public static string Run(string commands, params string[] settings)
+	{
+		int n = Interlocked.Increment(ref runs);
+		ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(TestPaths.Repo, "stubs", "Player", "bin", "Debug", "net48", "Player.exe"));
+		start.WorkingDirectory = TestPaths.Repo;
+		start.UseShellExecute = false;
+		start.RedirectStandardInput = start.RedirectStandardOutput = start.RedirectStandardError = true;
+		start.StandardOutputEncoding = start.StandardErrorEncoding = Encoding.UTF8;
+		start.EnvironmentVariables["GAME_SERVER_PORT"] = (17000 + 2 * n).ToString();
+		start.EnvironmentVariables["RES_SERVER_PORT"] = (17001 + 2 * n).ToString();
+		start.EnvironmentVariables["RES_SERVER_DIR"] = Path.Combine(TestPaths.Repo, "stubs", "GameServer", "res");
+		start.EnvironmentVariables["UNITY_PERSISTENT_DATA_PATH"] = NewDataFolder();
+		foreach (string setting in settings)
+		{
+			int eq = setting.IndexOf('=');
+			start.EnvironmentVariables[setting.Substring(0, eq)] = setting.Substring(eq + 1);
+		}
+		StringBuilder output = new StringBuilder();
+		using (Process player = new Process())
+		{
+			player.StartInfo = start;
+			player.OutputDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+			player.ErrorDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+			player.Start();
+			player.BeginOutputReadLine();
+			player.BeginErrorReadLine();
+			player.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
+			player.StandardInput.Close();
+			if (!player.WaitForExit(120000))
+			{
+				player.Kill();
+			}
+			player.WaitForExit();
+		}
+		lock (output)
+		{
+			return output.ToString();
+		}
+	}
+}

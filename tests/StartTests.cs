@@ -1,0 +1,129 @@
+using System.IO;
+using Xunit;
+
+/// <summary>The start: start-up, login, disconnect (the other start jobs are in the classes below,
+/// so that xunit runs them side by side).</summary>
+public class StartTests
+{
+	public const string Start = "frames 300";
+
+	public const string Enter = Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_enter; frames 150";
+
+	[Fact]
+	public void StartUpReleasesTheDatabaseFetchesTheListsAndShakesHands()
+	{
+		string data = PlayerRun.NewDataFolder();
+		string output = PlayerRun.Run(Start + "; print login/Loading/LodingRes", "UNITY_PERSISTENT_DATA_PATH=" + data);
+
+		Assert.True(File.Exists(Path.Combine(data, "xiake.db")));
+		Assert.True(File.Exists(Path.Combine(data, "newmyjsontest.txt")));
+		Assert.Matches("in  0 logic f_page=FirstConnectLogic\\|FirstConnect.*model=", output);
+		Assert.Matches("LoadingResSlider OpiNowProcess=[0-9.]+ OpiProcess=1", output);
+		Assert.DoesNotContain("/download/xiake.db", output);
+	}
+
+	[Fact]
+	public void ANewDatabaseVersionDownloadsTheDatabaseAndANewClientVersionBlocksLogin()
+	{
+		string output = PlayerRun.Run(Start, "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsDBVersion 1.0.0", "OpsDBVersion 1.0.1"));
+		Assert.Contains("GET /download/xiake.db -> 200", output);
+
+		output = PlayerRun.Run(Start + "; print login/downloadnewclient; print login/downloadnewclient/Label", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsClientVersion 1.6.6", "OpsClientVersion 2.0.0"));
+		Assert.Contains("downloadnewclient active=True", output);
+		Assert.Contains("UILabel text=有新版本，请下载最新客户端", output);
+		Assert.DoesNotContain("QQLoginLogic|QQLogin", output);
+	}
+
+	[Fact]
+	public void QQLoginSavesTheSignInAndTheNextStartReusesIt()
+	{
+		string data = PlayerRun.NewDataFolder();
+		string output = PlayerRun.Run(Start + "; print ScenceMainCamera/Anchor/gonggao", "UNITY_PERSISTENT_DATA_PATH=" + data, "UNITY_QQ_UID=31001");
+		Assert.Matches("logic f_page=QQLoginLogic\\|QQLogin.*uid=31001", output);
+		Assert.Contains("uid", File.ReadAllText(Path.Combine(data, "playerprefs.txt")));
+		Assert.Contains("gonggao active=True", output);
+
+		output = PlayerRun.Run(Start, "UNITY_PERSISTENT_DATA_PATH=" + data, "UNITY_QQ_UID=31002");
+		Assert.Matches("logic f_page=QQLoginLogic\\|QQLogin.*uid=31001", output);
+	}
+
+	[Fact]
+	public void WithoutTheServerTheDisconnectDialogShowsAndResetHidesIt()
+	{
+		string output = PlayerRun.Run("frames 30; print ScenceMainCamera/Anchor/netdisconnect; click ScenceMainCamera/Anchor/netdisconnect/btn-qd; frames 2; print ScenceMainCamera/Anchor/netdisconnect", "PLAYER_SERVERS=off");
+		Assert.Contains("netdisconnect active=True", output);
+		Assert.Contains("netdisconnect active=False", output);
+	}
+}
+
+/// <summary>The start: notices, areas, the role.</summary>
+public class AreaTests
+{
+	private const string Start = StartTests.Start;
+
+	private const string Enter = StartTests.Enter;
+
+	[Fact]
+	public void NoticesShowFirstThenTheLastArea()
+	{
+		string output = PlayerRun.Run(Start + "; print ScenceMainCamera/Anchor/gonggao/table/item000001/Label-Detail; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; print ScenceMainCamera/Anchor/gonggao; print ScenceMainCamera/Anchor/lastloginarea/Button_enter/Label_name");
+		Assert.Contains("UILabel text=\"   欢迎来到新赛季！\\n   祝比赛愉快。\"", output);
+		Assert.Contains("gonggao active=False", output);
+		Assert.Contains("UILabel text=一区", output);
+	}
+
+	[Fact]
+	public void EnteringTheLastAreaOrOneFromTheListReachesTheMainPage()
+	{
+		string output = PlayerRun.Run(Enter + "; scene");
+		Assert.Contains("logic f_page=enter|LoginButton", output);
+		Assert.Contains("scene ui_a", output);
+
+		output = PlayerRun.Run(Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_other; frames 3; print ScenceMainCamera/Anchor/arealist/table/item000002/Button/Label_status; click ScenceMainCamera/Anchor/arealist/table/item000001/Button; frames 150; scene");
+		Assert.Contains("UILabel text=维护", output);
+		Assert.Contains("scene ui_a", output);
+	}
+
+	[Fact]
+	public void ANewPlayerRegistersARoleAndEntersAgainFromTheLoadingScene()
+	{
+		string output = PlayerRun.Run(Enter + "; print ScenceMainCamera/Anchor/Rolesel; click ScenceMainCamera/Anchor/Rolesel/btn-ok; frames 300; scene", "UNITY_QQ_UID=new0001");
+		Assert.Contains("Rolesel active=True", output);
+		Assert.Matches("logic f_page=RegeditLogic\\|Regedit.*uid=new0001", output);
+		Assert.Matches("logic f_page=enter\\|LoginButton.*sid=", output);
+		Assert.Contains("scene ui_a", output);
+	}
+
+}
+
+/// <summary>The start: the device test login, logging out, quitting.</summary>
+public class SessionTests
+{
+	private const string Start = StartTests.Start;
+
+	private const string Enter = StartTests.Enter;
+
+	[Fact]
+	public void TheDeviceTestLoginSendsTheTypedNameAndEnters()
+	{
+		string output = PlayerRun.Run(Start + "; show login/testlogin; frames 2; set login/testlogin/registInput/Label UILabel.text=tester2; click login/testlogin/btn-test; frames 100; scene");
+		Assert.Matches("logic f_page=LoginLogic\\|TestLogin.*sUserName=tester2", output);
+		Assert.Contains("scene ui_a", output);
+	}
+
+	[Fact]
+	public void LoggingOutReturnsToTheLoginSceneAndSignsInAgain()
+	{
+		string output = PlayerRun.Run(Enter + "; show ui/setting; click ui/setting/btn-relogin; frames 300; scene");
+		Assert.Contains("scene qqenternew", output.Substring(output.LastIndexOf("> scene")));
+		Assert.Equal(2, output.Split(new string[] { "logic f_page=QQLoginLogic|QQLogin" }, System.StringSplitOptions.None).Length - 1);
+	}
+
+	[Fact]
+	public void QuitEndsTheProgram()
+	{
+		string output = PlayerRun.Run(Start + "; show ScenceMainCamera/Anchor/quitGame; click ScenceMainCamera/Anchor/quitGame/btn-qd; frames 1; scene");
+		Assert.Contains("Application.Quit", output);
+		Assert.DoesNotContain("> scene", output);
+	}
+}
