@@ -23,12 +23,21 @@ static class PlayerRun
 		return dir;
 	}
 
-	/// <summary>A copy of the stand-in server's data file with one text replaced.</summary>
+	/// <summary>A copy of the stand-in server's data (data.txt and data/) with one text replaced.</summary>
 	public static string DataWith(string text, string replacement)
 	{
-		string file = Path.Combine(NewDataFolder(), "data.txt");
-		File.WriteAllText(file, File.ReadAllText(Path.Combine(TestPaths.Repo, "stubs", "GameServer", "data.txt")).Replace(text, replacement));
-		return file;
+		string dir = NewDataFolder();
+		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
+		File.WriteAllText(Path.Combine(dir, "data.txt"), File.ReadAllText(Path.Combine(server, "data.txt")).Replace(text, replacement));
+		if (Directory.Exists(Path.Combine(server, "data")))
+		{
+			Directory.CreateDirectory(Path.Combine(dir, "data"));
+			foreach (string part in Directory.GetFiles(Path.Combine(server, "data"), "*.txt"))
+			{
+				File.WriteAllText(Path.Combine(dir, "data", Path.GetFileName(part)), File.ReadAllText(part).Replace(text, replacement));
+			}
+		}
+		return Path.Combine(dir, "data.txt");
 	}
 
 	/// <summary>Runs the commands; settings are "NAME=value" pairs.</summary>

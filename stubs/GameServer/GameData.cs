@@ -53,68 +53,83 @@ namespace GameServerStandIn
             LogicDef logic = null;
             List<BeanDef> beanList = null;
             BeanDef bean = null;
-            string[] lines = File.ReadAllLines(path, Encoding.UTF8);
-            for (int n = 0; n < lines.Length; n++)
+            // data.txt, then the files of the folder data/ beside it, by name (a part of the data each).
+            List<string> files = new List<string> { path };
+            string more = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), "data");
+            if (Directory.Exists(more))
             {
-                string line = lines[n].Trim();
-                if (line.Length == 0 || line.StartsWith("#")) continue;
-                int sp = line.IndexOf(' ');
-                string word = sp < 0 ? line : line.Substring(0, sp);
-                string rest = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
-                string where = Path.GetFileName(path) + " line " + (n + 1) + ": ";
-                switch (word)
+                string[] parts = Directory.GetFiles(more, "*.txt");
+                Array.Sort(parts, StringComparer.Ordinal);
+                files.AddRange(parts);
+            }
+            foreach (string file in files)
+            {
+                logic = null;
+                beanList = null;
+                bean = null;
+                string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+                for (int n = 0; n < lines.Length; n++)
                 {
-                    case "newuser":
-                        d.NewUsers.Add(rest);
-                        break;
-                    case "logic":
-                        if (rest.Length == 0) throw new FormatException(where + "logic needs a name");
-                        if (!d.Logics.TryGetValue(rest, out logic))
-                        {
-                            logic = new LogicDef { Name = rest };
-                            d.Logics.Add(rest, logic);
-                        }
-                        beanList = logic.Beans;
-                        bean = null;
-                        break;
-                    case "read":
-                        logic = null;
-                        beanList = d.ReadBeans;
-                        bean = null;
-                        break;
-                    case "reply":
-                    case "newuser-reply":
-                        if (logic == null) throw new FormatException(where + word + " outside a logic block");
-                        (word == "reply" ? logic.Reply : logic.NewUserReply).Add(Pair(rest, where));
-                        break;
-                    case "registers":
-                        if (logic == null) throw new FormatException(where + "registers outside a logic block");
-                        logic.Registers = true;
-                        break;
-                    case "bean":
-                        if (beanList == null) throw new FormatException(where + "bean outside a logic or read block");
-                        string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                        if (p.Length < 2) throw new FormatException(where + "bean needs a class and a key");
-                        bean = new BeanDef { Class = p[0], Key = p[1] };
-                        for (int i = 2; i < p.Length; i++)
-                        {
-                            if (p[i] == "del") bean.Del = true;
-                            else if (p[i] == "ifregistered") bean.IfRegistered = true;
-                            else throw new FormatException(where + "unknown bean option " + p[i]);
-                        }
-                        beanList.Add(bean);
-                        break;
-                    case "int":
-                    case "string":
-                        if (bean == null) throw new FormatException(where + word + " outside a bean");
-                        int sp2 = rest.IndexOf(' ');
-                        string name = sp2 < 0 ? rest : rest.Substring(0, sp2);
-                        string value = sp2 < 0 ? string.Empty : rest.Substring(sp2 + 1);
-                        if (name.Length == 0) throw new FormatException(where + word + " needs a field name");
-                        bean.Fields.Add(new BeanField { IsInt = word == "int", Name = name, Value = value });
-                        break;
-                    default:
-                        throw new FormatException(where + "unknown line '" + word + "'");
+                    string line = lines[n].Trim();
+                    if (line.Length == 0 || line.StartsWith("#")) continue;
+                    int sp = line.IndexOf(' ');
+                    string word = sp < 0 ? line : line.Substring(0, sp);
+                    string rest = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+                    string where = Path.GetFileName(file) + " line " + (n + 1) + ": ";
+                    switch (word)
+                    {
+                        case "newuser":
+                            d.NewUsers.Add(rest);
+                            break;
+                        case "logic":
+                            if (rest.Length == 0) throw new FormatException(where + "logic needs a name");
+                            if (!d.Logics.TryGetValue(rest, out logic))
+                            {
+                                logic = new LogicDef { Name = rest };
+                                d.Logics.Add(rest, logic);
+                            }
+                            beanList = logic.Beans;
+                            bean = null;
+                            break;
+                        case "read":
+                            logic = null;
+                            beanList = d.ReadBeans;
+                            bean = null;
+                            break;
+                        case "reply":
+                        case "newuser-reply":
+                            if (logic == null) throw new FormatException(where + word + " outside a logic block");
+                            (word == "reply" ? logic.Reply : logic.NewUserReply).Add(Pair(rest, where));
+                            break;
+                        case "registers":
+                            if (logic == null) throw new FormatException(where + "registers outside a logic block");
+                            logic.Registers = true;
+                            break;
+                        case "bean":
+                            if (beanList == null) throw new FormatException(where + "bean outside a logic or read block");
+                            string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            if (p.Length < 2) throw new FormatException(where + "bean needs a class and a key");
+                            bean = new BeanDef { Class = p[0], Key = p[1] };
+                            for (int i = 2; i < p.Length; i++)
+                            {
+                                if (p[i] == "del") bean.Del = true;
+                                else if (p[i] == "ifregistered") bean.IfRegistered = true;
+                                else throw new FormatException(where + "unknown bean option " + p[i]);
+                            }
+                            beanList.Add(bean);
+                            break;
+                        case "int":
+                        case "string":
+                            if (bean == null) throw new FormatException(where + word + " outside a bean");
+                            int sp2 = rest.IndexOf(' ');
+                            string name = sp2 < 0 ? rest : rest.Substring(0, sp2);
+                            string value = sp2 < 0 ? string.Empty : rest.Substring(sp2 + 1);
+                            if (name.Length == 0) throw new FormatException(where + word + " needs a field name");
+                            bean.Fields.Add(new BeanField { IsInt = word == "int", Name = name, Value = value });
+                            break;
+                        default:
+                            throw new FormatException(where + "unknown line '" + word + "'");
+                    }
                 }
             }
             return d;
