@@ -40,11 +40,17 @@ static class PlayerRun
 		return Path.Combine(dir, "data.txt");
 	}
 
-	/// <summary>Runs the commands; settings are "NAME=value" pairs.</summary>
+	/// <summary>Runs the commands from the login scene; settings are "NAME=value" pairs.</summary>
 	public static string Run(string commands, params string[] settings)
 	{
+		return RunScene("qqenternew", commands, settings);
+	}
+
+	/// <summary>Runs the commands from the scene given.</summary>
+	public static string RunScene(string scene, string commands, params string[] settings)
+	{
 		int n = Interlocked.Increment(ref runs);
-		ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(TestPaths.Repo, "stubs", "Player", "bin", "Debug", "net48", "Player.exe"));
+		ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(TestPaths.Repo, "stubs", "Player", "bin", "Debug", "net48", "Player.exe") + " " + scene);
 		start.WorkingDirectory = TestPaths.Repo;
 		start.UseShellExecute = false;
 		start.RedirectStandardInput = start.RedirectStandardOutput = start.RedirectStandardError = true;
