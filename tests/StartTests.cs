@@ -5,9 +5,11 @@ using Xunit;
 /// so that xunit runs them side by side).</summary>
 public class StartTests
 {
-	public const string Start = "frames 300";
+	public const string Start = "wait ScenceMainCamera/Anchor/gonggao; frames 30";
 
-	public const string Enter = Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_enter; frames 150";
+	public const string ToArea = Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_enter";
+
+	public const string Enter = ToArea + "; wait scene ui_a";
 
 	[Fact]
 	public void StartUpReleasesTheDatabaseFetchesTheListsAndShakesHands()
@@ -25,10 +27,10 @@ public class StartTests
 	[Fact]
 	public void ANewDatabaseVersionDownloadsTheDatabaseAndANewClientVersionBlocksLogin()
 	{
-		string output = PlayerRun.Run(Start, "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsDBVersion 1.0.0", "OpsDBVersion 1.0.1"));
+		string output = PlayerRun.Run("wait login/enter-Panel", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsDBVersion 1.0.0", "OpsDBVersion 1.0.1"));
 		Assert.Contains("GET /download/xiake.db -> 200", output);
 
-		output = PlayerRun.Run(Start + "; print login/downloadnewclient; print login/downloadnewclient/Label", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsClientVersion 1.6.6", "OpsClientVersion 2.0.0"));
+		output = PlayerRun.Run("wait login/downloadnewclient; frames 50; print login/downloadnewclient; print login/downloadnewclient/Label", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsClientVersion 1.6.6", "OpsClientVersion 2.0.0"));
 		Assert.Contains("downloadnewclient active=True", output);
 		Assert.Contains("UILabel text=有新版本，请下载最新客户端", output);
 		Assert.DoesNotContain("QQLoginLogic|QQLogin", output);
@@ -50,7 +52,7 @@ public class StartTests
 	[Fact]
 	public void WithoutTheServerTheDisconnectDialogShowsAndResetHidesIt()
 	{
-		string output = PlayerRun.Run("frames 30; print ScenceMainCamera/Anchor/netdisconnect; click ScenceMainCamera/Anchor/netdisconnect/btn-qd; frames 2; print ScenceMainCamera/Anchor/netdisconnect", "PLAYER_SERVERS=off");
+		string output = PlayerRun.Run("wait ScenceMainCamera/Anchor/netdisconnect 300; print ScenceMainCamera/Anchor/netdisconnect; click ScenceMainCamera/Anchor/netdisconnect/btn-qd; frames 2; print ScenceMainCamera/Anchor/netdisconnect", "PLAYER_SERVERS=off");
 		Assert.Contains("netdisconnect active=True", output);
 		Assert.Contains("netdisconnect active=False", output);
 	}
@@ -62,6 +64,8 @@ public class AreaTests
 	private const string Start = StartTests.Start;
 
 	private const string Enter = StartTests.Enter;
+
+	private const string ToArea = StartTests.ToArea;
 
 	[Fact]
 	public void NoticesShowFirstThenTheLastArea()
@@ -79,7 +83,7 @@ public class AreaTests
 		Assert.Contains("logic f_page=enter|LoginButton", output);
 		Assert.Contains("scene ui_a", output);
 
-		output = PlayerRun.Run(Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_other; frames 3; print ScenceMainCamera/Anchor/arealist/table/item000002/Button/Label_status; click ScenceMainCamera/Anchor/arealist/table/item000001/Button; frames 150; scene");
+		output = PlayerRun.Run(Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_other; wait ScenceMainCamera/Anchor/arealist/table/item000002; print ScenceMainCamera/Anchor/arealist/table/item000002/Button/Label_status; click ScenceMainCamera/Anchor/arealist/table/item000001/Button; wait scene ui_a; scene");
 		Assert.Contains("UILabel text=维护", output);
 		Assert.Contains("scene ui_a", output);
 	}
@@ -87,7 +91,7 @@ public class AreaTests
 	[Fact]
 	public void ANewPlayerRegistersARoleAndEntersAgainFromTheLoadingScene()
 	{
-		string output = PlayerRun.Run(Enter + "; print ScenceMainCamera/Anchor/Rolesel; click ScenceMainCamera/Anchor/Rolesel/btn-ok; frames 300; scene", "UNITY_QQ_UID=new0001");
+		string output = PlayerRun.Run(ToArea + "; wait ScenceMainCamera/Anchor/Rolesel; print ScenceMainCamera/Anchor/Rolesel; click ScenceMainCamera/Anchor/Rolesel/btn-ok; wait scene ui_a; scene", "UNITY_QQ_UID=new0001");
 		Assert.Contains("Rolesel active=True", output);
 		Assert.Matches("logic f_page=RegeditLogic\\|Regedit.*uid=new0001", output);
 		Assert.Matches("logic f_page=enter\\|LoginButton.*sid=", output);
@@ -106,7 +110,7 @@ public class SessionTests
 	[Fact]
 	public void TheDeviceTestLoginSendsTheTypedNameAndEnters()
 	{
-		string output = PlayerRun.Run(Start + "; show login/testlogin; frames 2; set login/testlogin/registInput/Label UILabel.text=tester2; click login/testlogin/btn-test; frames 100; scene");
+		string output = PlayerRun.Run(Start + "; show login/testlogin; frames 2; set login/testlogin/registInput/Label UILabel.text=tester2; click login/testlogin/btn-test; wait scene ui_a; scene");
 		Assert.Matches("logic f_page=LoginLogic\\|TestLogin.*sUserName=tester2", output);
 		Assert.Contains("scene ui_a", output);
 	}
@@ -114,7 +118,7 @@ public class SessionTests
 	[Fact]
 	public void LoggingOutReturnsToTheLoginSceneAndSignsInAgain()
 	{
-		string output = PlayerRun.Run(Enter + "; show ui/setting; click ui/setting/btn-relogin; frames 300; scene");
+		string output = PlayerRun.Run(Enter + "; show ui/setting; click ui/setting/btn-relogin; wait scene qqenternew; wait ScenceMainCamera/Anchor/gonggao; scene");
 		Assert.Contains("scene qqenternew", output.Substring(output.LastIndexOf("> scene")));
 		Assert.Equal(2, output.Split(new string[] { "logic f_page=QQLoginLogic|QQLogin" }, System.StringSplitOptions.None).Length - 1);
 	}
