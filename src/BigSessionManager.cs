@@ -65,8 +65,7 @@ namespace AssemblyCSharp
 		public List<Bean> getAllBigSessionList(string sSessionType,OrderType orderType)
 		{
 			// An empty type returns every group sorted by ID. Otherwise the filter compares type
-			// text with surrounding spaces trimmed, and the result comes back in hashtable order,
-			// unsorted.
+			// text with surrounding spaces trimmed, and the result is sorted by ID as well.
 			if(StringDeal.isNull(sSessionType))
 			{//找出全部
 				return base.getListFromCollection("OpsBigSessionID",orderType, null, null);
@@ -78,6 +77,7 @@ namespace AssemblyCSharp
 							rlist.Add ( bean );
 						}
 					}
+					rlist.Sort(new CompareIMPData<Bean>(new string[]{"OpsBigSessionID"},typeof(BigSessionBean),new OrderType[]{orderType}));
 					return rlist;
 				}else{
 					// Returns null rather than an empty list when the collection is missing or is

@@ -5,417 +5,188 @@ using UnityEngine;
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// The player's side of a fight, on "fightcenter" beside FightFunction and MonsterFunction. At
-	/// the start it lays the five line-up cards and the helper's card into kpNPC/mykpN/kpN, then
-	/// holds the team's HP and defence and moves the HP bar, the Slider_manage on
-	/// FightFunction.getHp.
+	/// The player's side of a fight, on "fightcenter" beside FightFunction and MonsterFunction: it
+	/// lays the five line-up cards and the helper's card into kpNPC/mykpN/kpN, holds the team's HP
+	/// and defence, and moves the HP bar (the Slider_manage on FightFunction.getHp).
 	/// </summary>
 	public class CardFunction : FunctionBasic
 	{
-		/// <summary>
-		/// Whether a card may start a skill now: FightCard clears it while a skill runs and sets it
-		/// when the skill is over, and MonsterFunction sets it when the player's turn comes back.
-		/// </summary>
+		// A card may start a skill (FightCard clears it while one runs).
 		public bool isSkill = true;
-
-		/// <summary>
-		/// Raised through setMydel when the HP bar has drained to 0. FightFunction then shows the
-		/// defeat and MonsterFunction ends its turn; both clear it again.
-		/// </summary>
+		// The HP bar has drained to 0: the team is down.
 		public bool mydel_isback;
-
-		/// <summary>
-		/// Cards react to presses only while set: from when the team is laid out, and not while the
-		/// team is down.
-		/// </summary>
+		// The cards react to presses.
 		public bool carddown_isback;
-
-		/// <summary>
-		/// The team's HP now, from 0 to oidiMyBlood.
-		/// </summary>
+		// The team's HP now.
 		public float iMyBlood;
-
-		/// <summary>
-		/// The team's full HP: the HP of the five line-up cards added up, as on the session page.
-		/// </summary>
+		// The team's full HP.
 		public float oidiMyBlood;
-
-		/// <summary>
-		/// The defence monster attacks meet; defence skills scale it until FightCard puts
-		/// oldiMyDefense back.
-		/// </summary>
+		// The defence monster attacks meet now.
 		public float iMyDefense;
-
-		/// <summary>
-		/// The team's own defence: the mean defence of the line-up cards.
-		/// </summary>
+		// The team's own defence.
 		public float oldiMyDefense;
-
-		/// <summary>
-		/// What the skill now running has changed (HP healed or defence added, negative for a
-		/// cut); the skills reset it to 0 before they apply.
-		/// </summary>
+		// What the skill now running has changed.
 		public float jn_num;
-
-		/// <summary>
-		/// The helper friend whose card plays sixth. An empty bean (no friend ID) when there is none.
-		/// </summary>
+		// The helper, whose card plays sixth.
 		public FriendFightBean friendFightBean;
 
 		/// <summary>
-		/// Lays out the team, fills the HP bar, lets the stick put the first card on the ball and
-		/// starts the first round. It waits one frame first, so that the Start of FightFunction,
-		/// PropFunction, FightCard and ydManage has run: FightCard copies its starting values
-		/// there, and PropFunction loads the item bonuses used for the cards.
+		/// Waits one frame, as MonsterFunction.Init does, so that PropFunction has read the props
+		/// the cards use. Then it lays out the team, lets the stick put the first card on the ball,
+		/// and fills the HP bar from 0 (past 80% Slider_manage hands the stick the ball). The first
+		/// round's monsters come from the scene's opening animation (its event calls
+		/// MonsterFunction.twom), or for a level-1 player from the guide's first step.
 		/// </summary>
-		private new IEnumerator Start()
+		IEnumerator Start()
 		{
 			base.Start();
 			yield return null;
-			this.initFriendFightBean();
-			this.initTeam();
-			this.carddown_isback = true;
-			// The bar fills from empty to full; past 80% Slider_manage lets the stick kick.
-			this.iMyBlood = 0f;
-			this.setMyHP(1f, 1, (int)this.oidiMyBlood);
-			GameObject joy = GameObject.Find("Joy");
-			if (joy != null)
-			{
-				// MyStick puts the first card on the ball only once this is set.
-				joy.GetComponent<MyStick>().onecardisback_f = true;
-			}
-			this.startFirstRound();
-		}
-
-		/// <summary>
-		/// Heals the team by fRate × iNum × iHP, up to full HP, and fills the bar to the new value.
-		/// For example the restore skill passes its Para1, the number of cards of its attribute and
-		/// the caster's HP; a revive sets iMyBlood to 0 first and passes (1, 1, full HP).
-		/// </summary>
-		public void setMyHP(float fRate, int iNum, int iHP)
-		{
-			float fOld = this.iMyBlood;
-			this.iMyBlood = Math.Min(this.oidiMyBlood, this.iMyBlood + fRate * iNum * iHP);
-			if (this.iMyBlood < 0f)
-			{
-				this.iMyBlood = 0f;
-			}
-			this.jn_num += this.iMyBlood - fOld;
-			if (this.iMyBlood > 0f)
-			{
-				this.carddown_isback = true;
-			}
-			this.showHP(fOld, 0);
-		}
-
-		/// <summary>
-		/// Multiplies the defence by sPer, e.g. "1.5" for the defence-up skill and "0.5" for a
-		/// monster's defence cut; each matching card applies it once.
-		/// </summary>
-		public void setiMyDefense(string sPer)
-		{
-			float fOld = this.iMyDefense;
-			this.iMyDefense = this.iMyDefense * float.Parse(sPer);
-			this.jn_num += this.iMyDefense - fOld;
-		}
-
-		/// <summary>
-		/// A monster's attack on the team. As with a ball on a monster, only the attack above the
-		/// defence hurts: attack 120 against defence 50 takes 70 HP. The bar drains to the new
-		/// value; when it reaches 0, Slider_manage calls setMydel(true).
-		/// </summary>
-		public void Hurt(FightMonster fightMonster)
-		{
-			float fOld = this.iMyBlood;
-			float fHurt = fightMonster.iAttack > this.iMyDefense ? fightMonster.iAttack - this.iMyDefense : 0f;
-			this.iMyBlood = Math.Max(0f, this.iMyBlood - fHurt);
-			this.showHP(fOld, 1);
-		}
-
-		/// <summary>
-		/// The card at 0-based slot iCard (kp iCard+1) kicks this turn: the ball takes its
-		/// attribute, attack, star and bounce count. iLastCard is the slot that kicked before
-		/// (-1 on the first turn); the ball's new card replaces it, so it needs nothing more.
-		/// </summary>
-		public void addpath(int iCard, int iLastCard)
-		{
-			Transform card = getCard(iCard + 1);
-			GameObject sphere = GameObject.Find("Sphere");
-			if (card == null || sphere == null)
-			{
-				Debug.LogWarning("CardFunction addpath: no card kp" + (iCard + 1) + " or no Sphere");
-				return;
-			}
-			sphere.GetComponent<BollFighter>().setInfo(card.gameObject);
-		}
-
-		/// <summary>
-		/// Marks the team as down (true) or up. Slider_manage calls it with true when the bar has
-		/// drained to 0; the cards stop reacting until a heal.
-		/// </summary>
-		public void setMydel(bool isDel)
-		{
-			this.mydel_isback = isDel;
-			if (isDel)
-			{
-				this.carddown_isback = false;
-			}
-		}
-
-		/// <summary>
-		/// Moves the bar from fOld to iMyBlood out of the full HP; judge 0 fills, 1 drains. Any HP
-		/// above 0 shows as at least 1, so only an empty team reads 0 and is put down.
-		/// </summary>
-		private void showHP(float fOld, int judge)
-		{
-			FightFunction fightFunction = gameObject.GetComponent<FightFunction>();
-			if (fightFunction == null || fightFunction.getHp == null || this.oidiMyBlood <= 0f)
-			{
-				return;
-			}
-			Slider_manage slider = fightFunction.getHp.GetComponent<Slider_manage>();
-			if (slider != null)
-			{
-				slider.Slidergo((int)Math.Ceiling(this.iMyBlood), (int)Math.Ceiling(fOld), (int)Math.Ceiling(this.oidiMyBlood), judge);
-			}
-		}
-
-		/// <summary>
-		/// The helper chosen before the fight (qiehuan keeps it in GlobalGame.fightfriend), or the
-		/// one named by the scene parameter fightFriendID.
-		/// </summary>
-		private void initFriendFightBean()
-		{
-			this.friendFightBean = GlobalGame.fightfriend;
-			if (this.friendFightBean == null && this.buttonPara != null)
-			{
-				string sFightFriendID = this.buttonPara.getPara("fightFriendID") + string.Empty;
-				if (!StringDeal.isNull(sFightFriendID))
-				{
-					this.friendFightBean = BeanManager.getManagerInstance("FriendFightManager").getBeanWithOutNet(sFightFriendID) as FriendFightBean;
-				}
-			}
-			if (this.friendFightBean == null)
-			{
-				this.friendFightBean = new FriendFightBean(string.Empty);
-			}
-		}
-
-		/// <summary>
-		/// Fills kp1..kp5 from the line-up slots "n|uid|1" and kp6 from the helper's card, and
-		/// takes the team's HP and defence the way the session page and fightlose count them.
-		/// </summary>
-		private void initTeam()
-		{
+			friendFightBean = GlobalGame.fightfriend;
 			Bean[] cardFightBean = new Bean[5];
-			for (int i = 0; i < cardFightBean.Length; i++)
+			for(int i=0;i<cardFightBean.Length;i++)
 			{
-				cardFightBean[i] = BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet((i + 1) + "|" + GlobalGame.sUID + "|1");
-				try
-				{
-					CardFight cardFight = cardFightBean[i] as CardFight;
-					CardBean cardBean = cardFight == null ? null : BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFight.OpsCardId) as CardBean;
-					CardSysBean cardSysBean = cardBean == null ? null : BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardBean.OpsCardID) as CardSysBean;
-					if (cardSysBean != null)
-					{
-						setCard(i + 1, cardSysBean, CardBasic.getInstance().getCardAtt(cardBean), CardBasic.getInstance().getCardHP(cardBean), CardBasic.getInstance().getCardDef(cardBean));
-					}
-				}
-				catch (Exception e)
-				{
-					Debug.LogWarning("CardFunction: card " + (i + 1) + " not set: " + e);
-				}
+				cardFightBean[i] = BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet((i+1)+"|"+GlobalGame.sUID+"|1");
+				CardBean cardBean = (CardBean)BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(((CardFight)cardFightBean[i]).OpsCardId);
+				CardSysBean cardSysBean = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardBean.OpsCardID);
+				setCard(i+1, cardSysBean, CardBasic.getInstance().getCardAtt(cardBean), CardBasic.getInstance().getCardHP(cardBean), CardBasic.getInstance().getCardDef(cardBean));
 			}
-			try
+			CardSysBean friendCard = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(friendFightBean.OpsCardID);
+			setCard(6, friendCard, CardBasic.getInstance().getCardAtt(friendCard, friendFightBean.OpiCardLevel), CardBasic.getInstance().getCardHP(friendCard, friendFightBean.OpiCardLevel), CardBasic.getInstance().getCardDef(friendCard, friendFightBean.OpiCardLevel));
+			// HP and defence as the stage page and fightlose count them: the line-up's HP added up,
+			// its mean defence.
+			oidiMyBlood = CardFightBasic.getInstance().getAllCardHp(cardFightBean);
+			oldiMyDefense = CardFightBasic.getInstance().getAllCardDef(cardFightBean);
+			iMyDefense = oldiMyDefense;
+			GameObject.Find("kp1").GetComponent<FightCard>().jganimation();
+			carddown_isback = true;
+			GameObject.Find("Joy").GetComponent<MyStick>().onecardisback_f = true;
+			iMyBlood = 0f;
+			setMyHP(1f, 1, (int)oidiMyBlood);
+			// A level-1 player (FightFunction turns ydManage.yd_isback on) first gets the guide girl
+			// "button_yd_2", made as ontouch makes the later steps; her tap draws the first round.
+			if (GameObject.Find("fight_yd").GetComponent<ydManage>().yd_isback)
 			{
-				CardSysBean friendCard = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(this.friendFightBean.OpsCardID) as CardSysBean;
-				if (friendCard != null)
-				{
-					int iLevel = this.friendFightBean.OpiCardLevel;
-					setCard(6, friendCard, CardBasic.getInstance().getCardAtt(friendCard, iLevel), CardBasic.getInstance().getCardHP(friendCard, iLevel), CardBasic.getInstance().getCardDef(friendCard, iLevel));
-				}
-			}
-			catch (Exception e)
-			{
-				Debug.LogWarning("CardFunction: helper card not set: " + e);
-			}
-			this.oidiMyBlood = CardFightBasic.getInstance().getAllCardHp(cardFightBean);
-			this.oldiMyDefense = CardFightBasic.getInstance().getAllCardDef(cardFightBean);
-			this.iMyDefense = this.oldiMyDefense;
-			try
-			{
-				// Shows each card's cooldown and its ready icon.
-				Transform first = getCard(1);
-				if (first != null)
-				{
-					first.GetComponent<FightCard>().jganimation();
-				}
-			}
-			catch (Exception e)
-			{
-				Debug.LogWarning("CardFunction: card icons not set: " + e);
+				GameObject yd_yd = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/fight_yd/yd_mygirl"));
+				yd_yd.name = "button_yd_2";
+				yd_yd.transform.parent = GameObject.Find("fight_yd").transform;
+				yd_yd.GetComponent<BoxCollider>().size = new Vector3(2000, 2000, 0);
+				yd_yd.transform.localPosition = new Vector3(0, -250, -0.5f);
+				yd_yd.transform.FindChild("yd_talkdown_s").GetComponent<UILabel>().text = "点击屏幕继续";
+				GameObject sound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/ydSound/1_s"));
+				GameObject.Find("yd_Sound").GetComponent<AudioSource>().clip = sound.GetComponent<AudioSource>().clip;
+				Destroy(sound);
+				GameObject.Find("yd_Sound").GetComponent<AudioSource>().Play();
 			}
 		}
 
 		/// <summary>
-		/// Gives card iOrder its attribute, stats, skill and faces. The item bonuses raise the
-		/// attack of an attribute and add bounces; collisionNumold keeps the card's own count, so
-		/// its popup shows the bonus as "+1".
+		/// Card iOrder gets its attribute, stats, skill and faces. The props raise the attack of an
+		/// attribute and add bounces; collisionNumold keeps the card's own count (its popup shows
+		/// the bonus as "+1"). The starting cooldown, buff length and attack are kept as FightCard
+		/// keeps them in its Start.
 		/// </summary>
 		private void setCard(int iOrder, CardSysBean cardSysBean, int iAttack, int iHP, int iDefence)
 		{
-			Transform card = getCard(iOrder);
-			if (card == null)
-			{
-				return;
-			}
-			FightCard fightCard = card.GetComponent<FightCard>();
+			GameObject mykp = GameObject.Find("kpNPC").transform.FindChild("mykp"+iOrder).gameObject;
+			FightCard fightCard = mykp.transform.FindChild("kp"+iOrder).GetComponent<FightCard>();
 			PropFunction propFunction = gameObject.GetComponent<PropFunction>();
+			SkillSysBean skillSysBean = (SkillSysBean)BeanManager.getManagerInstance("SkillSysManager").getBeanWithOutNet(cardSysBean.OpsSkillId);
 			fightCard.iCardOrder = iOrder;
 			fightCard.sAttribute = cardSysBean.OpsCardAttType;
 			fightCard.CardAttribute(fightCard.sAttribute);
 			fightCard.mycardid = CardSysBasic.getInstance().getCardSprite(cardSysBean);
 			fightCard.cstar = cardSysBean.OpiStar;
-			fightCard.iAttack = iAttack * getPropertyUp(propFunction, fightCard.sAttribute);
+			fightCard.iAttack = iAttack * propFunction.GetPropertyUp(fightCard.sAttribute);
 			fightCard.oldiAttack = fightCard.iAttack;
 			fightCard.iHP = iHP;
 			fightCard.iDefence = iDefence;
 			fightCard.collisionNumold = CardSysBasic.getInstance().getINum(cardSysBean);
-			fightCard.collisionNum = fightCard.collisionNumold + getCardFightNum(propFunction, fightCard.sAttribute);
-			SkillSysBean skill = BeanManager.getManagerInstance("SkillSysManager").getBeanWithOutNet(cardSysBean.OpsSkillId) as SkillSysBean;
-			if (skill != null)
-			{
-				fightCard.SkillId = skill.getKey();
-				fightCard.SkillType = skill.OpsSkillType;
-				fightCard.SkillName = skill.OpsSkillName;
-				fightCard.SkillIntro = skill.OpsSkillIntro;
-				fightCard.SkillAttribute = skill.OpsSkillAttribute;
-				fightCard.Para1 = skill.OpsPara1;
-				fightCard.Para2 = skill.OpsPara2;
-				// The skill is ready after iSkillRound turns, and its buff lasts iSkilllast turns.
-				fightCard.iCD = skill.OpiSkillRound;
-				fightCard.addcd = skill.OpiSkilllast;
-			}
+			fightCard.collisionNum = fightCard.collisionNumold + propFunction.GetCardFightNum(fightCard.sAttribute);
+			fightCard.SkillId = skillSysBean.getKey();
+			fightCard.SkillType = skillSysBean.OpsSkillType;
+			fightCard.SkillName = skillSysBean.OpsSkillName;
+			fightCard.SkillIntro = skillSysBean.OpsSkillIntro;
+			fightCard.SkillAttribute = skillSysBean.OpsSkillAttribute;
+			fightCard.Para1 = skillSysBean.OpsPara1;
+			fightCard.Para2 = skillSysBean.OpsPara2;
+			// Ready after iSkillRound turns; the buff lasts iSkilllast turns.
+			fightCard.iCD = skillSysBean.OpiSkillRound;
+			fightCard.addcd = skillSysBean.OpiSkilllast;
 			fightCard.iLastSkillRound = fightCard.iCD;
 			fightCard.oldaddcd = fightCard.addcd;
-			// The card faces, drawn as ConvergeManage draws the skill card.
-			tk2dSprite face = card.GetComponent<tk2dSprite>();
-			if (face != null)
-			{
-				face.SetSprite(fightCard.mycardid);
-			}
-			Transform db = card.parent.FindChild("mykp_db" + iOrder);
-			if (db != null)
-			{
-				db.GetComponent<tk2dSprite>().SetSprite(fightCard.sAttribute);
-			}
-			Transform wk = card.parent.FindChild("mykp_wk" + iOrder);
-			if (wk != null)
-			{
-				wk.GetComponent<tk2dSprite>().SetSprite(fightCard.sAttribute + "_wk");
-			}
-			Transform cd = card.parent.FindChild("card_cd" + iOrder);
-			if (cd != null)
-			{
-				cd.GetComponent<tk2dTextMesh>().text = fightCard.iCD + string.Empty;
-				cd.GetComponent<tk2dTextMesh>().Commit();
-			}
-		}
-
-		private static float getPropertyUp(PropFunction propFunction, string sAttribute)
-		{
-			try
-			{
-				return propFunction == null ? 1f : propFunction.GetPropertyUp(sAttribute);
-			}
-			catch (Exception)
-			{
-				// No item record for this fight: no bonus.
-				return 1f;
-			}
-		}
-
-		private static int getCardFightNum(PropFunction propFunction, string sAttribute)
-		{
-			try
-			{
-				return propFunction == null ? 0 : propFunction.GetCardFightNum(sAttribute);
-			}
-			catch (Exception)
-			{
-				return 0;
-			}
+			// The faces, as ConvergeManage draws the skill card.
+			fightCard.GetComponent<tk2dSprite>().SetSprite(fightCard.mycardid);
+			mykp.transform.FindChild("mykp_db"+iOrder).GetComponent<tk2dSprite>().SetSprite(fightCard.sAttribute);
+			mykp.transform.FindChild("mykp_wk"+iOrder).GetComponent<tk2dSprite>().SetSprite(fightCard.sAttribute+"_wk");
+			mykp.transform.FindChild("card_cd"+iOrder).GetComponent<tk2dTextMesh>().text = fightCard.iCD+"";
+			mykp.transform.FindChild("card_cd"+iOrder).GetComponent<tk2dTextMesh>().Commit();
 		}
 
 		/// <summary>
-		/// The first round's monsters. A level-1 player (ydManage.yd_isback) first gets the guide
-		/// step "button_yd_2", whose tap in ontouch draws them; otherwise they come at once.
+		/// Heals by fRate * iNum * iHP, up to full HP, and fills the bar to the new value: the restore
+		/// skill passes its Para1, the cards of its attribute and the caster's HP; a revive sets
+		/// iMyBlood to 0 first and passes (1, 1, full HP).
 		/// </summary>
-		private void startFirstRound()
+		public void setMyHP(float fRate, int iNum, int iHP)
 		{
-			GameObject fightYd = GameObject.Find("fight_yd");
-			if (fightYd != null && fightYd.GetComponent<ydManage>().yd_isback && showFirstGuide(fightYd))
+			float fOld = iMyBlood;
+			iMyBlood = Math.Min(oidiMyBlood, iMyBlood + fRate * iNum * iHP);
+			jn_num += iMyBlood - fOld;
+			if (iMyBlood > 0)
 			{
-				return;
+				carddown_isback = true;
 			}
-			gameObject.GetComponent<MonsterFunction>().drawbefore(gameObject.GetComponent<FightFunction>().iRoundNow);
+			showHP(fOld, 0);
 		}
 
 		/// <summary>
-		/// The first guide girl, built like the later steps in ontouch: a full-screen tap target and
-		/// voice line 1. Its speech is the prefab's own text. False when it can't be built, so the
-		/// fight starts without it.
+		/// Multiplies the defence by sPer: "1.2" for the defence-up skill, "0.8" for a monster's cut.
 		/// </summary>
-		private bool showFirstGuide(GameObject fightYd)
+		public void setiMyDefense(string sPer)
 		{
-			GameObject yd_yd = null;
-			try
-			{
-				yd_yd = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/fight_yd/yd_mygirl"));
-				yd_yd.name = "button_yd_2";
-				yd_yd.transform.parent = fightYd.transform;
-				yd_yd.GetComponent<BoxCollider>().size = new Vector3(2000, 2000, 0);
-				yd_yd.transform.localPosition = new Vector3(0, -250, -0.5f);
-				yd_yd.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
-			}
-			catch (Exception e)
-			{
-				// A half-built step could be tapped later and draw the monsters a second time.
-				if (yd_yd != null)
-				{
-					Destroy(yd_yd);
-				}
-				Debug.LogWarning("CardFunction: no first guide step: " + e);
-				return false;
-			}
-			try
-			{
-				yd_yd.transform.FindChild("yd_talkdown_s").GetComponent<UILabel>().text = "点击屏幕继续";
-				GameObject sound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/ydSound/1_s"));
-				GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().clip = sound.GetComponent<AudioSource>().clip;
-				Destroy(sound);
-				GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().Play();
-			}
-			catch (Exception e)
-			{
-				// Without the hint text or the voice line the step still waits for its tap.
-				Debug.LogWarning("CardFunction: no voice for the first guide step: " + e);
-			}
-			return true;
+			float fOld = iMyDefense;
+			iMyDefense = iMyDefense * float.Parse(sPer);
+			jn_num += iMyDefense - fOld;
 		}
 
 		/// <summary>
-		/// Card n is kpNPC/mykpn/kpn; null when the scene lacks it.
+		/// A monster's attack: as with the ball on a monster, only the attack above the defence
+		/// hurts (attack 60 against defence 53.2 takes 6.8 HP). The bar drains to the new value;
+		/// at 0 Slider_manage calls setMydel(true).
 		/// </summary>
-		private static Transform getCard(int iOrder)
+		public void Hurt(FightMonster fightMonster)
 		{
-			GameObject kpNPC = GameObject.Find("kpNPC");
-			if (kpNPC == null)
+			float fOld = iMyBlood;
+			if (fightMonster.iAttack > iMyDefense)
 			{
-				return null;
+				iMyBlood = Math.Max(0f, iMyBlood - (fightMonster.iAttack - iMyDefense));
 			}
-			Transform holder = kpNPC.transform.FindChild("mykp" + iOrder);
-			return holder == null ? null : holder.FindChild("kp" + iOrder);
+			showHP(fOld, 1);
+		}
+
+		/// <summary>
+		/// Card iCard+1 (kp1..kp6) kicks this turn: the ball takes its attribute, attack, star and
+		/// bounces. iLastCard is the card that kicked before (-1 on the first turn).
+		/// </summary>
+		public void addpath(int iCard, int iLastCard)
+		{
+			GameObject.Find("Sphere").GetComponent<BollFighter>().setInfo(GameObject.Find("kp"+(iCard+1)));
+		}
+
+		/// <summary>
+		/// Slider_manage calls it with true when the bar has drained to 0: the team is down and
+		/// the cards stop reacting until a heal.
+		/// </summary>
+		public void setMydel(bool isDel)
+		{
+			mydel_isback = isDel;
+			carddown_isback = !isDel;
+		}
+
+		// judge 0 fills the bar, 1 drains it; HP shows rounded up, so only an empty team reads 0.
+		private void showHP(float fOld, int judge)
+		{
+			gameObject.GetComponent<FightFunction>().getHp.GetComponent<Slider_manage>().Slidergo((int)Math.Ceiling(iMyBlood), (int)Math.Ceiling(fOld), (int)Math.Ceiling(oidiMyBlood), judge);
 		}
 	}
 }

@@ -9,12 +9,12 @@ namespace AssemblyCSharp
 	{
 		private string sTimes = string.Empty;
 
-		private void start()
+		private void Start()
 		{
 			this.sTimes = (string)this.buttonPara.getPara("times");
 		}
 
-		private void onClick()
+		private void OnClick()
 		{
 			LuckyDrawBean luckyDrawBean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(this.sTimes);
 			this.buttonPara = new ButtonPara();

@@ -29,9 +29,10 @@ namespace AssemblyCSharp
 			{
 				this.ActiveGameObject = this.lackGoldsObj;
 			}
-			// Current objects are hidden before the chosen set is shown.
-			this.setUnActiveObj();
-			this.setActiveObj();
+			// Current objects are hidden before the chosen set is shown, on the next frame: within
+			// the page switch that enables this object, the isDeal guard refuses both.
+			this.Invoke("setUnActiveObj", 0f);
+			this.Invoke("setActiveObj", 0f);
 		}
 	}
 }

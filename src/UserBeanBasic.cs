@@ -3,25 +3,25 @@ using UnityEngine;
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// Level rules for the player: the score at which each level starts and each level's energy
-	/// cap, both read from the basicconf list user_Score_Conf.
+	/// Level rules for the player: the score at which each level starts, read from the basicconf
+	/// list user_Score_Conf, and the energy cap.
 	/// </summary>
 	public class UserBeanBasic : BeanBasic
 	{
 		/// <summary>
-		/// One entry per level, from level 1, set from basicconf's comma list OpsUser_Score_Conf.
-		/// An entry is the total score needed to leave that level, optionally followed by "|" and
-		/// the level's energy cap: "10000" or "10000|5". The last level has no entry.
+		/// One entry per level, from level 1, set from basicconf's comma list OpsUser_Score_Conf:
+		/// the total score needed to leave that level. The last level has no entry.
 		/// </summary>
 		public static string[] user_Score_Conf;
 
 		public static UserBeanBasic instance;
 
 		/// <summary>
-		/// The energy cap when an entry gives none: the HUD shows five energy icons and "MAX" at 5,
-		/// and a level-up refills to 5.
+		/// The energy cap, the same at every level: the HUD shows five energy icons and "MAX" at 5,
+		/// the energy timer shows below 5, the energy benefit refuses at 5 and a level-up refills
+		/// to 5.
 		/// </summary>
-		private const int DEFAULT_LEVEL_SPRITE = 5;
+		private const int LEVEL_SPRITE = 5;
 
 		/// <summary>
 		/// The constructor is protected, so instances come only through getInstance.
@@ -53,8 +53,9 @@ namespace AssemblyCSharp
 			{
 				return 0;
 			}
+			string[] conf = UserBeanBasic.user_Score_Conf;
 			int iScore;
-			if (int.TryParse(getConfPart(iLevel - 1, 0), out iScore))
+			if (conf != null && iLevel - 2 < conf.Length && int.TryParse(conf[iLevel - 2].Trim(), out iScore))
 			{
 				return iScore;
 			}
@@ -66,31 +67,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public int getLevelSprite(int iLevel)
 		{
-			int iSprite;
-			if (int.TryParse(getConfPart(iLevel, 1), out iSprite) && iSprite > 0)
-			{
-				return iSprite;
-			}
-			return DEFAULT_LEVEL_SPRITE;
-		}
-
-		/// <summary>
-		/// Part iPart of the entry for iLevel (0 the score, 1 the energy cap); null when the list,
-		/// the entry or the part is missing.
-		/// </summary>
-		private static string getConfPart(int iLevel, int iPart)
-		{
-			string[] conf = UserBeanBasic.user_Score_Conf;
-			if (conf == null || iLevel < 1 || iLevel > conf.Length || conf[iLevel - 1] == null)
-			{
-				return null;
-			}
-			string[] parts = conf[iLevel - 1].Split('|');
-			if (iPart >= parts.Length)
-			{
-				return null;
-			}
-			return parts[iPart].Trim();
+			return LEVEL_SPRITE;
 		}
 	}
 }

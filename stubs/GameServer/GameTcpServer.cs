@@ -141,6 +141,7 @@ namespace GameServerStandIn
             {
                 if (name == "sUID") return user;
                 if (name == "port") return port.ToString();
+                if (name == "resport") return Environment.GetEnvironmentVariable("RES_SERVER_PORT") ?? "9001";
                 string v;
                 return para.TryGetValue(name, out v) ? v : null;
             };

@@ -9,7 +9,7 @@
 //                        or from the saved session the game hands in.
 //   paySDK            -> BILLING STAND-IN: no payment is ever made; the call is only logged. The
 //                        scripts expect no answer from the pay call (they have no pay callback).
-//   onshare           -> onQQSuccess(<the share's "type" value>); a share without a type is only logged.
+//   onshare           -> logged, then onQQSuccess(<the share's "type" value>); a share without a type is only logged.
 // The message goes to the object named by the call's first argument when it is a name; the game
 // passes null there, so it goes to every active object that has a script with that method.
 using System;
@@ -57,7 +57,7 @@ namespace UnityEngine
                 case "onshare":
                     string type = Field(text, "type");
                     if (string.IsNullOrEmpty(type)) Debug.Log("Share stand-in: onshare(" + text + ") has no type; no answer.");
-                    else Reply(target, "onQQSuccess", type);
+                    else { Debug.Log("Share stand-in: onshare(" + text + ") answers onQQSuccess(" + type + ")."); Reply(target, "onQQSuccess", type); }
                     break;
                 default:
                     Debug.LogWarning("Activity stand-in: unknown method " + methodName);

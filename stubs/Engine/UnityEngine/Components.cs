@@ -1,8 +1,8 @@
 // Stand-in for Unity's built-in components: Camera, AudioSource, Animation (with AnimationState),
 // Animator, Renderer, SpriteRenderer, Collider, BoxCollider, Rigidbody, Collision, ContactPoint,
-// ParticleEmitter, GUIElement, GUIText, GUITexture. Nothing is drawn, heard or simulated: they
-// keep the values the scripts set. Clips have no length, so a played animation or sound is
-// playing only during the frame in which it was started.
+// ParticleEmitter, GUIElement, GUIText, GUITexture. Nothing is drawn or heard, and only rigidbodies
+// move (Physics.cs): they keep the values the scripts set. Clips have no length, so a played
+// animation or sound is playing only during the frame in which it was started.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -123,10 +123,18 @@ namespace UnityEngine
         public Vector3 size { get; set; } = Vector3.one;
     }
 
+    // Moved by the flat physics stand-in (Physics.cs).
     public sealed class Rigidbody : Component
     {
-        public void Sleep() { }
-        public void AddForce(float x, float y, float z) { }
+        internal Vector3 velocity;
+
+        public void Sleep() { velocity = Vector3.zero; }
+
+        // ForceMode.Force on a body of mass 1: the force acts for one fixed step.
+        public void AddForce(float x, float y, float z)
+        {
+            velocity = Vector3.Add(velocity, new Vector3(x, y, z) * FlatPhysics.FixedStep);
+        }
     }
 
     public struct ContactPoint
@@ -136,7 +144,7 @@ namespace UnityEngine
         public Vector3 normal { get { return n; } }
     }
 
-    // There is no physics: nothing makes collisions, so OnCollisionEnter is never sent.
+    // Made by the flat physics stand-in (Physics.cs) when a rigidbody hits a box collider.
     public class Collision
     {
         internal Collider other;

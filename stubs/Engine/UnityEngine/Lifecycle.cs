@@ -20,6 +20,16 @@ namespace UnityEngine
             if (type == typeof(Transform)) return go.transform;
             var c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
+            // As Unity's serializer leaves them: a public List<T> field of the game's is an empty
+            // list, not null, and a public string field is "", not null; a sound prefab's
+            // AudioSource has its clip (blank: the art is missing).
+            foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.GetValue(c) == null && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)
+                    && !f.IsInitOnly && !f.IsNotSerialized && Cloner.Serializable(f.FieldType) && type.Assembly != typeof(Lifecycle).Assembly)
+                    f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                else if (f.GetValue(c) == null && f.FieldType == typeof(string) && !f.IsInitOnly && !f.IsNotSerialized && type.Assembly != typeof(Lifecycle).Assembly)
+                    f.SetValue(c, string.Empty);
+            if (c is AudioSource && !go.InScene) ((AudioSource)c).clip = new AudioClip();
             lock (Scene.Sync) go.components.Add(c);
             var mb = c as MonoBehaviour;
             if (mb != null && go.InScene)

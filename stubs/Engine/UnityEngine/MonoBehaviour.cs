@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Invokes.Add(this, methodName, time, repeatRate < 0f ? 0f : repeatRate);
+            Invokes.Add(this, methodName, time, repeatRate > 0f ? repeatRate : -1f);
         }
 
         public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
@@ -36,8 +36,8 @@ namespace UnityEngine
 
     // Invoke and InvokeRepeating by Time.time. They keep running while the behaviour is disabled
     // or its object inactive (as in Unity) and stop when it is destroyed or cancelled.
-    // A repeat rate of 0 (22 of the 23 InvokeRepeating calls pass a literal 0) is read as "call it
-    // once every frame until cancelled": a call is never repeated within one frame.
+    // A repeat rate of 0 (22 of the 23 InvokeRepeating calls pass a literal 0) does not repeat, as
+    // in Unity: the call runs once, like Invoke.
     internal static class Invokes
     {
         class Entry { public MonoBehaviour target; public string method; public float due, rate; public int lastFrame = -1; }

@@ -6,7 +6,8 @@
 //      new level's objects, OnLevelWasLoaded(level) goes to every live MonoBehaviour.
 //   3. Calls posted for the main thread (the Android stand-in's UnitySendMessage) run.
 //   4. Start, for behaviours that are active and enabled and have not started yet.
-//   5. FixedUpdate, then Update, on started, active and enabled behaviours.
+//   5. The flat physics moves the rigidbodies (Physics.cs); FixedUpdate, then Update, on
+//      started, active and enabled behaviours.
 //   6. Invoke/InvokeRepeating calls that are due.
 //   7. Coroutines whose wait is over.
 //   8. LateUpdate.
@@ -58,6 +59,7 @@ namespace UnityEngine
                 mb.started = true;
                 Messages.Call(mb, "Start");
             }
+            FlatPhysics.Step(FrameTime);
             CallStarted("FixedUpdate");
             CallStarted("Update");
             Invokes.Run();

@@ -102,7 +102,7 @@ namespace UnityEngine
 
         // The field types Unity serializes: primitives, enums, strings, engine objects and value
         // types, the game's own [Serializable] classes, and arrays or Lists of these.
-        static bool Serializable(Type t)
+        internal static bool Serializable(Type t)
         {
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
