@@ -253,6 +253,15 @@ public class CampaignTestsEvents
 	}
 
 	[Fact]
+	public void AStageWithASpecialDropPreviewsItsCards()
+	{
+		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; wait ui/active/biglist/1item1; click ui/active/biglist/1item1/Button; wait " + Small + "/1item2; frames 5; click " + Small + "/1item2/Button; wait a/Anchor/match_page/friend/table/item000001; click a/Anchor/match_page/friend/table/item000001/Button; frames 20; print a/Anchor/match_page/info/drop/card1; print a/Anchor/match_page/info/drop/card3", CampaignTests.Data(Past206));
+		// stage 301's special drop lists the cards 1021|1031|1041, one a place
+		Assert.Contains("AutoAddCardPrefab sCardSysID=1021", CampaignTests.Printed(output, "a/Anchor/match_page/info/drop/card1"));
+		Assert.Contains("AutoAddCardPrefab sCardSysID=1041", CampaignTests.Printed(output, "a/Anchor/match_page/info/drop/card3"));
+	}
+
+	[Fact]
 	public void ActivityMatchesOpenFromStage206()
 	{
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; frames 3; print ui/CapacityAll/capacity_/Label-info; print ui/active", CampaignTests.Data());

@@ -128,6 +128,15 @@ public class FightTests
 	}
 
 	[Fact]
+	public void DraggingTheStickDownAndLettingGoKicksTheBallIntoAMonster()
+	{
+		// The drag begins on the ball (mid-width, 23% of the height) and pulls down and left.
+		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; frames 70; touch 320,220 Began; frames 2; touch 275,140 Moved; frames 3; touch 275,140 Ended; frames 1; touch none; frames 30; print Joy; print boss/monster10102/gw10102", Data());
+		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", Printed(output, "Joy"));
+		Assert.True(Field(Printed(output, "boss/monster10102/gw10102"), "iHp") < 300);
+	}
+
+	[Fact]
 	public void QuittingTheFightGoesBackToTheStagePage()
 	{
 		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; send buttons/button_fh OnMouseDown; frames 2; print button/pop2; send button/pop2/pop-fhqd OnMouseDown; wait scene ui_a; wait a/Anchor/match_page/normalSmall1; print ui/fightresult; print ui/fightwin", Data());
