@@ -64,8 +64,9 @@ public class FightTests
 	public const string Opening = "send fight/fightcenter twom; frames 30";
 
 	/// <summary>
-	/// A kick, as MyStick's release gives it (the Player has no touches): the stick's pull x (the
-	/// ball goes the other way) with a pull down, then the ball flies; the turn and the monsters'.
+	/// A kick, as MyStick's release leaves it (the drag itself is typed in
+	/// DraggingTheStickDownAndLettingGoKicksTheBallIntoAMonster): the stick's pull x (the ball goes
+	/// the other way) with a pull down, then the ball flies; the turn and the monsters'.
 	/// </summary>
 	public static string Kick(string x, int frames = 20)
 	{
@@ -153,9 +154,13 @@ public class FightTests
 		string output = PlayerRun.Run(Enter("101") + "; print fight_yd; send " + guide + "2 OnMouseDown; frames 30; print boss; print " + guide + "7/yd_talk_s; send " + guide + "7 OnMouseDown; frames 5; print " + guide + "3/yd_talk_s"
 			// the drag that passes the stick's distance (MyStick: joy_yd_isback), then the kick
 			+ "; set Joy MyStick.joy_yd_isback=true; " + Kick("-0.15", 5) + "; print " + guide + "4/yd_talk_s; send " + guide + "4 OnMouseDown; frames 3; print " + guide + "5/yd_talk_s; send " + guide + "5 OnMouseDown; frames 20"
-			// a bomb clears the round: the last step, the skill; tapping the next card logs it
-			+ "; send buttons/prop/fightboombutton OnMouseDown; frames 2; send button/pop_propboom/pop-boom OnMouseDown; wait " + guide + "6; print " + guide + "6/yd_talk_s; send kpNPC/mykp2/kp2 OnMouseDown; frames 10; print kpNPC/mykp2/kp2; print Joy; frames 40",
+			// a bomb clears the round: the last step, the skill; tapping the next card logs it and
+			// arms its skill, which the next drag and release of the stick fires
+			+ "; send buttons/prop/fightboombutton OnMouseDown; frames 2; send button/pop_propboom/pop-boom OnMouseDown; wait " + guide + "6; print " + guide + "6/yd_talk_s; send kpNPC/mykp2/kp2 OnMouseDown; frames 10; print kpNPC/mykp2/kp2; print Joy; frames 40"
+			+ "; touch 320,220 Began; frames 2; touch 275,140 Moved; frames 3; touch 275,140 Ended; frames 1; touch none; frames 60; print Joy; print boss; print kpNPC/mykp2/kp2",
 			Data(User(2, 3000, 5, 10000), User(1, 3000, 5, 0)));
+		string fired = output.Substring(output.IndexOf("> touch 320,220 Began"));
+		output = output.Substring(0, output.Length - fired.Length);
 
 		Assert.Contains("children=[button_yd_2]", Printed(output, "fight_yd"));
 		Assert.Contains("children=[monster10102, monster10101]", Printed(output, "boss"));
@@ -171,6 +176,10 @@ public class FightTests
 		Assert.Matches("iAttack=350 .*iCD=0 .*SkillType=quanp .*GoOrOk_isback=True", Printed(output, "kpNPC/mykp2/kp2"));
 		Assert.Contains("goorok_isback=True", Printed(output, "Joy"));
 		Assert.Contains("logmessage=2", logs[1].Value);
+		// Letting go of the stick fires the armed skill instead of a plain kick: its cool-down
+		// starts again (4 rounds) and the stick is no longer armed.
+		Assert.Matches("iCD=4 .*SkillType=quanp", Printed(fired, "kpNPC/mykp2/kp2"));
+		Assert.Contains("goorok_isback=False", Printed(fired, "Joy"));
 	}
 }
 
