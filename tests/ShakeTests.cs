@@ -38,6 +38,14 @@ public class ShakeTests
 	}
 
 	[Fact]
+	public void ShakingThePhoneSpinsTheWheel()
+	{
+		// ShakePage samples the acceleration every third frame: a jump past basicconf's 2.0 shakes.
+		string output = PlayerRun.Run(Open + "; shake 0,0,0; frames 4; shake 3,0,0; frames 4; shake 0,0,0; frames 30");
+		Assert.Contains("logic f_page=ShakeLogic|shake", output);
+	}
+
+	[Fact]
 	public void AShakeStopsOnTheServersSlotAndReceivingTheCardMergesIt()
 	{
 		string output = PlayerRun.Run(Open + "; print ui/shake/Label-rest; " + Shake + "; print ui/shakebonuce/Label-cardinfo; click ui/shakebonuce/Button-receive; frames 70; print ui/compoundG/sj_old; print ui/compoundG/sj; print ui/compoundG/gj; send ui/compoundG CompoundOver; frames 60; print ui/shake/Label-rest", Data(new string[] { "shake" }));
