@@ -33,9 +33,7 @@ namespace AssemblyCSharp
 		private int iLeftTime;
 
 		/// <summary>
-		/// The method to call: "Class.method" (also "Class|method" or "Class,method"), the class
-		/// in AssemblyCSharp unless it names its namespace; or just "method", looked for on every
-		/// class that has a method of that name taking a TimerControl.
+		/// The method to call, "Class.method" with the class in AssemblyCSharp; it takes the timer.
 		/// </summary>
 		private string sCallBack = string.Empty;
 
@@ -319,50 +317,18 @@ namespace AssemblyCSharp
 		private object findCallBack(out MethodInfo method)
 		{
 			method = null;
-			if (StringDeal.isNull(this.sCallBack))
-			{
-				return null;
-			}
-			string sName = this.sCallBack.Trim();
-			int iSplit = sName.LastIndexOfAny(new char[] { '.', '|', ',' });
+			int iSplit = this.sCallBack.LastIndexOf('.');
 			if (iSplit < 0)
 			{
-				foreach (Type type in typeof(TimerControl).Assembly.GetTypes())
-				{
-					if (type.IsAbstract || type.IsInterface || type.ContainsGenericParameters)
-					{
-						continue;
-					}
-					method = getCallBackMethod(type, sName);
-					if (method != null)
-					{
-						return T.getInstanceByType(type, null);
-					}
-				}
 				return null;
 			}
-			string sClass = sName.Substring(0, iSplit).Trim();
-			string sMethod = sName.Substring(iSplit + 1).Trim();
-			object target = null;
-			if (sClass.IndexOf(".") < 0)
-			{
-				target = T.getInstance("AssemblyCSharp." + sClass, null);
-			}
-			if (target == null)
-			{
-				target = T.getInstance(sClass, null);
-			}
+			object target = T.getInstance("AssemblyCSharp." + this.sCallBack.Substring(0, iSplit), null);
 			if (target != null)
 			{
-				method = getCallBackMethod(target.GetType(), sMethod);
+				method = target.GetType().GetMethod(this.sCallBack.Substring(iSplit + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(TimerControl) }, null);
 			}
 			return target;
 		}
 
-		private static MethodInfo getCallBackMethod(Type type, string sMethod)
-		{
-			MethodInfo method = type.GetMethod(sMethod, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(TimerControl) }, null);
-			return method;
-		}
 	}
 }

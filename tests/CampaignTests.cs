@@ -23,35 +23,7 @@ public class CampaignTests
 	/// </summary>
 	public static string Data(params string[] replace)
 	{
-		string dir = PlayerRun.NewDataFolder();
-		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
-		Directory.CreateDirectory(Path.Combine(dir, "data"));
-		foreach (string file in new string[] { "data.txt", Path.Combine("data", "campaign.txt") })
-		{
-			string text = File.ReadAllText(Path.Combine(server, file));
-			for (int i = 0; i < replace.Length; i += 2)
-			{
-				text = text.Replace(replace[i], replace[i + 1]);
-			}
-			File.WriteAllText(Path.Combine(dir, file), text);
-		}
-		return "GAME_SERVER_DATA=" + Path.Combine(dir, "data.txt");
-	}
-
-	/// <summary>What the Player printed for "print PATH" (the last time it was printed).</summary>
-	public static string Printed(string output, string path)
-	{
-		int start = output.LastIndexOf("> print " + path + "\n", StringComparison.Ordinal);
-		Assert.True(start >= 0, "not printed: " + path);
-		start = output.IndexOf('\n', start) + 1;
-		int end = output.IndexOf("\n> ", start, StringComparison.Ordinal);
-		return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
-	}
-
-	/// <summary>The request lines the server logged for a logic.</summary>
-	public static MatchCollection Requests(string output, string logic)
-	{
-		return Regex.Matches(output, "in  [0-9]+ logic f_page=" + Regex.Escape(logic) + "&.*");
+		return PlayerRun.Data(new string[] { "campaign" }, replace);
 	}
 
 	[Fact]
@@ -61,25 +33,25 @@ public class CampaignTests
 			+ "; click " + Normal0 + "/btn-map2; frames 30; print " + League2 + "/title; print " + League2 + "/xinxi/btn2/dd/Labeldd; print " + League2 + "/xinxi/btn2/dd/xingxing/anspritexing0; print " + League2 + "/xinxi/btn2/dd/xingxing/anspritexing1; print " + League2 + "/xinxi/btn3/zz; print " + League2 + "/xinxi/btn3/zz/Labelzz; print " + League2 + "/xinxi/btn4/zz; print " + League2 + "/xinxi/btn4/dd"
 			+ "; click ui/home/btn-list; frames 20; print a/Anchor/match_page/bigList/table/item000002/Button/Label; print a/Anchor/match_page/bigList/table/item000001/Button/Label_name; print a/Anchor/match_page/bigList/table/item000001/olistanimnew", Data());
 		// league 1 passed: 3+3+2+3+1+2 of 6*3 stars, its line drawn; league 2 is the current one
-		Assert.Contains("dd active=True", Printed(output, Normal0 + "/btn-map1_dd/dd"));
-		Assert.Contains("UILabel text=[eae77c]14/18[-]", Printed(output, Normal0 + "/btn-map1_dd/dd/Labelddxing"));
-		Assert.Contains("UILabel text=西甲", Printed(output, Normal0 + "/btn-map1_dd/dd/Labeldd"));
-		Assert.Contains("sliderValue=1", Printed(output, Normal0 + "/zxian2/line1"));
-		Assert.Contains("UILabel text=意甲", Printed(output, Normal0 + "/btn-map2_dd/zz/Labelzz"));
-		Assert.Contains("UILabel text=欧洲", Printed(output, "a/Anchor/match_page/normalBig/ms/ms_Label"));
+		Assert.Contains("dd active=True", PlayerRun.Printed(output, Normal0 + "/btn-map1_dd/dd"));
+		Assert.Contains("UILabel text=[eae77c]14/18[-]", PlayerRun.Printed(output, Normal0 + "/btn-map1_dd/dd/Labelddxing"));
+		Assert.Contains("UILabel text=西甲", PlayerRun.Printed(output, Normal0 + "/btn-map1_dd/dd/Labeldd"));
+		Assert.Contains("sliderValue=1", PlayerRun.Printed(output, Normal0 + "/zxian2/line1"));
+		Assert.Contains("UILabel text=意甲", PlayerRun.Printed(output, Normal0 + "/btn-map2_dd/zz/Labelzz"));
+		Assert.Contains("UILabel text=欧洲", PlayerRun.Printed(output, "a/Anchor/match_page/normalBig/ms/ms_Label"));
 		// league 2's stages: 201 and 202 passed (202 with one star), 203 the current, 204 locked
-		Assert.Contains("UILabel text=意甲", Printed(output, League2 + "/title"));
-		Assert.Contains("UILabel text=意甲第2场", Printed(output, League2 + "/xinxi/btn2/dd/Labeldd"));
-		Assert.Matches("spriteName=tub_xiaoxx\\s*$", Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing0"));
-		Assert.Contains("spriteName=tub_xiaoxx_1", Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing1"));
-		Assert.Contains("zz active=True", Printed(output, League2 + "/xinxi/btn3/zz"));
-		Assert.Contains("UILabel text=意甲第3场", Printed(output, League2 + "/xinxi/btn3/zz/Labelzz"));
-		Assert.Contains("zz active=False", Printed(output, League2 + "/xinxi/btn4/zz"));
-		Assert.Contains("dd active=False", Printed(output, League2 + "/xinxi/btn4/dd"));
+		Assert.Contains("UILabel text=意甲", PlayerRun.Printed(output, League2 + "/title"));
+		Assert.Contains("UILabel text=意甲第2场", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/Labeldd"));
+		Assert.Matches("spriteName=tub_xiaoxx\\s*$", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing0"));
+		Assert.Contains("spriteName=tub_xiaoxx_1", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing1"));
+		Assert.Contains("zz active=True", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz"));
+		Assert.Contains("UILabel text=意甲第3场", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz/Labelzz"));
+		Assert.Contains("zz active=False", PlayerRun.Printed(output, League2 + "/xinxi/btn4/zz"));
+		Assert.Contains("dd active=False", PlayerRun.Printed(output, League2 + "/xinxi/btn4/dd"));
 		// the same as a list: rows up to the current league, which is marked
-		Assert.Contains("UILabel text=[eae77c]14/18[-]", Printed(output, "a/Anchor/match_page/bigList/table/item000002/Button/Label"));
-		Assert.Contains("UILabel text=意甲", Printed(output, "a/Anchor/match_page/bigList/table/item000001/Button/Label_name"));
-		Assert.Contains("olistanimnew active=True", Printed(output, "a/Anchor/match_page/bigList/table/item000001/olistanimnew"));
+		Assert.Contains("UILabel text=[eae77c]14/18[-]", PlayerRun.Printed(output, "a/Anchor/match_page/bigList/table/item000002/Button/Label"));
+		Assert.Contains("UILabel text=意甲", PlayerRun.Printed(output, "a/Anchor/match_page/bigList/table/item000001/Button/Label_name"));
+		Assert.Contains("olistanimnew active=True", PlayerRun.Printed(output, "a/Anchor/match_page/bigList/table/item000001/olistanimnew"));
 	}
 
 	[Fact]
@@ -89,9 +61,9 @@ public class CampaignTests
 		string output = PlayerRun.Run(Enter + "; add ui/won examplebutton sParaKey=sBigSessionID,sSessionType,sOpenNewSession ParaValue=2,normal,1 ActiveGameObject=" + League2 + "; click ui/won; frames 3; print " + League2 + "/xian2/line2; print " + League2 + "/xinxi/btn3/zz; frames 80; print " + League2 + "/xian2/line2; print " + League2 + "/zSuoAndXian; print " + League2 + "/xinxi/btn3/zz", Data());
 		Assert.Contains("sliderValue=0.05", output);
 		Assert.Contains("zz active=False", output);
-		Assert.Contains("sliderValue=1", Printed(output, League2 + "/xian2/line2"));
-		Assert.Contains("playsuoanim suo_isback=False suoother=suo3 zz=zz", Printed(output, League2 + "/zSuoAndXian"));
-		Assert.Contains("zz active=True", Printed(output, League2 + "/xinxi/btn3/zz"));
+		Assert.Contains("sliderValue=1", PlayerRun.Printed(output, League2 + "/xian2/line2"));
+		Assert.Contains("playsuoanim suo_isback=False suoother=suo3 zz=zz", PlayerRun.Printed(output, League2 + "/zSuoAndXian"));
+		Assert.Contains("zz active=True", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz"));
 	}
 
 	[Fact]
@@ -100,15 +72,15 @@ public class CampaignTests
 		string head = League1 + "/xinxi/btn2/map-f-head/list-qqfriend-map/Button";
 		string list = League1 + "/xinxi/btn2/map-f-list/friend-list/UIGrid";
 		string output = PlayerRun.Run(Map + "; click " + Normal0 + "/btn-map1; frames 50; click " + head + "; frames 10; print " + list + "; click " + list + "/item000002/Button; frames 5; print a/Anchor/match_page/mapfriend/Label_name; print a/Anchor/match_page/mapfriend/Label_lv; print a/Anchor/match_page/mapfriend/Label_1; print a/Anchor/match_page/mapfriend/Label_2; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv", Data());
-		Assert.Contains("sBigSessionID=1", Requests(output, "fight|getSmallSessionUser")[0].Value);
-		Assert.Single(Requests(output, "fight|getSmallSessionUser"));
-		Assert.Contains("children=[item000001, item000002]", Printed(output, list));
-		Assert.Contains("UILabel text=禁区之狐", Printed(output, "a/Anchor/match_page/mapfriend/Label_name"));
-		Assert.Contains("UILabel text=玩家等级：7", Printed(output, "a/Anchor/match_page/mapfriend/Label_lv"));
-		Assert.Contains("UILabel text=天梯层数：3", Printed(output, "a/Anchor/match_page/mapfriend/Label_1"));
-		Assert.Contains("UILabel text=征战进度：西甲第2场", Printed(output, "a/Anchor/match_page/mapfriend/Label_2"));
-		Assert.Contains("UILabel text=飞翼边锋", Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name"));
-		Assert.Contains("UILabel text=Lv:6", Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv"));
+		Assert.Contains("sBigSessionID=1", PlayerRun.Requests(output, "fight|getSmallSessionUser")[0].Value);
+		Assert.Single(PlayerRun.Requests(output, "fight|getSmallSessionUser"));
+		Assert.Contains("children=[item000001, item000002]", PlayerRun.Printed(output, list));
+		Assert.Contains("UILabel text=禁区之狐", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_name"));
+		Assert.Contains("UILabel text=玩家等级：7", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_lv"));
+		Assert.Contains("UILabel text=天梯层数：3", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_1"));
+		Assert.Contains("UILabel text=征战进度：西甲第2场", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_2"));
+		Assert.Contains("UILabel text=飞翼边锋", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name"));
+		Assert.Contains("UILabel text=Lv:6", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv"));
 	}
 
 	[Fact]
@@ -116,12 +88,12 @@ public class CampaignTests
 	{
 		string head = League2 + "/xinxi/btn1/map-f-head/list-qqfriend-map/Button";
 		string output = PlayerRun.Run(Map + "; click " + Normal0 + "/btn-map2; frames 50; click " + head + "; frames 40; print " + League2 + "/xinxi/btn1/map-f-list; print a/Anchor/match_page/mapfriend/Label_name; print a/Anchor/match_page/mapfriend/Label_2", Data());
-		MatchCollection requests = Requests(output, "fight|getSmallSessionUser");
+		MatchCollection requests = PlayerRun.Requests(output, "fight|getSmallSessionUser");
 		Assert.Equal(2, requests.Count);
 		Assert.Contains("sSmallSessionID=201", requests[1].Value);
-		Assert.Contains("map-f-list active=False", Printed(output, League2 + "/xinxi/btn1/map-f-list"));
-		Assert.Contains("UILabel text=意甲新星", Printed(output, "a/Anchor/match_page/mapfriend/Label_name"));
-		Assert.Contains("UILabel text=征战进度：意甲第1场", Printed(output, "a/Anchor/match_page/mapfriend/Label_2"));
+		Assert.Contains("map-f-list active=False", PlayerRun.Printed(output, League2 + "/xinxi/btn1/map-f-list"));
+		Assert.Contains("UILabel text=意甲新星", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_name"));
+		Assert.Contains("UILabel text=征战进度：意甲第1场", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_2"));
 	}
 }
 
@@ -142,19 +114,19 @@ public class CampaignTestsFight
 	{
 		string output = PlayerRun.Run(Friends + "; print " + Table + "/item000002/Button/l_name; print " + Table + "/item000002/Button/l_lv; print " + Table + "/item000002/Button/l_hp; print " + Table + "/item000002/Button/l_defence; print " + Table + "/item000002/Button/l_attack; print " + Table + "/item000002/Button/l_cardname; print " + Table + "/item000002/Button/l_friend; print " + Table + "/item000001/Button/l_name; print " + Table + "/item000001/Button/l_friend"
 			+ "; click a/Anchor/match_page/friend/btn-back; frames 5; print a/Anchor/match_page/friend; print " + CampaignTests.League2, CampaignTests.Data());
-		Assert.Contains("sSmallSessionID=203", CampaignTests.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value);
+		Assert.Contains("sSmallSessionID=203", PlayerRun.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value);
 		// the friend with the higher level first; card 1003 at level 12: HP 650+28*12, DEF 65+4*12, ATK 170+8*12
-		Assert.Contains("UILabel text=边路小马[-]", CampaignTests.Printed(output, Table + "/item000002/Button/l_name"));
-		Assert.Contains("UILabel text=等级：12", CampaignTests.Printed(output, Table + "/item000002/Button/l_lv"));
-		Assert.Contains("UILabel text=血值：986[-]", CampaignTests.Printed(output, Table + "/item000002/Button/l_hp"));
-		Assert.Contains("UILabel text=防御：113", CampaignTests.Printed(output, Table + "/item000002/Button/l_defence"));
-		Assert.Contains("UILabel text=攻击：266", CampaignTests.Printed(output, Table + "/item000002/Button/l_attack"));
-		Assert.Contains("UILabel text=红星前锋", CampaignTests.Printed(output, Table + "/item000002/Button/l_cardname"));
-		Assert.Contains("UILabel text=好友:1000金币", CampaignTests.Printed(output, Table + "/item000002/Button/l_friend"));
-		Assert.Contains("UILabel text=援军阿强[-]", CampaignTests.Printed(output, Table + "/item000001/Button/l_name"));
-		Assert.Contains("UILabel text=\"\"", CampaignTests.Printed(output, Table + "/item000001/Button/l_friend"));
-		Assert.Contains("friend active=False", CampaignTests.Printed(output, "a/Anchor/match_page/friend"));
-		Assert.Contains("normalSmall2 active=True", CampaignTests.Printed(output, CampaignTests.League2));
+		Assert.Contains("UILabel text=边路小马[-]", PlayerRun.Printed(output, Table + "/item000002/Button/l_name"));
+		Assert.Contains("UILabel text=等级：12", PlayerRun.Printed(output, Table + "/item000002/Button/l_lv"));
+		Assert.Contains("UILabel text=血值：986[-]", PlayerRun.Printed(output, Table + "/item000002/Button/l_hp"));
+		Assert.Contains("UILabel text=防御：113", PlayerRun.Printed(output, Table + "/item000002/Button/l_defence"));
+		Assert.Contains("UILabel text=攻击：266", PlayerRun.Printed(output, Table + "/item000002/Button/l_attack"));
+		Assert.Contains("UILabel text=红星前锋", PlayerRun.Printed(output, Table + "/item000002/Button/l_cardname"));
+		Assert.Contains("UILabel text=好友:1000金币", PlayerRun.Printed(output, Table + "/item000002/Button/l_friend"));
+		Assert.Contains("UILabel text=援军阿强[-]", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=\"\"", PlayerRun.Printed(output, Table + "/item000001/Button/l_friend"));
+		Assert.Contains("friend active=False", PlayerRun.Printed(output, "a/Anchor/match_page/friend"));
+		Assert.Contains("normalSmall2 active=True", PlayerRun.Printed(output, CampaignTests.League2));
 	}
 
 	[Fact]
@@ -162,18 +134,18 @@ public class CampaignTestsFight
 	{
 		string i = "a/Anchor/match_page/info/info";
 		string output = PlayerRun.Run(Info + "; print " + i + "/Label_name; print " + i + "/Label_name1; print " + i + "/Button-k1/Label_name; print " + i + "/Button-k2/Label_name; print " + i + "/Button-k6/Label_name; print " + i + "/Label-hp; print " + i + "/Label-hp_com; print " + i + "/Label-defence; print " + i + "/Label-def_com; print " + i + "/Label-descri", CampaignTests.Data());
-		Assert.Contains("UILabel text=意甲", CampaignTests.Printed(output, i + "/Label_name"));
-		Assert.Contains("UILabel text=意甲第3场", CampaignTests.Printed(output, i + "/Label_name1"));
-		Assert.Contains("UILabel text=红星前锋", CampaignTests.Printed(output, i + "/Button-k1/Label_name"));
-		Assert.Contains("UILabel text=铁手门将", CampaignTests.Printed(output, i + "/Button-k2/Label_name"));
-		Assert.Contains("UILabel text=红星前锋", CampaignTests.Printed(output, i + "/Button-k6/Label_name"));
+		Assert.Contains("UILabel text=意甲", PlayerRun.Printed(output, i + "/Label_name"));
+		Assert.Contains("UILabel text=意甲第3场", PlayerRun.Printed(output, i + "/Label_name1"));
+		Assert.Contains("UILabel text=红星前锋", PlayerRun.Printed(output, i + "/Button-k1/Label_name"));
+		Assert.Contains("UILabel text=铁手门将", PlayerRun.Printed(output, i + "/Button-k2/Label_name"));
+		Assert.Contains("UILabel text=红星前锋", PlayerRun.Printed(output, i + "/Button-k6/Label_name"));
 		// five level-1 cards: HP 315+418+366+334+355 = 1788 (green: at least 1600); DEF the mean
 		// of 32, 64, 75, 42, 53 = 53 (red: below 260)
-		Assert.Contains("UILabel text=[00ff00]1788", CampaignTests.Printed(output, i + "/Label-hp"));
-		Assert.Contains("UILabel text=1600", CampaignTests.Printed(output, i + "/Label-hp_com"));
-		Assert.Contains("UILabel text=[FF0000]53", CampaignTests.Printed(output, i + "/Label-defence"));
-		Assert.Contains("UILabel text=260", CampaignTests.Printed(output, i + "/Label-def_com"));
-		Assert.Contains("UILabel text=意甲第三战", CampaignTests.Printed(output, i + "/Label-descri"));
+		Assert.Contains("UILabel text=[00ff00]1788", PlayerRun.Printed(output, i + "/Label-hp"));
+		Assert.Contains("UILabel text=1600", PlayerRun.Printed(output, i + "/Label-hp_com"));
+		Assert.Contains("UILabel text=[FF0000]53", PlayerRun.Printed(output, i + "/Label-defence"));
+		Assert.Contains("UILabel text=260", PlayerRun.Printed(output, i + "/Label-def_com"));
+		Assert.Contains("UILabel text=意甲第三战", PlayerRun.Printed(output, i + "/Label-descri"));
 	}
 
 	[Fact]
@@ -181,10 +153,10 @@ public class CampaignTestsFight
 	{
 		string output = PlayerRun.Run(Info + "; print " + Props + "/c/l_num; click " + Props + "/c/btn; frames 3; print ui/CapacityAll/capacity_BuyProp/Label-info; click " + Props + "/a/btn; frames 20", CampaignTests.Data());
 		// 2 owned; 20000 gold asked, 10000 owned
-		Assert.Contains("UILabel text=2", CampaignTests.Printed(output, Props + "/c/l_num"));
-		Assert.Contains("UILabel text=金币不足", CampaignTests.Printed(output, "ui/CapacityAll/capacity_BuyProp/Label-info"));
+		Assert.Contains("UILabel text=2", PlayerRun.Printed(output, Props + "/c/l_num"));
+		Assert.Contains("UILabel text=金币不足", PlayerRun.Printed(output, "ui/CapacityAll/capacity_BuyProp/Label-info"));
 		// 10000 asked, 10000 owned: bought
-		MatchCollection requests = CampaignTests.Requests(output, "PropLogic|BuyProp");
+		MatchCollection requests = PlayerRun.Requests(output, "PropLogic|BuyProp");
 		Assert.Single(requests);
 		Assert.Contains("PropKey=1", requests[0].Value);
 	}
@@ -194,24 +166,24 @@ public class CampaignTestsFight
 	{
 		string output = PlayerRun.Run(Info + "; click " + Props + "/b/btn; frames 5; print a/Anchor/match_page/buygold; print a/Anchor/match_page/buygold/Label-info; print a/Anchor/match_page/buygold/btn-gm", CampaignTests.Data("int OpiGold 3000", "int OpiGold 100"));
 		// the week card costs 150 gems, 100 owned
-		Assert.Contains("buygold active=True", CampaignTests.Printed(output, "a/Anchor/match_page/buygold"));
-		Assert.Contains("亲！钻石还缺50个,需充值5元(钻石0.1元/个),快去充值吧!", CampaignTests.Printed(output, "a/Anchor/match_page/buygold/Label-info"));
-		Assert.Contains("ParaValue=[50]", CampaignTests.Printed(output, "a/Anchor/match_page/buygold/btn-gm"));
-		Assert.Empty(CampaignTests.Requests(output, "PropLogic|BuyProp"));
-		Assert.Empty(CampaignTests.Requests(output, "PayLogic|payDo"));
+		Assert.Contains("buygold active=True", PlayerRun.Printed(output, "a/Anchor/match_page/buygold"));
+		Assert.Contains("亲！钻石还缺50个,需充值5元(钻石0.1元/个),快去充值吧!", PlayerRun.Printed(output, "a/Anchor/match_page/buygold/Label-info"));
+		Assert.Contains("ParaValue=[50]", PlayerRun.Printed(output, "a/Anchor/match_page/buygold/btn-gm"));
+		Assert.Empty(PlayerRun.Requests(output, "PropLogic|BuyProp"));
+		Assert.Empty(PlayerRun.Requests(output, "PayLogic|payDo"));
 	}
 
 	[Fact]
 	public void EnteringTheStageLoadsTheFight()
 	{
 		string output = PlayerRun.Run(Info + "; click a/Anchor/match_page/info/jrbutton; frames 40" + string.Concat(Enumerable.Repeat("; frames 5; print ui/CapacityAll/capacity_/Label-info", 12)) + "; frames 20; scene", CampaignTests.Data());
-		string request = CampaignTests.Requests(output, "fight|enterFight")[0].Value;
+		string request = PlayerRun.Requests(output, "fight|enterFight")[0].Value;
 		Assert.Contains("sSmallSessionID=203", request);
 		Assert.Contains("sFriendUID=20002", request);
 		// the luck prop owned is used; the bomb owned is passed on
 		Assert.Contains("randomluky=scoreup", request);
 		Assert.Contains("boomnum=pu6", request);
-		Assert.Single(CampaignTests.Requests(output, "fight|enterFight"));
+		Assert.Single(PlayerRun.Requests(output, "fight|enterFight"));
 		Assert.Contains("UILabel text=赛场准备中", output);
 		Assert.Contains("scene iosfight", output.Substring(output.LastIndexOf("> scene", StringComparison.Ordinal)));
 	}
@@ -220,8 +192,8 @@ public class CampaignTestsFight
 	public void ARefusedEntryShowsNoEnergyAndStaysOnThePage()
 	{
 		string output = PlayerRun.Run(Info + "; click a/Anchor/match_page/info/jrbutton; frames 100; print ui/CapacityAll/capacity_/Label-info; scene", CampaignTests.Data("logic fight|enterFight", "logic fight|enterFight\n  reply result=fail"));
-		Assert.Single(CampaignTests.Requests(output, "fight|enterFight"));
-		Assert.Contains("UILabel text=精力不足", CampaignTests.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
+		Assert.Single(PlayerRun.Requests(output, "fight|enterFight"));
+		Assert.Contains("UILabel text=精力不足", PlayerRun.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
 		Assert.Contains("scene ui_a", output.Substring(output.LastIndexOf("> scene", StringComparison.Ordinal)));
 	}
 }
@@ -239,17 +211,17 @@ public class CampaignTestsEvents
 	{
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; wait ui/active/biglist/1item1; print ui/active/biglist/1item1/Button/Label_name; print ui/active/biglist/1item1/Button/Label_info; print ui/active/biglist/1item1/Button/Label_time; click ui/active/biglist/1item1/Button; wait " + Small + "/1item2; frames 5; print " + Small + "/1item2/Button/Label_name; print " + Small + "/1item2/Button/Label_rest; print " + Small + "/1item2/Button/Label_sprite; print " + Small + "/1item1/Button/Label_rest"
 			+ "; click " + Small + "/1item2/Button; wait a/Anchor/match_page/friend/table/item000001; click a/Anchor/match_page/friend/btn-back; frames 5; print ui/activesmall", CampaignTests.Data(Past206));
-		Assert.Contains("UILabel text=周末杯", CampaignTests.Printed(output, "ui/active/biglist/1item1/Button/Label_name"));
-		Assert.Contains("UILabel text=活动赛事,每场每天限打3次", CampaignTests.Printed(output, "ui/active/biglist/1item1/Button/Label_info"));
-		Assert.Matches("UILabel text=关闭剩余\\[ffffff\\][0-9]+\\[-\\]小时", CampaignTests.Printed(output, "ui/active/biglist/1item1/Button/Label_time"));
+		Assert.Contains("UILabel text=周末杯", PlayerRun.Printed(output, "ui/active/biglist/1item1/Button/Label_name"));
+		Assert.Contains("UILabel text=活动赛事,每场每天限打3次", PlayerRun.Printed(output, "ui/active/biglist/1item1/Button/Label_info"));
+		Assert.Matches("UILabel text=关闭剩余\\[ffffff\\][0-9]+\\[-\\]小时", PlayerRun.Printed(output, "ui/active/biglist/1item1/Button/Label_time"));
 		// 301: 3 a day, 2 fought today; 302: none fought
-		Assert.Contains("UILabel text=周末杯初赛", CampaignTests.Printed(output, Small + "/1item2/Button/Label_name"));
-		Assert.Contains("UILabel text=今日剩余[ffffff]1[-]次", CampaignTests.Printed(output, Small + "/1item2/Button/Label_rest"));
-		Assert.Contains("UILabel text=精力[ffffff]2[-]", CampaignTests.Printed(output, Small + "/1item2/Button/Label_sprite"));
-		Assert.Contains("UILabel text=今日剩余[ffffff]3[-]次", CampaignTests.Printed(output, Small + "/1item1/Button/Label_rest"));
+		Assert.Contains("UILabel text=周末杯初赛", PlayerRun.Printed(output, Small + "/1item2/Button/Label_name"));
+		Assert.Contains("UILabel text=今日剩余[ffffff]1[-]次", PlayerRun.Printed(output, Small + "/1item2/Button/Label_rest"));
+		Assert.Contains("UILabel text=精力[ffffff]2[-]", PlayerRun.Printed(output, Small + "/1item2/Button/Label_sprite"));
+		Assert.Contains("UILabel text=今日剩余[ffffff]3[-]次", PlayerRun.Printed(output, Small + "/1item1/Button/Label_rest"));
 		// a stage leads to the helpers, whose back button returns to the activity stages
-		Assert.Contains("sSessionType=active", CampaignTests.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value);
-		Assert.Contains("activesmall active=True", CampaignTests.Printed(output, "ui/activesmall"));
+		Assert.Contains("sSessionType=active", PlayerRun.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value);
+		Assert.Contains("activesmall active=True", PlayerRun.Printed(output, "ui/activesmall"));
 	}
 
 	[Fact]
@@ -257,16 +229,16 @@ public class CampaignTestsEvents
 	{
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; wait ui/active/biglist/1item1; click ui/active/biglist/1item1/Button; wait " + Small + "/1item2; frames 5; click " + Small + "/1item2/Button; wait a/Anchor/match_page/friend/table/item000001; click a/Anchor/match_page/friend/table/item000001/Button; frames 20; print a/Anchor/match_page/info/drop/card1; print a/Anchor/match_page/info/drop/card3", CampaignTests.Data(Past206));
 		// stage 301's special drop lists the cards 1021|1031|1041, one a place
-		Assert.Contains("AutoAddCardPrefab sCardSysID=1021", CampaignTests.Printed(output, "a/Anchor/match_page/info/drop/card1"));
-		Assert.Contains("AutoAddCardPrefab sCardSysID=1041", CampaignTests.Printed(output, "a/Anchor/match_page/info/drop/card3"));
+		Assert.Contains("AutoAddCardPrefab sCardSysID=1021", PlayerRun.Printed(output, "a/Anchor/match_page/info/drop/card1"));
+		Assert.Contains("AutoAddCardPrefab sCardSysID=1041", PlayerRun.Printed(output, "a/Anchor/match_page/info/drop/card3"));
 	}
 
 	[Fact]
 	public void ActivityMatchesOpenFromStage206()
 	{
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; frames 3; print ui/CapacityAll/capacity_/Label-info; print ui/active", CampaignTests.Data());
-		Assert.Contains("UILabel text=通意甲开放", CampaignTests.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
-		Assert.Contains("active active=False", CampaignTests.Printed(output, "ui/active"));
+		Assert.Contains("UILabel text=通意甲开放", PlayerRun.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
+		Assert.Contains("active active=False", PlayerRun.Printed(output, "ui/active"));
 	}
 
 	[Fact]
@@ -277,13 +249,13 @@ public class CampaignTestsEvents
 		string assets = AssetsWith("'活动决赛','9001','',3,'day'", "'活动决赛','9001','',3,'week" + (today % 7 + 1) + "'");
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-hdss; frames 20; click ui/active/biglist/1item1/Button; frames 20; print " + Small + "; print " + Small + "/item1/Button/Label_time; print " + Small + "/item1/Button/Label_sprite; print " + Small + "/item1/Button/Label_rest; print " + Small + "/1item2/Button/Label_rest; click " + Small + "/1item2/Button; frames 3; print ui/CapacityAll/capacity_Button/Label-info; click " + Small + "/item1/Button; frames 50",
 			CampaignTests.Data(Past206[0], Past206[1], "int OpiSessionStar 0\n    int OpiFightTimes 2", "int OpiSessionStar 0\n    int OpiFightTimes 3"), "UNITY_STREAMING_ASSETS_PATH=" + assets);
-		Assert.Contains("children=[1item2, item1]", CampaignTests.Printed(output, Small));
-		Assert.Matches("UILabel text=开启剩余\\[ffffff\\][0-9]+\\[-\\]小时", CampaignTests.Printed(output, Small + "/item1/Button/Label_time"));
-		Assert.Contains("Label_sprite active=False", CampaignTests.Printed(output, Small + "/item1/Button/Label_sprite"));
-		Assert.Contains("UILabel text=\"\"", CampaignTests.Printed(output, Small + "/item1/Button/Label_rest"));
-		Assert.Contains("UILabel text=今日剩余[ffffff]0[-]次", CampaignTests.Printed(output, Small + "/1item2/Button/Label_rest"));
-		Assert.Contains("UILabel text=次数已用完", CampaignTests.Printed(output, "ui/CapacityAll/capacity_Button/Label-info"));
-		Assert.Empty(CampaignTests.Requests(output, "FriendFightLogic|getFightFriendList"));
+		Assert.Contains("children=[1item2, item1]", PlayerRun.Printed(output, Small));
+		Assert.Matches("UILabel text=开启剩余\\[ffffff\\][0-9]+\\[-\\]小时", PlayerRun.Printed(output, Small + "/item1/Button/Label_time"));
+		Assert.Contains("Label_sprite active=False", PlayerRun.Printed(output, Small + "/item1/Button/Label_sprite"));
+		Assert.Contains("UILabel text=\"\"", PlayerRun.Printed(output, Small + "/item1/Button/Label_rest"));
+		Assert.Contains("UILabel text=今日剩余[ffffff]0[-]次", PlayerRun.Printed(output, Small + "/1item2/Button/Label_rest"));
+		Assert.Contains("UILabel text=次数已用完", PlayerRun.Printed(output, "ui/CapacityAll/capacity_Button/Label-info"));
+		Assert.Empty(PlayerRun.Requests(output, "FriendFightLogic|getFightFriendList"));
 	}
 
 	[Fact]
@@ -292,32 +264,32 @@ public class CampaignTestsEvents
 		string output = PlayerRun.Run(CampaignTests.Enter + "; print ui/home/qqhome/Button/l_name; print ui/home/qqhome/l_score; print ui/home/qqhome/l_pm; click ui/home/btn-endless; frames 20; print ui/endless/Label; print ui/endless/list/item000001/Button/l_name; print ui/endless/list/item000001/l_score; print ui/endless/list/item000001/Label_order; print ui/endless/list/item000003/Button/l_name"
 			+ "; click ui/endless/btn-enter; frames 50; print a/Anchor/match_page/friend; click a/Anchor/match_page/friend/btn-back; frames 5; print ui/endless", CampaignTests.Data());
 		// the player's own floor and rank on the home page
-		Assert.Contains("UILabel text=号球员10001[-]", CampaignTests.Printed(output, "ui/home/qqhome/Button/l_name"));
-		Assert.Contains("UILabel text=12层", CampaignTests.Printed(output, "ui/home/qqhome/l_score"));
-		Assert.Contains("UILabel text=2", CampaignTests.Printed(output, "ui/home/qqhome/l_pm"));
-		Assert.Contains("UILabel text=每天开放3次，通关奖钻石哦", CampaignTests.Printed(output, "ui/endless/Label"));
+		Assert.Contains("UILabel text=号球员10001[-]", PlayerRun.Printed(output, "ui/home/qqhome/Button/l_name"));
+		Assert.Contains("UILabel text=12层", PlayerRun.Printed(output, "ui/home/qqhome/l_score"));
+		Assert.Contains("UILabel text=2", PlayerRun.Printed(output, "ui/home/qqhome/l_pm"));
+		Assert.Contains("UILabel text=每天开放3次，通关奖钻石哦", PlayerRun.Printed(output, "ui/endless/Label"));
 		// the friends by rank
-		Assert.Contains("UILabel text=援军阿强[-]", CampaignTests.Printed(output, "ui/endless/list/item000001/Button/l_name"));
-		Assert.Contains("UILabel text=20层", CampaignTests.Printed(output, "ui/endless/list/item000001/l_score"));
-		Assert.Contains("UILabel text=[3f0000]1", CampaignTests.Printed(output, "ui/endless/list/item000001/Label_order"));
-		Assert.Contains("UILabel text=边路小马[-]", CampaignTests.Printed(output, "ui/endless/list/item000003/Button/l_name"));
-		string request = CampaignTests.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value;
+		Assert.Contains("UILabel text=援军阿强[-]", PlayerRun.Printed(output, "ui/endless/list/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=20层", PlayerRun.Printed(output, "ui/endless/list/item000001/l_score"));
+		Assert.Contains("UILabel text=[3f0000]1", PlayerRun.Printed(output, "ui/endless/list/item000001/Label_order"));
+		Assert.Contains("UILabel text=边路小马[-]", PlayerRun.Printed(output, "ui/endless/list/item000003/Button/l_name"));
+		string request = PlayerRun.Requests(output, "FriendFightLogic|getFightFriendList")[0].Value;
 		Assert.Contains("sSmallSessionID=100101", request);
 		Assert.Contains("sSessionType=endless", request);
-		Assert.Contains("friend active=True", CampaignTests.Printed(output, "a/Anchor/match_page/friend"));
-		Assert.Contains("endless active=True", CampaignTests.Printed(output, "ui/endless"));
+		Assert.Contains("friend active=True", PlayerRun.Printed(output, "a/Anchor/match_page/friend"));
+		Assert.Contains("endless active=True", PlayerRun.Printed(output, "ui/endless"));
 	}
 
 	[Fact]
 	public void TheLadderOpensAfterStage105AndSoManyTimesADay()
 	{
 		string output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-endless; frames 5; print ui/endless/btn-enter/Background; click ui/endless/btn-enter; frames 3; print ui/CapacityAll/capacity_/Label-info", CampaignTests.Data("string OpsSmallSessionID 203", "string OpsSmallSessionID 105"));
-		Assert.Contains("spriteName=dib_anj_hui", CampaignTests.Printed(output, "ui/endless/btn-enter/Background"));
-		Assert.Contains("UILabel text=通西甲开放", CampaignTests.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
+		Assert.Contains("spriteName=dib_anj_hui", PlayerRun.Printed(output, "ui/endless/btn-enter/Background"));
+		Assert.Contains("UILabel text=通西甲开放", PlayerRun.Printed(output, "ui/CapacityAll/capacity_/Label-info"));
 
 		output = PlayerRun.Run(CampaignTests.Enter + "; click ui/home/btn-endless; frames 5; click ui/endless/btn-enter; frames 3; print ui/CapacityAll/capacity_btn-enter/Label-info; print a/Anchor/match_page/friend", CampaignTests.Data("1001\n    int OpiSessionStar 0\n    int OpiFightTimes 1", "1001\n    int OpiSessionStar 0\n    int OpiFightTimes 3"));
-		Assert.Contains("UILabel text=1天限打3次", CampaignTests.Printed(output, "ui/CapacityAll/capacity_btn-enter/Label-info"));
-		Assert.Contains("friend active=False", CampaignTests.Printed(output, "a/Anchor/match_page/friend"));
+		Assert.Contains("UILabel text=1天限打3次", PlayerRun.Printed(output, "ui/CapacityAll/capacity_btn-enter/Label-info"));
+		Assert.Contains("friend active=False", PlayerRun.Printed(output, "a/Anchor/match_page/friend"));
 	}
 
 	/// <summary>A copy of StreamingAssets whose packaged database's SQL has one text replaced.</summary>

@@ -124,7 +124,7 @@ public class CardUpTests
 			+ " print " + R + "/label_name; print " + R + "/sj_old; print " + R + "/sj; print " + R + "/gj_old; print " + R + "/gj;"
 			+ " show " + R + "/sx; frames 120; print " + R + "/ts; print " + R + "/ts/Label_sxcg; print \"" + R + "/cardmin/playerimg(Clone)/l_xx\";"
 			+ " frames 160; click " + R + "/ts/btn-go; frames 3; print " + R,
-			HomeTests.Data("resultinfo=1051", "resultinfo=4001"));
+			PlayerRun.Data(null, "resultinfo=1051", "resultinfo=4001"));
 		Assert.Contains("logic f_page=ShopLogic|shopping", output);
 		// the owned 钢铁中卫 4001 (level 3, 50万) and the drawn one: 100万, two stars (4002)
 		Assert.Contains("UILabel text=钢铁中卫", output);
@@ -229,7 +229,7 @@ public class CardSellTests
 	public void TooFewGemsForCapacityGoesToTheTopUpPage()
 	{
 		string output = PlayerRun.Run(HomeTests.Enter + "; click ui/cards/btn-bag; frames 5; click ui/cards/bag/table/item000001/Button_del; frames 3; print ui/cards/topup; print ui/cards/topup/Label-info",
-			HomeTests.Data("int OpiGold 3000", "int OpiGold 30"));
+			PlayerRun.Data(null, "int OpiGold 3000", "int OpiGold 30"));
 		Assert.Contains("topup active=True", output);
 		Assert.Contains("亲！钻石还缺20个,需充值2元(钻石0.1元/个),快去充值吧!", output);
 		Assert.DoesNotContain("ShopLogic|shopping", output);

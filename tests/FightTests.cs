@@ -16,25 +16,11 @@ public class FightTests
 	/// </summary>
 	public static string Data(params string[] replace)
 	{
-		string dir = PlayerRun.NewDataFolder();
-		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
-		Directory.CreateDirectory(Path.Combine(dir, "data"));
-		foreach (string file in Directory.GetFiles(Path.Combine(server, "data"), "*.txt"))
-		{
-			Write(file, Path.Combine(dir, "data", Path.GetFileName(file)), replace);
-		}
-		Write(Path.Combine(server, "data.txt"), Path.Combine(dir, "data.txt"), replace);
-		return "GAME_SERVER_DATA=" + Path.Combine(dir, "data.txt");
-	}
-
-	private static void Write(string from, string to, string[] replace)
-	{
-		string text = File.ReadAllText(from).Replace(User(1, 3000, 5, 0), User(2, 3000, 5, 10000));
-		for (int i = 0; i < replace.Length; i += 2)
-		{
-			text = text.Replace(replace[i], replace[i + 1]);
-		}
-		File.WriteAllText(to, text);
+		string[] pairs = new string[replace.Length + 2];
+		pairs[0] = User(1, 3000, 5, 0);
+		pairs[1] = User(2, 3000, 5, 10000);
+		replace.CopyTo(pairs, 2);
+		return PlayerRun.Data(null, pairs);
 	}
 
 	/// <summary>The fields of the player's UserBean as the data files push it.</summary>
@@ -83,20 +69,10 @@ public class FightTests
 		return s.ToString();
 	}
 
-	/// <summary>What the last "print PATH" printed.</summary>
-	public static string Printed(string output, string path)
-	{
-		int start = output.LastIndexOf("> print " + path + "\n", StringComparison.Ordinal);
-		Assert.True(start >= 0, "not printed: " + path);
-		start = output.IndexOf('\n', start) + 1;
-		int end = output.IndexOf("\n> ", start, StringComparison.Ordinal);
-		return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
-	}
-
 	/// <summary>The request line the server logged for a logic (the last one).</summary>
 	public static string Request(string output, string logic)
 	{
-		MatchCollection m = Regex.Matches(output, "in  [0-9]+ logic f_page=" + Regex.Escape(logic) + "&.*");
+		MatchCollection m = PlayerRun.Requests(output, logic);
 		Assert.True(m.Count > 0, "no request " + logic);
 		return m[m.Count - 1].Value + "&";
 	}
@@ -116,16 +92,16 @@ public class FightTests
 		Assert.Contains("sSmallSessionID=101", Request(output, "fight|enterFight"));
 		// Card 1 is the line-up's 红星前锋 (1001, level 1: attack 80 + 4), card 6 the helper's 铁手门将
 		// (1012, level 5); the HP of the line-up added up; the QQ friend just above the player.
-		Assert.Matches("FightCard .*sAttribute=fire .*iAttack=84 .*collisionNum=3 .*SkillType=quanp", Printed(output, "kpNPC/mykp1/kp1"));
-		Assert.Matches("FightCard .*sAttribute=light .*iAttack=75 ", Printed(output, "kpNPC/mykp6/kp6"));
+		Assert.Matches("FightCard .*sAttribute=fire .*iAttack=84 .*collisionNum=3 .*SkillType=quanp", PlayerRun.Printed(output, "kpNPC/mykp1/kp1"));
+		Assert.Matches("FightCard .*sAttribute=light .*iAttack=75 ", PlayerRun.Printed(output, "kpNPC/mykp6/kp6"));
 		Assert.Contains("text=1788/1788", output);
-		Assert.Contains("UILabel text=张伟", Printed(output, "hud/cy/Panel/cy_name"));
+		Assert.Contains("UILabel text=张伟", PlayerRun.Printed(output, "hud/cy/Panel/cy_name"));
 		// The fire ball hits the bottom of the water monster (300 HP, defence 20): (84 - 20) * 0.8 *
 		// 1.05 = 53.76; then the light card's (42 - 20) * 0.84 = 18.48. The score counts 53.
-		Assert.Contains(" iHp=227.76 ", Printed(output, "boss/monster10102/gw10102"));
-		Assert.Contains("tk2dTextMesh text=53", Printed(output, "hud/score/score_top"));
+		Assert.Contains(" iHp=227.76 ", PlayerRun.Printed(output, "boss/monster10102/gw10102"));
+		Assert.Contains("tk2dTextMesh text=53", PlayerRun.Printed(output, "hud/score/score_top"));
 		// After the second kick both monsters (attack 60) hit the team's mean defence 53.2: 1788 - 13.6.
-		Assert.Contains("tk2dTextMesh text=1775/1788", Printed(output, "mySlider/slider_time"));
+		Assert.Contains("tk2dTextMesh text=1775/1788", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
 
 	[Fact]
@@ -133,8 +109,8 @@ public class FightTests
 	{
 		// The drag begins on the ball (mid-width, 23% of the height) and pulls down and left.
 		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; frames 70; touch 320,220 Began; frames 2; touch 275,140 Moved; frames 3; touch 275,140 Ended; frames 1; touch none; frames 30; print Joy; print boss/monster10102/gw10102", Data());
-		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", Printed(output, "Joy"));
-		Assert.True(Field(Printed(output, "boss/monster10102/gw10102"), "iHp") < 300);
+		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", PlayerRun.Printed(output, "Joy"));
+		Assert.True(Field(PlayerRun.Printed(output, "boss/monster10102/gw10102"), "iHp") < 300);
 	}
 
 	[Fact]
@@ -143,8 +119,8 @@ public class FightTests
 		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; send buttons/button_fh OnMouseDown; frames 2; print button/pop2; send button/pop2/pop-fhqd OnMouseDown; wait scene ui_a; wait a/Anchor/match_page/normalSmall1; print ui/fightresult; print ui/fightwin", Data());
 
 		Assert.Contains("pop2 active=True children=[pop-fhqd, pop-unqd, pop-x]", output);
-		Assert.Matches("winOrLose .*sState,.*ParaValue=.*101,.*,stop,", Printed(output, "ui/fightresult"));
-		Assert.Contains("fightwin active=False", Printed(output, "ui/fightwin"));
+		Assert.Matches("winOrLose .*sState,.*ParaValue=.*101,.*,stop,", PlayerRun.Printed(output, "ui/fightresult"));
+		Assert.Contains("fightwin active=False", PlayerRun.Printed(output, "ui/fightwin"));
 	}
 
 	[Fact]
@@ -162,24 +138,24 @@ public class FightTests
 		string fired = output.Substring(output.IndexOf("> touch 320,220 Began"));
 		output = output.Substring(0, output.Length - fired.Length);
 
-		Assert.Contains("children=[button_yd_2]", Printed(output, "fight_yd"));
-		Assert.Contains("children=[monster10102, monster10101]", Printed(output, "boss"));
-		Assert.Contains("text=这些都是对方的球员!", Printed(output, guide + "7/yd_talk_s"));
+		Assert.Contains("children=[button_yd_2]", PlayerRun.Printed(output, "fight_yd"));
+		Assert.Contains("children=[monster10102, monster10101]", PlayerRun.Printed(output, "boss"));
+		Assert.Contains("text=这些都是对方的球员!", PlayerRun.Printed(output, guide + "7/yd_talk_s"));
 		MatchCollection logs = Regex.Matches(output, "in  [0-9]+ logic f_page=log\\|fightlog&.*");
 		Assert.Equal(2, logs.Count);
 		Assert.Contains("logmessage=1", logs[0].Value);
-		Assert.Contains("text=划动手指再松开就能将", Printed(output, guide + "3/yd_talk_s"));
-		Assert.Contains("text=打到对方球员就会扣血", Printed(output, guide + "4/yd_talk_s"));
-		Assert.Contains("text=对方球员全退场你就赢", Printed(output, guide + "5/yd_talk_s"));
-		Assert.Contains("text=你的球星在闪动吔!点他", Printed(output, guide + "6/yd_talk_s"));
+		Assert.Contains("text=划动手指再松开就能将", PlayerRun.Printed(output, guide + "3/yd_talk_s"));
+		Assert.Contains("text=打到对方球员就会扣血", PlayerRun.Printed(output, guide + "4/yd_talk_s"));
+		Assert.Contains("text=对方球员全退场你就赢", PlayerRun.Printed(output, guide + "5/yd_talk_s"));
+		Assert.Contains("text=你的球星在闪动吔!点他", PlayerRun.Printed(output, guide + "6/yd_talk_s"));
 		// The last step makes every card's skill the ready "quanp" at 350 attack; the tap arms it.
-		Assert.Matches("iAttack=350 .*iCD=0 .*SkillType=quanp .*GoOrOk_isback=True", Printed(output, "kpNPC/mykp2/kp2"));
-		Assert.Contains("goorok_isback=True", Printed(output, "Joy"));
+		Assert.Matches("iAttack=350 .*iCD=0 .*SkillType=quanp .*GoOrOk_isback=True", PlayerRun.Printed(output, "kpNPC/mykp2/kp2"));
+		Assert.Contains("goorok_isback=True", PlayerRun.Printed(output, "Joy"));
 		Assert.Contains("logmessage=2", logs[1].Value);
 		// Letting go of the stick fires the armed skill instead of a plain kick: its cool-down
 		// starts again (4 rounds) and the stick is no longer armed.
-		Assert.Matches("iCD=4 .*SkillType=quanp", Printed(fired, "kpNPC/mykp2/kp2"));
-		Assert.Contains("goorok_isback=False", Printed(fired, "Joy"));
+		Assert.Matches("iCD=4 .*SkillType=quanp", PlayerRun.Printed(fired, "kpNPC/mykp2/kp2"));
+		Assert.Contains("goorok_isback=False", PlayerRun.Printed(fired, "Joy"));
 	}
 }
 
@@ -214,16 +190,16 @@ public class FightTestsWin
 			+ "; click ui/friendadd/btn-ok; wait ui/firstwin; print ui/firstwin/Label",
 			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1], "Opshowwinwords 我赢了一场比赛！", "Opshowwinwords 我在sTeamName拿到score分！"));
 
-		string fight = FightTests.Printed(output, "fight/fightcenter");
+		string fight = PlayerRun.Printed(output, "fight/fightcenter");
 		int money = (int)FightTests.Field(fight, "allmoney"), bounds = (int)FightTests.Field(fight, "bounds");
 		// The share fills the win words with the stage's name and the score.
 		Assert.Contains("onshare(", output);
 		Assert.Contains("info=我在西甲决赛拿到" + bounds + "分！&amp;type=ShowWin", output);
-		Assert.Contains("text=战胜西甲决赛", FightTests.Printed(output, "ui/fightwin/min_name"));
-		Assert.Contains("text=胜利", FightTests.Printed(output, "ui/fightwin/l_win"));
+		Assert.Contains("text=战胜西甲决赛", PlayerRun.Printed(output, "ui/fightwin/min_name"));
+		Assert.Contains("text=胜利", PlayerRun.Printed(output, "ui/fightwin/l_win"));
 		// The stage's 200 coins and 30 EXP, and 100 a coin monster killed.
-		Assert.Contains("text=" + money, FightTests.Printed(output, "ui/fightwin/exp/get_money_num"));
-		Assert.Contains("text=30", FightTests.Printed(output, "ui/fightwin/exp/get_exp_num"));
+		Assert.Contains("text=" + money, PlayerRun.Printed(output, "ui/fightwin/exp/get_money_num"));
+		Assert.Contains("text=30", PlayerRun.Printed(output, "ui/fightwin/exp/get_exp_num"));
 		// The first clear's special drops 1002 and 1012 star up the player's 1001 and 1011 (level
 		// 400): attack 80 + 4 * 400 turns two-star, 120 + 6 * 400; 40 + 2 * 400 turns 60 + 3 * 400.
 		Assert.Matches("CompoundManage .* att=1680 .* newatt=2520 .*cardID=1001 animcardID=1002 ", output);
@@ -235,12 +211,12 @@ public class FightTestsWin
 		}
 		Assert.Matches("allCardID=[0-9,]*1002,", report);
 		// The helper's card, level 5, then the friend request and the league champion popup.
-		Assert.Contains("text=等级：5", FightTests.Printed(output, "ui/friendadd/Label_lv"));
-		Assert.Contains("text=铁手门将", FightTests.Printed(output, "ui/friendadd/Label_name"));
-		Assert.Contains("text=援军阿强", FightTests.Printed(output, "ui/friendadd/Label_friendname"));
-		Assert.Contains("text=门将", FightTests.Printed(output, "ui/friendadd/Label_loc"));
+		Assert.Contains("text=等级：5", PlayerRun.Printed(output, "ui/friendadd/Label_lv"));
+		Assert.Contains("text=铁手门将", PlayerRun.Printed(output, "ui/friendadd/Label_name"));
+		Assert.Contains("text=援军阿强", PlayerRun.Printed(output, "ui/friendadd/Label_friendname"));
+		Assert.Contains("text=门将", PlayerRun.Printed(output, "ui/friendadd/Label_loc"));
 		Assert.Contains("&sTUID=20001&", FightTests.Request(output, "FriendLogic|addFriend"));
-		Assert.Contains("text=您的球队在西甲上夺冠啦!\\n\\n获得10000金币的联赛奖励", FightTests.Printed(output, "ui/firstwin/Label"));
+		Assert.Contains("text=您的球队在西甲上夺冠啦!\\n\\n获得10000金币的联赛奖励", PlayerRun.Printed(output, "ui/firstwin/Label"));
 	}
 
 	[Fact]
@@ -251,19 +227,19 @@ public class FightTestsWin
 			+ "; wait ui/fightwin/compound 100; send ui/fightwin/compound CompoundOver; wait ui/uplevel; print ui/uplevel/get_level; print ui/uplevel/get_jingli; print ui/uplevel/get_jingli1; click ui/uplevel/btn-enter; wait ui/fightwin/button_qd; print ui/fightwin/exp",
 			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1], FightTests.User(2, 3000, 5, 10000), FightTests.User(2, 3000, 2, 13990)));
 
-		int bounds = (int)FightTests.Field(FightTests.Printed(output, "fight/fightcenter"), "bounds");
+		int bounds = (int)FightTests.Field(PlayerRun.Printed(output, "fight/fightcenter"), "bounds");
 		Assert.True(bounds > 5200, "score " + bounds);
 		// The player (4000 before) passes 张伟 (5200): his row with this score, then the friend's.
-		Assert.Contains("text=您的排名上升了", FightTests.Printed(output, "ui/rankup/l_up"));
-		Assert.Contains("text=球员10001", FightTests.Printed(output, "ui/rankup/list1/Label_name"));
-		Assert.Contains("text=" + bounds, FightTests.Printed(output, "ui/rankup/list1/Label_score"));
-		Assert.Contains("text=张伟", FightTests.Printed(output, "ui/rankup/list2/Label_name"));
-		Assert.Contains("text=5200", FightTests.Printed(output, "ui/rankup/list2/Label_score"));
+		Assert.Contains("text=您的排名上升了", PlayerRun.Printed(output, "ui/rankup/l_up"));
+		Assert.Contains("text=球员10001", PlayerRun.Printed(output, "ui/rankup/list1/Label_name"));
+		Assert.Contains("text=" + bounds, PlayerRun.Printed(output, "ui/rankup/list1/Label_score"));
+		Assert.Contains("text=张伟", PlayerRun.Printed(output, "ui/rankup/list2/Label_name"));
+		Assert.Contains("text=5200", PlayerRun.Printed(output, "ui/rankup/list2/Label_score"));
 		// 13990 + 25 passes 14000: level 3, the energy 2 topped up to 5; the bar goes on with 15.
-		Assert.Contains("text=[fff000]LV3", FightTests.Printed(output, "ui/uplevel/get_level"));
-		Assert.Contains("text=2", FightTests.Printed(output, "ui/uplevel/get_jingli"));
-		Assert.Contains("text=5", FightTests.Printed(output, "ui/uplevel/get_jingli1"));
-		Assert.Contains("ScoreUpdateSlider iAddScore=15 ", FightTests.Printed(output, "ui/fightwin/exp"));
+		Assert.Contains("text=[fff000]LV3", PlayerRun.Printed(output, "ui/uplevel/get_level"));
+		Assert.Contains("text=2", PlayerRun.Printed(output, "ui/uplevel/get_jingli"));
+		Assert.Contains("text=5", PlayerRun.Printed(output, "ui/uplevel/get_jingli1"));
+		Assert.Contains("ScoreUpdateSlider iAddScore=15 ", PlayerRun.Printed(output, "ui/fightwin/exp"));
 	}
 }
 
@@ -299,15 +275,15 @@ public class FightTestsLoss
 		Assert.Contains("children=[button_life, button_fail]", output);
 		// The revive: 20 of the fight's 3000 gems, userLogic|ReLoad, the HP bar full again.
 		FightTests.Request(output, "userLogic|ReLoad");
-		Assert.Contains("text=525/525", FightTests.Printed(output, "mySlider/slider_time"));
-		Assert.Matches("myDiamond=2980 .*life_endNum=1 ", FightTests.Printed(output, "fight/fightcenter"));
-		Assert.Contains("text=不敌意甲第1场", FightTests.Printed(output, "ui/fightwin/min_name"));
-		Assert.Contains("text=失败", FightTests.Printed(output, "ui/fightwin/l_win"));
-		Assert.Contains("text=0", FightTests.Printed(output, "ui/fightwin/exp/get_exp_num"));
+		Assert.Contains("text=525/525", PlayerRun.Printed(output, "mySlider/slider_time"));
+		Assert.Matches("myDiamond=2980 .*life_endNum=1 ", PlayerRun.Printed(output, "fight/fightcenter"));
+		Assert.Contains("text=不敌意甲第1场", PlayerRun.Printed(output, "ui/fightwin/min_name"));
+		Assert.Contains("text=失败", PlayerRun.Printed(output, "ui/fightwin/l_win"));
+		Assert.Contains("text=0", PlayerRun.Printed(output, "ui/fightwin/exp/get_exp_num"));
 		Assert.Contains("&sState=fail&", FightTests.Request(output, "fight|fightwin"));
-		Assert.Contains("text=对抗意甲第1场战术建议", FightTests.Printed(output, "ui/fightlose/title"));
-		Assert.Contains("text=亲！你队的血值才525、防御才11，都低于推荐的血值1400、防御220哦！快去更换高星球员或升级球员吧！", FightTests.Printed(output, "ui/fightlose/tishi"));
-		Assert.Contains("text=去升级", FightTests.Printed(output, "ui/fightlose/btn-close/Label"));
+		Assert.Contains("text=对抗意甲第1场战术建议", PlayerRun.Printed(output, "ui/fightlose/title"));
+		Assert.Contains("text=亲！你队的血值才525、防御才11，都低于推荐的血值1400、防御220哦！快去更换高星球员或升级球员吧！", PlayerRun.Printed(output, "ui/fightlose/tishi"));
+		Assert.Contains("text=去升级", PlayerRun.Printed(output, "ui/fightlose/btn-close/Label"));
 	}
 
 	[Fact]
@@ -317,14 +293,14 @@ public class FightTestsLoss
 			+ FightTests.Kicks(4, "0", 20) + "; frames 20; print boss", FightTests.Data());
 
 		FightTests.Request(output, "userLogic|BombUpdate");
-		Assert.Contains("children=[pop-boom, pop-x]", FightTests.Printed(output, "button/pop_propboom"));
+		Assert.Contains("children=[pop-boom, pop-x]", PlayerRun.Printed(output, "button/pop_propboom"));
 		// Stage 106's bomb: attack 500 on every monster (300 HP, defence 20): 480 each, so the next
 		// round comes.
-		Assert.Contains(" iHp=-180 ", FightTests.Printed(output, "boss/monster10601/gw10601"));
-		Assert.Contains(" iHp=-180 ", FightTests.Printed(output, "boss/monster10602/gw10602"));
-		Assert.Matches("iRoundNow=1 .*fightbuttonboomnum=0 .*playbuyboomnum=1 ", FightTests.Printed(output, "fight/fightcenter"));
+		Assert.Contains(" iHp=-180 ", PlayerRun.Printed(output, "boss/monster10601/gw10601"));
+		Assert.Contains(" iHp=-180 ", PlayerRun.Printed(output, "boss/monster10602/gw10602"));
+		Assert.Matches("iRoundNow=1 .*fightbuttonboomnum=0 .*playbuyboomnum=1 ", PlayerRun.Printed(output, "fight/fightcenter"));
 		// Its scene skill (9002, rounds 2-3, after 3 turns) calls a monster (c01) onto a free square.
-		Assert.Contains("new_monster(", FightTests.Printed(output, "boss"));
+		Assert.Contains("new_monster(", PlayerRun.Printed(output, "boss"));
 	}
 
 	[Fact]
@@ -338,12 +314,12 @@ public class FightTestsLoss
 		MatchCollection pays = Regex.Matches(output, "in  [0-9]+ logic f_page=PayLogic\\|payDo&.*");
 		Assert.Equal(2, pays.Count);
 		Assert.Contains("&buymoney=10&", pays[0].Value + "&");
-		Assert.Contains(" iHp=500 ", FightTests.Printed(output, "boss/monster20101/gw20101"));
+		Assert.Contains(" iHp=500 ", PlayerRun.Printed(output, "boss/monster20101/gw20101"));
 		// Down with 5 gems: the buy popup, whose top-up asks for the revive's 20.
-		Assert.Contains("children=[pop-qd, pop-x]", FightTests.Printed(output, "button/pop1"));
+		Assert.Contains("children=[pop-qd, pop-x]", PlayerRun.Printed(output, "button/pop1"));
 		Assert.Contains("&buymoney=20&", pays[1].Value + "&");
 		Assert.Equal(2, Regex.Matches(output, "Billing stand-in: paySDK\\(.*no payment made").Count);
 		Assert.DoesNotContain("userLogic|ReLoad", output);
-		Assert.Contains("text=0/525", FightTests.Printed(output, "mySlider/slider_time"));
+		Assert.Contains("text=0/525", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
 }

@@ -10,16 +10,6 @@ public class FriendTests
 
 	public const string List = "ui/friend/list-friend/table";
 
-	/// <summary>What the Player printed for "print PATH" (the last time it was printed).</summary>
-	public static string Printed(string output, string path)
-	{
-		int start = output.LastIndexOf("> print " + path + "\n", StringComparison.Ordinal);
-		Assert.True(start >= 0, "not printed: " + path);
-		start = output.IndexOf('\n', start) + 1;
-		int end = output.IndexOf("\n> ", start, StringComparison.Ordinal);
-		return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
-	}
-
 	/// <summary>The text of the toast a page showed under that name.</summary>
 	public static string Toast(string name)
 	{
@@ -33,15 +23,15 @@ public class FriendTests
 			+ "; click " + List + "/item000001/Button; frames 5; print ui/friend/pop-friendinfo/Label_lv; print ui/friend/pop-friendinfo/Label_2; print ui/friend/pop-friendinfo/card_boss/mykp1/l_name"
 			+ "; click ui/friend/pop-friendinfo/btn-close; frames 3; click ui/friend/list-friend/btn-del; frames 2; print " + List + "/item000003/Button_del"
 			+ "; click " + List + "/item000003/Button_del; frames 150; " + Toast("list-friend") + "; print " + List);
-		Assert.Contains("UILabel text=张伟[-]", Printed(output, List + "/item000001/Button/l_name"));
-		Assert.Contains("UILabel text=5200", Printed(output, List + "/item000001/Button/l_score"));
+		Assert.Contains("UILabel text=张伟[-]", PlayerRun.Printed(output, List + "/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=5200", PlayerRun.Printed(output, List + "/item000001/Button/l_score"));
 		Assert.Contains("UILabel text=玩家等级：12", output);
 		Assert.Contains("UILabel text=征战进度：西甲第1场", output);
 		Assert.Contains("UILabel text=红星前锋", output);
 		Assert.Contains("Button_del active=True", output);
 		Assert.Matches("logic f_page=FriendLogic\\|delFriend&sTUID=20013&", output);
-		Assert.Contains("UILabel text=删除好友成功", Printed(output, "ui/CapacityAll/capacity_list-friend/Label-info"));
-		Assert.Contains("children=[item000001, item000002, item000003]", Printed(output, List));
+		Assert.Contains("UILabel text=删除好友成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_list-friend/Label-info"));
+		Assert.Contains("children=[item000001, item000002, item000003]", PlayerRun.Printed(output, List));
 	}
 
 	[Fact]
@@ -62,10 +52,10 @@ public class FriendTests
 	{
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-search; frames 3; click ui/friend/search/btn-search; frames 2; " + Toast("friend")
 			+ "; set ui/friend/search/Input-shur/Label UILabel.text=999; click ui/friend/search/btn-search; frames 150; " + Toast("friend") + "; print ui/friend/pop-addfriend",
-			"GAME_SERVER_DATA=" + PlayerRun.DataWith("logic FriendLogic|findFriend", "logic FriendLogic|findFriend\n  reply result=notfound"));
+			PlayerRun.Data(null, "logic FriendLogic|findFriend", "logic FriendLogic|findFriend\n  reply result=notfound"));
 		Assert.Contains("UILabel text=请输入ID", output.Substring(0, output.IndexOf("> set ui/friend/search")));
 		Assert.Equal(1, output.Split(new string[] { "logic f_page=FriendLogic|findFriend" }, StringSplitOptions.None).Length - 1);
-		Assert.Contains("UILabel text=该ID不存在", Printed(output, "ui/CapacityAll/capacity_friend/Label-info"));
+		Assert.Contains("UILabel text=该ID不存在", PlayerRun.Printed(output, "ui/CapacityAll/capacity_friend/Label-info"));
 		Assert.Contains("pop-addfriend active=False", output);
 	}
 }
@@ -83,13 +73,13 @@ public class FriendTestsRequests
 			+ "; click " + Table + "/item000002/btn-ty; frames 150; " + FriendTests.Toast("list-friendconfirm")
 			+ "; click " + Table + "/item000001/btn-jj; frames 150; print " + Table + "; click ui/friend/tab-list; frames 10; print " + FriendTests.List + "/item000003/Button/l_name");
 		Assert.Contains("logic f_page=FriendLogic|getApplyList&", output);
-		Assert.Contains("UILabel text=孙丽(LV10)", Printed(output, Table + "/item000002/Button/l_name"));
-		Assert.Contains("UILabel text=周杰(LV3)", Printed(output, Table + "/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=孙丽(LV10)", PlayerRun.Printed(output, Table + "/item000002/Button/l_name"));
+		Assert.Contains("UILabel text=周杰(LV3)", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
 		Assert.Matches("logic f_page=FriendLogic\\|applyFriend&sTUID=20016&", output);
 		Assert.Contains("UILabel text=添加好友成功", output);
 		Assert.Matches("logic f_page=FriendLogic\\|rejectFriend&sTUID=20017&", output);
-		Assert.Contains("children=[item000001]", Printed(output, Table));
-		Assert.Contains("UILabel text=孙丽[-]", Printed(output, FriendTests.List + "/item000003/Button/l_name"));
+		Assert.Contains("children=[item000001]", PlayerRun.Printed(output, Table));
+		Assert.Contains("UILabel text=孙丽[-]", PlayerRun.Printed(output, FriendTests.List + "/item000003/Button/l_name"));
 	}
 
 	[Fact]
@@ -100,22 +90,18 @@ public class FriendTestsRequests
 			+ "; click " + Table + "/item000001/Button_prize; frames 150; " + FriendTests.Toast("list-friendprize") + "; print " + Table + "/item000002/Button_prize/Label_silver"
 			+ "; click ui/friend/list-friendprize/btn-getall; frames 150; " + FriendTests.Toast("prize") + "; print " + Table + "; print ui/friend/list-friendprize/btn-getall/Background");
 		Assert.Contains("logic f_page=FriendLogic|getAllHelpFightGiftList&", output);
-		Assert.Contains("UILabel text=张伟[-]", Printed(output, Table + "/item000001/Button/l_name"));
-		Assert.Contains("UILabel text=500", Printed(output, Table + "/item000001/Button_prize/Label_silver"));
+		Assert.Contains("UILabel text=张伟[-]", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=500", PlayerRun.Printed(output, Table + "/item000001/Button_prize/Label_silver"));
 		Assert.Contains("spriteName=dib_anj_hong", output);
 		Assert.Matches("logic f_page=FriendLogic\\|getHelpFightGift&sTUID=20012&", output);
-		Assert.Contains("UILabel text=领取成功", Printed(output, "ui/CapacityAll/capacity_list-friendprize/Label-info"));
-		Assert.Contains("UILabel text=0", Printed(output, Table + "/item000002/Button_prize/Label_silver"));
+		Assert.Contains("UILabel text=领取成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_list-friendprize/Label-info"));
+		Assert.Contains("UILabel text=0", PlayerRun.Printed(output, Table + "/item000002/Button_prize/Label_silver"));
 		Assert.Contains("logic f_page=FriendLogic|getAllHelpFightGift&", output);
-		Assert.Contains("UILabel text=领取成功", Printed(output, "ui/CapacityAll/capacity_prize/Label-info"));
-		Assert.Contains("children=[]", Printed(output, Table));
-		Assert.Contains("spriteName=dib_anj_hui", Printed(output, "ui/friend/list-friendprize/btn-getall/Background"));
+		Assert.Contains("UILabel text=领取成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_prize/Label-info"));
+		Assert.Contains("children=[]", PlayerRun.Printed(output, Table));
+		Assert.Contains("spriteName=dib_anj_hui", PlayerRun.Printed(output, "ui/friend/list-friendprize/btn-getall/Background"));
 	}
 
-	private static string Printed(string output, string path)
-	{
-		return FriendTests.Printed(output, path);
-	}
 }
 
 /// <summary>Friends (jobs.md F.4): energy gifts, asked for and received.</summary>
@@ -134,15 +120,15 @@ public class FriendTestsEnergy
 			+ "; click " + List + "/item000001/Button_sprite; frames 150; print ui/friend/pop-getsprite"
 			+ "; click " + List + "/item000002/Button_sprite; frames 5; click ui/friend/pop-spriteoff/btn-ok; frames 150; print " + List + "/item000002/Button_sprite/Label"
 			+ "; click " + List + "/item000002/Button_sprite; frames 150; print " + List + "/item000002/Button_sprite/Label");
-		Assert.Contains("UILabel text=点击索取", Printed(output, List + "/item000001/Button_sprite/Label"));
-		Assert.Contains("UILabel text=拒收", Printed(output, List + "/item000003/Button_sprite/Label"));
-		Assert.Contains("UILabel text=已发送", Printed(output, List + "/item000004/Button_sprite/Label"));
+		Assert.Contains("UILabel text=点击索取", PlayerRun.Printed(output, List + "/item000001/Button_sprite/Label"));
+		Assert.Contains("UILabel text=拒收", PlayerRun.Printed(output, List + "/item000003/Button_sprite/Label"));
+		Assert.Contains("UILabel text=已发送", PlayerRun.Printed(output, List + "/item000004/Button_sprite/Label"));
 		Assert.Matches("logic f_page=FriendLogic\\|getGift&.*sTSub=20012", output);
 		Assert.Contains("pop-getsprite active=True", output);
 		Assert.Matches("logic f_page=FriendCoopOpenLogic\\|setOpen&sOpen=1&", output);
 		Assert.Contains("UILabel text=OFF", output);
 		Assert.Matches("logic f_page=FriendCoopOpenLogic\\|setOpen&sOpen=0&", output);
-		Assert.Contains("UILabel text=ON", Printed(output, List + "/item000002/Button_sprite/Label"));
+		Assert.Contains("UILabel text=ON", PlayerRun.Printed(output, List + "/item000002/Button_sprite/Label"));
 	}
 
 	[Fact]
@@ -151,33 +137,29 @@ public class FriendTestsEnergy
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; frames 30; print " + Gifts + "/table/item000001/Button/l_name; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background"
 			+ "; click " + Gifts + "/table/item000002/Button_prize; frames 150; " + FriendTests.Toast("list-qqfriendsprite") + "; print " + Gifts + "/table; print " + Gifts + "/times"
 			+ "; click " + Gifts + "/btn-getall; frames 150; print " + Gifts + "/table; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background");
-		Assert.Contains("UILabel text=李娜", Printed(output, Gifts + "/table/item000001/Button/l_name"));
+		Assert.Contains("UILabel text=李娜", PlayerRun.Printed(output, Gifts + "/table/item000001/Button/l_name"));
 		Assert.Contains("UILabel text=0/10", output);
 		Assert.Contains("spriteName=dib_anj_hong", output);
 		Assert.Matches("logic f_page=FriendLogic\\|receiveSprite&sTKey=1&", output);
-		Assert.Contains("UILabel text=领取成功", Printed(output, "ui/CapacityAll/capacity_list-qqfriendsprite/Label-info"));
+		Assert.Contains("UILabel text=领取成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_list-qqfriendsprite/Label-info"));
 		Assert.Contains("table active=True children=[item000001]", output);
 		Assert.Contains("UILabel text=1/10", output);
 		Assert.Contains("logic f_page=FriendLogic|receiveAllSprite&", output);
-		Assert.Contains("children=[]", Printed(output, Gifts + "/table"));
-		Assert.Contains("UILabel text=2/10", Printed(output, Gifts + "/times"));
-		Assert.Contains("spriteName=dib_anj_hui", Printed(output, Gifts + "/btn-getall/Background"));
+		Assert.Contains("children=[]", PlayerRun.Printed(output, Gifts + "/table"));
+		Assert.Contains("UILabel text=2/10", PlayerRun.Printed(output, Gifts + "/times"));
+		Assert.Contains("spriteName=dib_anj_hui", PlayerRun.Printed(output, Gifts + "/btn-getall/Background"));
 	}
 
 	[Fact]
 	public void AtTheDailyLimitClaimAllStaysGreyAndSendsNothing()
 	{
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; frames 30; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background; click " + Gifts + "/btn-getall; frames 30",
-			"GAME_SERVER_DATA=" + PlayerRun.DataWith("int OpiTimes 0", "int OpiTimes 10"));
+			PlayerRun.Data(null, "int OpiTimes 0", "int OpiTimes 10"));
 		Assert.Contains("UILabel text=10/10", output);
 		Assert.Contains("spriteName=dib_anj_hui", output);
 		Assert.DoesNotContain("receiveAllSprite", output);
 	}
 
-	private static string Printed(string output, string path)
-	{
-		return FriendTests.Printed(output, path);
-	}
 }
 
 /// <summary>Friends (jobs.md F.6, F.7): the QQ friend rankings; invite and share.</summary>
@@ -192,11 +174,11 @@ public class FriendTestsSocial
 		string output = PlayerRun.Run(FriendTests.Enter + "; print ui/home/qqhome/l_score; click ui/home/btn-qqrank; frames 30; print " + Table + "/item000001/Button/l_name; print " + Table + "/item000001/l_score; print " + Table + "/item000002/Label_order"
 			+ "; click ui/home/btn-endless; frames 30; print ui/endless/list/item000001/l_score");
 		Assert.Contains("http GET /download/qqhead.png -> 200", output);
-		Assert.Matches("UILabel text=[0-9]+层", FriendTests.Printed(output, "ui/home/qqhome/l_score"));
-		Assert.Contains("UILabel text=张伟[-]", FriendTests.Printed(output, Table + "/item000001/Button/l_name"));
+		Assert.Matches("UILabel text=[0-9]+层", PlayerRun.Printed(output, "ui/home/qqhome/l_score"));
+		Assert.Contains("UILabel text=张伟[-]", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
 		Assert.Contains("UILabel text=5200分", output);
 		Assert.Contains("UILabel text=[3f0000]2", output);
-		Assert.Matches("UILabel text=[0-9]+层", FriendTests.Printed(output, "ui/endless/list/item000001/l_score"));
+		Assert.Matches("UILabel text=[0-9]+层", PlayerRun.Printed(output, "ui/endless/list/item000001/l_score"));
 	}
 
 	[Fact]

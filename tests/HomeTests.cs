@@ -8,22 +8,6 @@ public class HomeTests
 	/// <summary>The start up to the main page, with time for the login's pushes to reach the pages.</summary>
 	public const string Enter = StartTests.Enter + "; frames 60";
 
-	/// <summary>A copy of the stand-in server's data with each "text", "replacement" pair replaced.</summary>
-	public static string Data(params string[] pairs)
-	{
-		string data = PlayerRun.DataWith(pairs[0], pairs[1]);
-		string[] files = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(data), "data"), "*.txt");
-		for (int i = 2; i < pairs.Length; i += 2)
-		{
-			File.WriteAllText(data, File.ReadAllText(data).Replace(pairs[i], pairs[i + 1]));
-			foreach (string file in files)
-			{
-				File.WriteAllText(file, File.ReadAllText(file).Replace(pairs[i], pairs[i + 1]));
-			}
-		}
-		return "GAME_SERVER_DATA=" + data;
-	}
-
 	[Fact]
 	public void TheHudShowsThePushedPlayer()
 	{
@@ -65,7 +49,7 @@ public class HomeTests
 	public void EnergyAboveTheCapShowsTheSurplus()
 	{
 		string output = PlayerRun.Run(Enter + "; click ui/home/btn-fresh; frames 40; print ui/home/energy/Label_SpriteTimer; print ui/home/Label-energy",
-			Data("int OpiSprite 4", "int OpiSprite 7"));
+			PlayerRun.Data(null, "int OpiSprite 4", "int OpiSprite 7"));
 		Assert.Contains("UILabel text=+2", output);
 		Assert.Contains("UILabel text=[8b3a6a]7/5[-]", output);
 	}
@@ -78,7 +62,7 @@ public class HomeTimerTests
 	public void TheEnergyTimerCountsDownThenAsksForOneMorePoint()
 	{
 		string output = PlayerRun.Run(HomeTests.Enter + "; print ui/home/energy/Label_SpriteTimer; frames 900; print ui/home/energy/Label_SpriteTimer; print ui/home/Label-energy",
-			HomeTests.Data("int OpiSprite 5", "int OpiSprite 3", "int OpiInitialTime 600", "int OpiInitialTime 20"));
+			PlayerRun.Data(null, "int OpiSprite 5", "int OpiSprite 3", "int OpiInitialTime 600", "int OpiInitialTime 20"));
 		Assert.Matches("UILabel text=0:\\d+\\r?\\n  SpriteTimerShow", output);
 		Assert.Matches("logic f_page=userLogic\\|addSprite.*sSprite=4", output);
 		// re-armed for a full round (600 s), energy 4 of 5

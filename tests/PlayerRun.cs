@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using Xunit;
 
 /// <summary>
 /// Runs the Player (stubs/Player) as its users do, with its own stand-in servers on ports of its
@@ -23,21 +26,46 @@ static class PlayerRun
 		return dir;
 	}
 
-	/// <summary>A copy of the stand-in server's data (data.txt and data/) with one text replaced.</summary>
-	public static string DataWith(string text, string replacement)
+	/// <summary>
+	/// The setting for a copy of the stand-in server's data: data.txt and the named parts of data/
+	/// (all of them for null), with text replaced in pairs.
+	/// </summary>
+	public static string Data(string[] parts, params string[] replace)
 	{
 		string dir = NewDataFolder();
 		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
-		File.WriteAllText(Path.Combine(dir, "data.txt"), File.ReadAllText(Path.Combine(server, "data.txt")).Replace(text, replacement));
-		if (Directory.Exists(Path.Combine(server, "data")))
+		Directory.CreateDirectory(Path.Combine(dir, "data"));
+		List<string> files = new List<string> { "data.txt" };
+		foreach (string part in parts ?? Directory.GetFiles(Path.Combine(server, "data"), "*.txt"))
 		{
-			Directory.CreateDirectory(Path.Combine(dir, "data"));
-			foreach (string part in Directory.GetFiles(Path.Combine(server, "data"), "*.txt"))
-			{
-				File.WriteAllText(Path.Combine(dir, "data", Path.GetFileName(part)), File.ReadAllText(part).Replace(text, replacement));
-			}
+			files.Add(Path.Combine("data", Path.GetFileNameWithoutExtension(part) + ".txt"));
 		}
-		return Path.Combine(dir, "data.txt");
+		foreach (string file in files)
+		{
+			string text = File.ReadAllText(Path.Combine(server, file));
+			for (int i = 0; i < replace.Length; i += 2)
+			{
+				text = text.Replace(replace[i], replace[i + 1]);
+			}
+			File.WriteAllText(Path.Combine(dir, file), text);
+		}
+		return "GAME_SERVER_DATA=" + Path.Combine(dir, "data.txt");
+	}
+
+	/// <summary>What the Player printed for "print PATH" (the last time it was printed).</summary>
+	public static string Printed(string output, string path)
+	{
+		int start = output.LastIndexOf("> print " + path + "\n", System.StringComparison.Ordinal);
+		Assert.True(start >= 0, "not printed: " + path);
+		start = output.IndexOf('\n', start) + 1;
+		int end = output.IndexOf("\n> ", start, System.StringComparison.Ordinal);
+		return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
+	}
+
+	/// <summary>The request lines the server logged for a logic.</summary>
+	public static MatchCollection Requests(string output, string logic)
+	{
+		return Regex.Matches(output, "in  [0-9]+ logic f_page=" + Regex.Escape(logic) + "&.*");
 	}
 
 	/// <summary>Runs the commands from the login scene; settings are "NAME=value" pairs.</summary>

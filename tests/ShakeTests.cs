@@ -10,33 +10,6 @@ public class ShakeTests
 	// slow steps of 56 frames), and opens the prize page 1.5 s after it stops.
 	public const string Shake = "click ui/shake/Button-shake; frames 600";
 
-	/// <summary>
-	/// The stand-in server's data with only data.txt and the named parts of data/, so that other
-	/// pages' data don't change what these pages compute; text replaced in pairs.
-	/// </summary>
-	public static string Data(string[] parts, params string[] replace)
-	{
-		string dir = PlayerRun.NewDataFolder();
-		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
-		Directory.CreateDirectory(Path.Combine(dir, "data"));
-		string[] files = new string[parts.Length + 1];
-		files[0] = "data.txt";
-		for (int i = 0; i < parts.Length; i++)
-		{
-			files[i + 1] = Path.Combine("data", parts[i] + ".txt");
-		}
-		foreach (string file in files)
-		{
-			string text = File.ReadAllText(Path.Combine(server, file));
-			for (int i = 0; i < replace.Length; i += 2)
-			{
-				text = text.Replace(replace[i], replace[i + 1]);
-			}
-			File.WriteAllText(Path.Combine(dir, file), text);
-		}
-		return "GAME_SERVER_DATA=" + Path.Combine(dir, "data.txt");
-	}
-
 	[Fact]
 	public void ShakingThePhoneSpinsTheWheel()
 	{
@@ -48,7 +21,7 @@ public class ShakeTests
 	[Fact]
 	public void AShakeStopsOnTheServersSlotAndReceivingTheCardMergesIt()
 	{
-		string output = PlayerRun.Run(Open + "; print ui/shake/Label-rest; " + Shake + "; print ui/shakebonuce/Label-cardinfo; click ui/shakebonuce/Button-receive; frames 70; print ui/compoundG/sj_old; print ui/compoundG/sj; print ui/compoundG/gj; send ui/compoundG CompoundOver; frames 60; print ui/shake/Label-rest", Data(new string[] { "shake" }));
+		string output = PlayerRun.Run(Open + "; print ui/shake/Label-rest; " + Shake + "; print ui/shakebonuce/Label-cardinfo; click ui/shakebonuce/Button-receive; frames 70; print ui/compoundG/sj_old; print ui/compoundG/sj; print ui/compoundG/gj; send ui/compoundG CompoundOver; frames 60; print ui/shake/Label-rest", PlayerRun.Data(new string[] { "shake" }));
 		Assert.Contains("UILabel text=今日还有[ff0000]3[ffffff]次得奖机会,剩余摇奖次数[ff0000]5[ffffff]次[-]", output);
 		Assert.Contains("logic f_page=ShakeLogic|shake&", output);
 		Assert.Contains("UILabel text=金靴射手", output);
@@ -69,12 +42,12 @@ public class ShakeTestsLimits
 	{
 		// 3 of 3 prizes today: the wheel is frozen, its button hidden; a shake (as the accelerometer
 		// would start it) shows the "no chances" page
-		string output = PlayerRun.Run(ShakeTests.Open + "; print ui/shake/Button-shake; send ui/shake shakeDo; frames 3; print ui/shake-norest", ShakeTests.Data(new string[] { "shake" }, "int OpiShakeTime 0", "int OpiShakeTime 3"));
+		string output = PlayerRun.Run(ShakeTests.Open + "; print ui/shake/Button-shake; send ui/shake shakeDo; frames 3; print ui/shake-norest", PlayerRun.Data(new string[] { "shake" }, "int OpiShakeTime 0", "int OpiShakeTime 3"));
 		Assert.Contains("Button-shake active=False", output);
 		Assert.Contains("shake-norest active=True", output);
 		Assert.DoesNotContain("ShakeLogic|shake", output);
 
-		output = PlayerRun.Run(ShakeTests.Open + "; click ui/shake/Button-shake; frames 3; print ui/shake-norestall", ShakeTests.Data(new string[] { "shake" }, "int OpiCanShakeTime 5", "int OpiCanShakeTime 0"));
+		output = PlayerRun.Run(ShakeTests.Open + "; click ui/shake/Button-shake; frames 3; print ui/shake-norestall", PlayerRun.Data(new string[] { "shake" }, "int OpiCanShakeTime 5", "int OpiCanShakeTime 0"));
 		Assert.Contains("shake-norestall active=True", output);
 		Assert.DoesNotContain("ShakeLogic|shake", output);
 	}
@@ -86,7 +59,7 @@ public class ShakeTestsAbandon
 	[Fact]
 	public void AbandoningSendsAbandonAndReturnsToTheWheel()
 	{
-		string output = PlayerRun.Run(ShakeTests.Open + "; " + ShakeTests.Shake + "; print ui/shakebonuce; click ui/shakebonuce/Button-abandon; frames 90; print ui/shake", ShakeTests.Data(new string[] { "shake" }));
+		string output = PlayerRun.Run(ShakeTests.Open + "; " + ShakeTests.Shake + "; print ui/shakebonuce; click ui/shakebonuce/Button-abandon; frames 90; print ui/shake", PlayerRun.Data(new string[] { "shake" }));
 		Assert.Contains("shakebonuce active=True", output);
 		Assert.Contains("logic f_page=ShakeLogic|abandon&", output);
 		Assert.Contains("shake active=True", output.Substring(output.LastIndexOf("> print ui/shake")));
@@ -100,7 +73,7 @@ public class ShakeTestsRefused
 	[Fact]
 	public void ARefusedShakeStopsTheWheelAndShowsTheServersReasonWithoutAPrize()
 	{
-		string output = PlayerRun.Run(ShakeTests.Open + "; " + ShakeTests.Shake + "; print ui/CapacityAll/capacity_shake/Label-info; print ui/shakebonuce", ShakeTests.Data(new string[] { "shake" }, "logic ShakeLogic|shake\n", "logic ShakeLogic|shake\n  reply result=fail\n  reply returnInfo=今天的奖品已经抽完了\n"));
+		string output = PlayerRun.Run(ShakeTests.Open + "; " + ShakeTests.Shake + "; print ui/CapacityAll/capacity_shake/Label-info; print ui/shakebonuce", PlayerRun.Data(new string[] { "shake" }, "logic ShakeLogic|shake\n", "logic ShakeLogic|shake\n  reply result=fail\n  reply returnInfo=今天的奖品已经抽完了\n"));
 		Assert.Contains("UILabel text=今天的奖品已经抽完了", output);
 		Assert.Contains("shakebonuce active=False", output);
 	}
@@ -116,7 +89,7 @@ public class BenefitTests
 	[Fact]
 	public void TheListShowsEachStylesFirstOpenBenefitAndAClaimSendsTheTablesRequest()
 	{
-		string output = PlayerRun.Run(Open + "; print " + Rows + "1/Button/l_process; print " + Rows + "1/Button_get/Label; print " + Rows + "2/Button/l_name; print " + Rows + "4/Button/l_process; print " + Rows + "4/Button_get/Label; click " + Rows + "2/Button_get; frames 30; print ui/CapacityAll/capacity_benefit/Label-info; print ui/benefit/table; print " + Rows + "3/Button/l_name; print " + Rows + "3/Button/l_process", ShakeTests.Data(new string[] { "benefits" }));
+		string output = PlayerRun.Run(Open + "; print " + Rows + "1/Button/l_process; print " + Rows + "1/Button_get/Label; print " + Rows + "2/Button/l_name; print " + Rows + "4/Button/l_process; print " + Rows + "4/Button_get/Label; click " + Rows + "2/Button_get; frames 30; print ui/CapacityAll/capacity_benefit/Label-info; print ui/benefit/table; print " + Rows + "3/Button/l_name; print " + Rows + "3/Button/l_process", PlayerRun.Data(new string[] { "benefits" }));
 		Assert.Contains("UILabel text=进度:1/1", output);
 		Assert.Contains("UILabel text=[3f0000]领取", output);
 		Assert.Contains("UILabel text=等级达到5级", output);
@@ -139,12 +112,12 @@ public class BenefitTestsEnergy
 	public void FullEnergyRefusesTheRefillLowEnergyAsksFirstAndAnOpenBenefitIsNotClaimed()
 	{
 		string rows = BenefitTests.Rows;
-		string output = PlayerRun.Run(BenefitTests.Open + "; click " + rows + "1/Button_get; frames 3; print ui/CapacityAll/capacity_item000001/Label-info; click " + rows + "4/Button_get; frames 3; print ui/CapacityAll/capacity_item000004/Label-info", ShakeTests.Data(new string[] { "benefits" }));
+		string output = PlayerRun.Run(BenefitTests.Open + "; click " + rows + "1/Button_get; frames 3; print ui/CapacityAll/capacity_item000001/Label-info; click " + rows + "4/Button_get; frames 3; print ui/CapacityAll/capacity_item000004/Label-info", PlayerRun.Data(new string[] { "benefits" }));
 		Assert.Contains("UILabel text=精力已达上限", output);
 		Assert.Contains("UILabel text=暂未完成", output);
 		Assert.DoesNotContain("AchieveLogic|getAchieve", output);
 
-		output = PlayerRun.Run(BenefitTests.Open + "; click " + rows + "1/Button_get; frames 3; print ui/benefit-confirm/Label-info; click ui/benefit-confirm/btn; frames 30; print ui/benefit-confirm", ShakeTests.Data(new string[] { "benefits" }, "int OpiSprite 5", "int OpiSprite 3"));
+		output = PlayerRun.Run(BenefitTests.Open + "; click " + rows + "1/Button_get; frames 3; print ui/benefit-confirm/Label-info; click ui/benefit-confirm/btn; frames 30; print ui/benefit-confirm", PlayerRun.Data(new string[] { "benefits" }, "int OpiSprite 5", "int OpiSprite 3"));
 		Assert.Contains("UILabel text=[3f0000]当前还有精力3,是否确定领取.如果领取则精力变为5", output);
 		Assert.Matches("logic f_page=AchieveLogic\\|getAchieve&.*sAchieveType=reloadsprite", output);
 		Assert.Contains("benefit-confirm active=False", output);

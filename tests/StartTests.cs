@@ -27,10 +27,10 @@ public class StartTests
 	[Fact]
 	public void ANewDatabaseVersionDownloadsTheDatabaseAndANewClientVersionBlocksLogin()
 	{
-		string output = PlayerRun.Run("wait login/enter-Panel", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsDBVersion 1.0.0", "OpsDBVersion 1.0.1"));
+		string output = PlayerRun.Run("wait login/enter-Panel", PlayerRun.Data(null, "OpsDBVersion 1.0.0", "OpsDBVersion 1.0.1"));
 		Assert.Contains("GET /download/xiake.db -> 200", output);
 
-		output = PlayerRun.Run("wait login/downloadnewclient; frames 50; print login/downloadnewclient; print login/downloadnewclient/Label", "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsClientVersion 1.6.6", "OpsClientVersion 2.0.0"));
+		output = PlayerRun.Run("wait login/downloadnewclient; frames 50; print login/downloadnewclient; print login/downloadnewclient/Label", PlayerRun.Data(null, "OpsClientVersion 1.6.6", "OpsClientVersion 2.0.0"));
 		Assert.Contains("downloadnewclient active=True", output);
 		Assert.Contains("UILabel text=有新版本，请下载最新客户端", output);
 		Assert.DoesNotContain("QQLoginLogic|QQLogin", output);

@@ -13,32 +13,14 @@ public class StoreTests
 	/// </summary>
 	public static string Data(params string[] replace)
 	{
-		string dir = PlayerRun.NewDataFolder();
-		string server = Path.Combine(TestPaths.Repo, "stubs", "GameServer");
-		Directory.CreateDirectory(Path.Combine(dir, "data"));
-		foreach (string file in new string[] { "data.txt", Path.Combine("data", "store.txt") })
-		{
-			string text = File.ReadAllText(Path.Combine(server, file));
-			for (int i = 0; i < replace.Length; i += 2)
-			{
-				text = text.Replace(replace[i], replace[i + 1]);
-			}
-			File.WriteAllText(Path.Combine(dir, file), text);
-		}
-		return "GAME_SERVER_DATA=" + Path.Combine(dir, "data.txt");
-	}
-
-	/// <summary>The request lines the server logged for a logic.</summary>
-	public static MatchCollection Requests(string output, string logic)
-	{
-		return Regex.Matches(output, "in  [0-9]+ logic f_page=" + Regex.Escape(logic) + "&.*");
+		return PlayerRun.Data(new string[] { "store" }, replace);
 	}
 
 	[Fact]
 	public void ASingleDrawOpensTheBoxAndShowsTheCardAndTheBonus()
 	{
 		string output = PlayerRun.Run(Store + "; click ui/store/Button1; frames 60; print ui/chouka; click ui/chouka/Button-shake; frames 60; print ui/choukaresult/card_one/Label_name; print ui/choukaresult/card_one/Label_maxstar_str; print ui/choukaresult/Label-gold; click ui/choukaresult/btn-back; frames 3; print ui/store", Data());
-		string request = Requests(output, "ShopLogic|shopping")[0].Value;
+		string request = PlayerRun.Requests(output, "ShopLogic|shopping")[0].Value;
 		Assert.Contains("sBuyCardType=one", request);
 		Assert.Contains("iNums=1", request);
 		Assert.Contains("chouka active=True", output);
@@ -58,7 +40,7 @@ public class StoreTests
 	{
 		string output = PlayerRun.Run(Store + "; click ui/store/Button10; frames 60; send ui/chouka/Button-shake shakedo; frames 60; print ui/choukaresult/card_more/Button-next-2/Label_name2; print ui/choukaresult/card_more/Button-next-10/Label_name10; print ui/choukaresult/Label-gold; frames 200; print ui/choukaresult/compound/sj_old; print ui/choukaresult/compound/sj; click ui/choukaresult/Button2; click ui/choukaresult/btn-back; frames 60; print ui/store; send ui/choukaresult/compound CompoundOver; frames 2; print ui/choukaresult/compound; click ui/choukaresult/Button2; frames 60; print ui/chouka",
 			Data("resultinfo=1051", "resultinfo=1051,2001,2001,2001,2001,2001,2001,2001,2001,1051"));
-		Assert.Contains("sBuyCardType=more", Requests(output, "ShopLogic|shopping")[0].Value);
+		Assert.Contains("sBuyCardType=more", PlayerRun.Requests(output, "ShopLogic|shopping")[0].Value);
 		Assert.Contains("UILabel text=经验球星", output);
 		Assert.Contains("UILabel text=飞翼边锋", output);
 		Assert.Contains("UILabel text=[fff000]获得99999金币[-]", output);
@@ -68,7 +50,7 @@ public class StoreTests
 		// buy again and back wait for the merges to end
 		Assert.Contains("store active=False", output);
 		Assert.Contains("compound active=False", output);
-		Assert.Equal(2, Requests(output, "ShopLogic|shopping").Count);
+		Assert.Equal(2, PlayerRun.Requests(output, "ShopLogic|shopping").Count);
 		Assert.Contains("chouka active=True", output.Substring(output.LastIndexOf("> print ui/chouka")));
 	}
 
@@ -76,7 +58,7 @@ public class StoreTests
 	public void TheGuidedDrawTakesTheGemsLocallyAndOpensTheNextTutorialPage()
 	{
 		string output = PlayerRun.Run(StartTests.Enter + "; show ui/ydchou; frames 2; click ui/ydchou/Button1; frames 60; click ui/chouka/Button-shake; frames 60; print ui/ydchou-next; click ui/btn-store; frames 3; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-gold", Data());
-		Assert.Contains("isYD=1", Requests(output, "ShopLogic|shopping")[0].Value);
+		Assert.Contains("isYD=1", PlayerRun.Requests(output, "ShopLogic|shopping")[0].Value);
 		Assert.Contains("ydchou-next active=True", output);
 		Assert.Contains("UILabel text=当前拥有宝石：2740[-]", output);
 	}
@@ -94,7 +76,7 @@ public class StoreTestsGoods
 		Assert.Contains("UILabel text=红星前锋", output);
 		Assert.Contains("UILabel text=[3f0000]300[-]", output);
 		Assert.Contains("UILabel text=HP：678", output);
-		string request = StoreTests.Requests(output, "ShopLogic|shopping")[0].Value;
+		string request = PlayerRun.Requests(output, "ShopLogic|shopping")[0].Value;
 		Assert.Contains("sGoodsID=1&", request);
 		Assert.Contains("sBuyType=gold", request);
 		Assert.Contains("UILabel text=购买成功", output);
@@ -108,7 +90,7 @@ public class StoreTestsGoods
 		Assert.Contains("UILabel text=用20宝石恢复精力[-]", output);
 		Assert.Contains("UILabel text=当前拥有宝石：3000[-]", output);
 		Assert.Contains("UILabel text=20", output);
-		MatchCollection requests = StoreTests.Requests(output, "ShopLogic|shopping");
+		MatchCollection requests = PlayerRun.Requests(output, "ShopLogic|shopping");
 		Assert.Equal(2, requests.Count);
 		Assert.Contains("sGoodsID=11&", requests[0].Value);
 		Assert.Contains("sGoodsID=11&", requests[1].Value);
@@ -124,7 +106,7 @@ public class StoreTestsPay
 	{
 		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-topup; frames 3; print ui/topup/Label-info; click ui/topup/btn-gm; frames 60; print ui/topup; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-gold", StoreTests.Data());
 		Assert.Contains("钻石还缺100个,需充值10元", output);
-		string request = StoreTests.Requests(output, "PayLogic|payDo")[0].Value;
+		string request = PlayerRun.Requests(output, "PayLogic|payDo")[0].Value;
 		Assert.Contains("buymoney=100", request);
 		Assert.Contains("pay_token=paytoken-10001", request);
 		Assert.Contains("pfkey=pfkey-10001", request);
@@ -143,7 +125,7 @@ public class StoreTestsPay
 		Assert.Contains("UILabel text=260", output);
 		Assert.Contains("UILabel text=1\n", output.Replace("\r", ""));
 		Assert.Contains("UILabel text=3000", output);
-		string request = StoreTests.Requests(output, "prize|luckydraw")[0].Value;
+		string request = PlayerRun.Requests(output, "prize|luckydraw")[0].Value;
 		Assert.Contains("sKey=1&", request);
 		Assert.Contains("sGolds=260", request);
 	}
@@ -157,8 +139,8 @@ public class StoreTestsPay
 		Assert.Contains("prize active=False", output);
 		Assert.Contains("钻石还缺100个,需充值10元", output);
 		Assert.Contains("钻石还缺200个,需充值20元", output);
-		Assert.Empty(StoreTests.Requests(output, "ShopLogic|shopping"));
-		Assert.Empty(StoreTests.Requests(output, "prize|luckydraw"));
+		Assert.Empty(PlayerRun.Requests(output, "ShopLogic|shopping"));
+		Assert.Empty(PlayerRun.Requests(output, "prize|luckydraw"));
 
 		// from 260 gems a single draw is allowed, the ten draw only from 2600
 		output = PlayerRun.Run(StoreTests.Store + "; print ui/store/Button1; print ui/store/Button10; click ui/store/Button10; frames 3; print ui/topup/Label-info", StoreTests.Data("int OpiGold 3000", "int OpiGold 1000"));

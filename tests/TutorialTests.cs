@@ -8,7 +8,7 @@ public class TutorialTests
 	/// <summary>All the stand-in server's data (the tutorial guides the player's own cards), with the first step's page replaced.</summary>
 	public static string Step(string page)
 	{
-		return "GAME_SERVER_DATA=" + PlayerRun.DataWith("OpsYDStartpage yd_xuanxing", "OpsYDStartpage " + page);
+		return PlayerRun.Data(null, "OpsYDStartpage yd_xuanxing", "OpsYDStartpage " + page);
 	}
 
 	[Fact]

@@ -326,40 +326,19 @@ namespace GameServerStandIn
         }
     }
 
-    /// <summary>Holds data.txt and reloads it when the file changes, so edits need no restart.</summary>
+    /// <summary>Holds the data read at start-up.</summary>
     public class DataStore
     {
-        private readonly string path;
-        private DateTime stamp;
-        private GameData data;
+        private readonly GameData data;
 
         public DataStore(string path)
         {
-            this.path = path;
-            stamp = File.GetLastWriteTimeUtc(path);
             data = GameData.Load(path);
         }
 
         public GameData Get()
         {
-            lock (this)
-            {
-                DateTime now = File.Exists(path) ? File.GetLastWriteTimeUtc(path) : stamp;
-                if (now != stamp)
-                {
-                    stamp = now;
-                    try
-                    {
-                        data = GameData.Load(path);
-                        Log.Line("reloaded " + path);
-                    }
-                    catch (Exception e)
-                    {
-                        Log.Line("kept the old data, " + path + " has an error: " + e.Message);
-                    }
-                }
-                return data;
-            }
+            return data;
         }
     }
 
