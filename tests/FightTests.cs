@@ -200,16 +200,18 @@ public class FightTestsWin
 		// The stage's 200 coins and 30 EXP, and 100 a coin monster killed.
 		Assert.Contains("text=" + money, PlayerRun.Printed(output, "ui/fightwin/exp/get_money_num"));
 		Assert.Contains("text=30", PlayerRun.Printed(output, "ui/fightwin/exp/get_exp_num"));
-		// The first clear's special drops 1002 and 1012 star up the player's 1001 and 1011 (level
-		// 400): attack 80 + 4 * 400 turns two-star, 120 + 6 * 400; 40 + 2 * 400 turns 60 + 3 * 400.
-		Assert.Matches("CompoundManage .* att=1680 .* newatt=2520 .*cardID=1001 animcardID=1002 ", output);
-		Assert.Matches("CompoundManage .* att=840 .* newatt=1260 .*cardID=1011 animcardID=1012 ", output);
 		string report = FightTests.Request(output, "fight|fightwin");
 		foreach (string para in new string[] { "getMoney=" + money, "getScore=30", "star=3", "bounds=" + bounds, "sTUID=20001", "fightfrienduid=20001", "isLastSession=yes", "sState=win" })
 		{
 			Assert.Contains("&" + para + "&", report);
 		}
-		Assert.Matches("allCardID=[0-9,]*1002,", report);
+		// The first clear's two special drops, each 1002 or 1012 at random, star up the player's
+		// 1001 and 1011 (level 400): attack 80 + 4 * 400 turns two-star, 120 + 6 * 400; 40 + 2 * 400
+		// turns 60 + 3 * 400.
+		string cards = Regex.Match(report, "allCardID=([0-9,]*)").Groups[1].Value;
+		Assert.Matches("1002,|1012,", cards);
+		Assert.Equal(cards.Contains("1002,"), Regex.IsMatch(output, "CompoundManage .* att=1680 .* newatt=2520 .*cardID=1001 animcardID=1002 "));
+		Assert.Equal(cards.Contains("1012,"), Regex.IsMatch(output, "CompoundManage .* att=840 .* newatt=1260 .*cardID=1011 animcardID=1012 "));
 		// The helper's card, level 5, then the friend request and the league champion popup.
 		Assert.Contains("text=等级：5", PlayerRun.Printed(output, "ui/friendadd/Label_lv"));
 		Assert.Contains("text=铁手门将", PlayerRun.Printed(output, "ui/friendadd/Label_name"));
