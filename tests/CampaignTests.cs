@@ -31,7 +31,7 @@ public class CampaignTests
 	{
 		string output = PlayerRun.Run(Map + "; print " + Normal0 + "/btn-map1_dd/dd; print " + Normal0 + "/btn-map1_dd/dd/Labelddxing; print " + Normal0 + "/btn-map1_dd/dd/Labeldd; print " + Normal0 + "/zxian2/line1; print " + Normal0 + "/btn-map2_dd/zz/Labelzz; print a/Anchor/match_page/normalBig/ms/ms_Label"
 			+ "; click " + Normal0 + "/btn-map2; frames 30; print " + League2 + "/title; print " + League2 + "/xinxi/btn2/dd/Labeldd; print " + League2 + "/xinxi/btn2/dd/xingxing/anspritexing0; print " + League2 + "/xinxi/btn2/dd/xingxing/anspritexing1; print " + League2 + "/xinxi/btn3/zz; print " + League2 + "/xinxi/btn3/zz/Labelzz; print " + League2 + "/xinxi/btn4/zz; print " + League2 + "/xinxi/btn4/dd"
-			+ "; click ui/home/btn-list; frames 20; print a/Anchor/match_page/bigList/table/item000002/Button/Label; print a/Anchor/match_page/bigList/table/item000001/Button/Label_name; print a/Anchor/match_page/bigList/table/item000001/olistanimnew", Data());
+			+ "; click ui/home/btn-list; wait a/Anchor/match_page/bigList/table/item000002/Button/Label; print a/Anchor/match_page/bigList/table/item000002/Button/Label; print a/Anchor/match_page/bigList/table/item000001/Button/Label_name; print a/Anchor/match_page/bigList/table/item000001/olistanimnew", Data());
 		// league 1 passed: 3+3+2+3+1+2 of 6*3 stars, its line drawn; league 2 is the current one
 		Assert.Contains("dd active=True", PlayerRun.Printed(output, Normal0 + "/btn-map1_dd/dd"));
 		Assert.Contains("UILabel text=[eae77c]14/18[-]", PlayerRun.Printed(output, Normal0 + "/btn-map1_dd/dd/Labelddxing"));

@@ -134,7 +134,7 @@ public class FriendTestsEnergy
 	[Fact]
 	public void GiftsAreClaimedOneAndAllAndCounted()
 	{
-		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; frames 30; print " + Gifts + "/table/item000001/Button/l_name; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background"
+		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; wait " + Gifts + "/table/item000002/Button_prize; print " + Gifts + "/table/item000001/Button/l_name; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background"
 			+ "; click " + Gifts + "/table/item000002/Button_prize; frames 150; " + FriendTests.Toast("list-qqfriendsprite") + "; print " + Gifts + "/table; print " + Gifts + "/times"
 			+ "; click " + Gifts + "/btn-getall; frames 150; print " + Gifts + "/table; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background");
 		Assert.Contains("UILabel text=李娜", PlayerRun.Printed(output, Gifts + "/table/item000001/Button/l_name"));
@@ -153,7 +153,7 @@ public class FriendTestsEnergy
 	[Fact]
 	public void AtTheDailyLimitClaimAllStaysGreyAndSendsNothing()
 	{
-		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; frames 30; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background; click " + Gifts + "/btn-getall; frames 30",
+		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-sprite; wait " + Gifts + "/table/item000002/Button_prize; print " + Gifts + "/times; print " + Gifts + "/btn-getall/Background; click " + Gifts + "/btn-getall; frames 30",
 			PlayerRun.Data(null, "int OpiTimes 0", "int OpiTimes 10"));
 		Assert.Contains("UILabel text=10/10", output);
 		Assert.Contains("spriteName=dib_anj_hui", output);
@@ -171,8 +171,8 @@ public class FriendTestsSocial
 	public void RankingsShowScoresFloorsAndAvatarsFromTheResourceServer()
 	{
 		const string Table = "ui/qqrank/Anchor/list-qqfriend/table";
-		string output = PlayerRun.Run(FriendTests.Enter + "; print ui/home/qqhome/l_score; click ui/home/btn-qqrank; frames 30; print " + Table + "/item000001/Button/l_name; print " + Table + "/item000001/l_score; print " + Table + "/item000002/Label_order"
-			+ "; click ui/home/btn-endless; frames 30; print ui/endless/list/item000001/l_score");
+		string output = PlayerRun.Run(FriendTests.Enter + "; print ui/home/qqhome/l_score; click ui/home/btn-qqrank; wait " + Table + "/item000002/Label_order; print " + Table + "/item000001/Button/l_name; print " + Table + "/item000001/l_score; print " + Table + "/item000002/Label_order"
+			+ "; click ui/home/btn-endless; wait ui/endless/list/item000001/l_score; print ui/endless/list/item000001/l_score");
 		Assert.Contains("http GET /download/qqhead.png -> 200", output);
 		Assert.Matches("UILabel text=[0-9]+层", PlayerRun.Printed(output, "ui/home/qqhome/l_score"));
 		Assert.Contains("UILabel text=张伟[-]", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));

@@ -72,7 +72,7 @@ public class StoreTestsGoods
 	[Fact]
 	public void TheCardGoodsShowTheirPriceAndStatsAndOneIsBought()
 	{
-		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-card; frames 10; print ui/storecard/table/item000001/l_name; print ui/storecard/table/item000001/l_price; print ui/storecard/table/item000001/l_hp; click ui/storecard/table/item000001/Button_del; frames 60" + Toast, StoreTests.Data());
+		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-card; wait ui/storecard/table/item000001/l_hp; print ui/storecard/table/item000001/l_name; print ui/storecard/table/item000001/l_price; print ui/storecard/table/item000001/l_hp; click ui/storecard/table/item000001/Button_del; frames 60" + Toast, StoreTests.Data());
 		Assert.Contains("UILabel text=红星前锋", output);
 		Assert.Contains("UILabel text=[3f0000]300[-]", output);
 		Assert.Contains("UILabel text=HP：678", output);
@@ -85,7 +85,7 @@ public class StoreTestsGoods
 	[Fact]
 	public void EnergyIsBoughtFromTheGoodsListOrItsConfirm()
 	{
-		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-sprite; frames 10; print ui/storesprite/table/item000001/l_name; click ui/storesprite/table/item000001/Button_del; frames 60; click ui/storesprite/btn-back; frames 3; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-info; print ui/buysprite/Label-gold; print ui/buysprite/Label-price; click ui/buysprite/btn-ok; frames 60" + Toast, StoreTests.Data());
+		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-sprite; wait ui/storesprite/table/item000001/l_name; print ui/storesprite/table/item000001/l_name; click ui/storesprite/table/item000001/Button_del; frames 60; click ui/storesprite/btn-back; frames 3; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-info; print ui/buysprite/Label-gold; print ui/buysprite/Label-price; click ui/buysprite/btn-ok; frames 60" + Toast, StoreTests.Data());
 		Assert.Contains("UILabel text=精力", output);
 		Assert.Contains("UILabel text=用20宝石恢复精力[-]", output);
 		Assert.Contains("UILabel text=当前拥有宝石：3000[-]", output);

@@ -1,7 +1,9 @@
 // Stand-in for Unity's coroutine types (YieldInstruction, Coroutine, WaitForSeconds,
 // AsyncOperation) and the scheduler that the player loop runs once per frame after Update.
 // Yielded values: null (or anything unknown) = next frame; WaitForSeconds = by Time.time;
-// Coroutine = until it has finished; WWW and AsyncOperation = until done; yield break ends.
+// Coroutine = until it has finished; WWW = the next frame, once the fetch is done (so that a
+// loaded page takes as many frames on a busy machine as on an idle one); AsyncOperation = until
+// done; yield break ends.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +38,7 @@ namespace UnityEngine
             var w = waitingFor;
             if (w is WaitForSeconds) return Time.time >= resumeTime;
             if (w is Coroutine) return ((Coroutine)w).finished;
-            if (w is WWW) return ((WWW)w).isDone;
+            if (w is WWW) return Time.frameCount > yieldFrame && ((WWW)w).WaitDone();
             if (w is AsyncOperation) return ((AsyncOperation)w).done;
             return Time.frameCount > yieldFrame;
         }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's WWW: fetches a URL on a background thread. http(s):// goes through
 // System.Net.WebClient; "file://" URLs and plain paths are read from disk. A coroutine that
-// yields a WWW waits until it is done. Reading bytes/text/texture/assetBundle before it is done
-// waits for it. error is null on success.
+// yields a WWW goes on in the next frame, once it is done. Reading bytes/text/texture/assetBundle
+// before it is done waits for it. error is null on success.
 using System;
 using System.IO;
 using System.Net;
@@ -29,6 +29,9 @@ namespace UnityEngine
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
         public bool isDone { get { return finished.WaitOne(0); } }
+
+        // For a coroutine that yields it: waits (at most 30 s) for the fetch.
+        internal bool WaitDone() { return finished.WaitOne(30000); }
 
         public string error { get { finished.WaitOne(); return failure; } }
 
