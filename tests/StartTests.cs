@@ -5,7 +5,7 @@ using Xunit;
 /// so that xunit runs them side by side).</summary>
 public class StartTests
 {
-	public const string Start = "wait ScenceMainCamera/Anchor/gonggao; frames 30";
+	public const string Start = "wait ScenceMainCamera/Anchor/gonggao; wait unlocked; frames 10";
 
 	public const string ToArea = Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_enter";
 

@@ -29,7 +29,7 @@ public class TutorialTestsUpgrade
 	[Fact]
 	public void TheUpgradeStepsCarryTheCardAndTheExpCardToTheMergeThatEndsTheStep()
 	{
-		string output = PlayerRun.Run(TutorialTests.Enter + "; click ui/yd/yd_shengji/btn; frames 5; print ui/cards/compose/Label-lvNow; click ui/yd/yd_kap/btn; frames 5; click ui/yd/yd_jingyanka/btn; frames 5; print ui/cards/material-choose/Label-money; print ui/cards/material-choose/Label-score; click ui/yd/yd_qd/btn; frames 5; print ui/cards/compose/Label-exp; print ui/cards/compose/Label-term-god; click ui/yd/yd_go/btn; frames 80; print ui/cards/compose/btn-kap1; print ui/yd/yd_go", TutorialTests.Step("yd_shengji"));
+		string output = PlayerRun.Run(TutorialTests.Enter + "; click ui/yd/yd_shengji/btn; frames 5; print ui/cards/compose/Label-lvNow; click ui/yd/yd_kap/btn; frames 5; click ui/yd/yd_jingyanka/btn; frames 5; print ui/cards/material-choose/Label-money; print ui/cards/material-choose/Label-score; click ui/yd/yd_qd/btn; frames 5; print ui/cards/compose/Label-exp; print ui/cards/compose/Label-term-god; click ui/yd/yd_go/btn; frames 80; wait unlocked; frames 2; print ui/cards/compose/btn-kap1; print ui/yd/yd_go", TutorialTests.Step("yd_shengji"));
 		Assert.Contains("UILabel text=当前等级：1", output);
 		// the first EXP card: 100 EXP at 10 coins each
 		Assert.Contains("UILabel text=所需金钱:1000", output);
