@@ -89,7 +89,7 @@ public class BenefitTests
 	[Fact]
 	public void TheListShowsEachStylesFirstOpenBenefitAndAClaimSendsTheTablesRequest()
 	{
-		string output = PlayerRun.Run(Open + "; print " + Rows + "1/Button/l_process; print " + Rows + "1/Button_get/Label; print " + Rows + "2/Button/l_name; print " + Rows + "4/Button/l_process; print " + Rows + "4/Button_get/Label; click " + Rows + "2/Button_get; frames 30; print ui/CapacityAll/capacity_benefit/Label-info; print ui/benefit/table; print " + Rows + "3/Button/l_name; print " + Rows + "3/Button/l_process", PlayerRun.Data(new string[] { "benefits" }));
+		string output = PlayerRun.Run(Open + "; print " + Rows + "1/Button/l_process; print " + Rows + "1/Button_get/Label; print " + Rows + "2/Button/l_name; print " + Rows + "4/Button/l_process; print " + Rows + "4/Button_get/Label; click " + Rows + "2/Button_get; frames 30; print ui/CapacityAll/capacity_item000002/Label-info; print ui/CapacityAll/capacity_benefit/Label-info; print ui/benefit/table; print " + Rows + "3/Button/l_name; print " + Rows + "3/Button/l_process", PlayerRun.Data(new string[] { "benefits" }));
 		Assert.Contains("UILabel text=进度:1/1", output);
 		Assert.Contains("UILabel text=[3f0000]领取", output);
 		Assert.Contains("UILabel text=等级达到5级", output);
@@ -97,6 +97,8 @@ public class BenefitTests
 		Assert.Contains("UILabel text=未完成", output);
 		Assert.Matches("logic f_page=AchieveLogic\\|getAchieve&.*sAchieveName=等级达到5级", output);
 		Assert.Matches("logic f_page=AchieveLogic\\|getAchieve&.*sAchieveType=level", output);
+		// the reply (the row's button) and the pushed bean (the list) both show the toast, named after
+		// their parents; the last of the two, in the order the client's threads handle them, stays
 		Assert.Contains("UILabel text=领取成功", output);
 		// the claimed benefit leaves the list; the next one of its style takes its place
 		Assert.Contains("children=[item000001, item000003, item000004]", output);
