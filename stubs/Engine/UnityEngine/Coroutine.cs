@@ -21,7 +21,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal volatile bool done;
-        public bool isDone { get { return done; } }
     }
 
     public sealed class Coroutine : YieldInstruction

@@ -28,8 +28,6 @@ namespace UnityEngine
         // There is no cache: this is a plain download.
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-        public bool isDone { get { return finished.WaitOne(0); } }
-
         // For a coroutine that yields it: waits (at most 30 s) for the fetch.
         internal bool WaitDone() { return finished.WaitOne(30000); }
 
