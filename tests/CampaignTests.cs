@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The campaign (jobs.md C.1, C.2): the league map and a league's stages, the other players.</summary>
+/// <summary>The campaign: the league map and a league's stages, the other players.</summary>
 public class CampaignTests
 {
 	public const string Enter = StartTests.Enter + "; frames 20";
@@ -97,7 +97,7 @@ public class CampaignTests
 	}
 }
 
-/// <summary>The campaign (jobs.md C.3 - C.6): the helpers, the stage info, the props, entering the fight.</summary>
+/// <summary>The campaign: the helpers, the stage info, the props, entering the fight.</summary>
 public class CampaignTestsFight
 {
 	public const string Friends = CampaignTests.Map + "; click " + CampaignTests.Normal0 + "/btn-map2; frames 20; click " + CampaignTests.League2 + "/xinxi/btn3; frames 50";
@@ -198,7 +198,7 @@ public class CampaignTestsFight
 	}
 }
 
-/// <summary>The campaign (jobs.md C.9, C.10): activity matches and the endless ladder.</summary>
+/// <summary>The campaign: activity matches and the endless ladder.</summary>
 public class CampaignTestsEvents
 {
 	public const string Small = "ui/activesmall/list";

@@ -3,7 +3,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The cards (issue 5, jobs.md D): my cards and a card's details, the line-up.</summary>
+/// <summary>The cards: my cards and a card's details, the line-up.</summary>
 public class CardTests
 {
 	private const string Enter = HomeTests.Enter;

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// The fight (jobs.md C.7, H.2): entering a stage, the team and the board, a kick and its hit,
+/// The fight: entering a stage, the team and the board, a kick and its hit,
 /// the monsters' turn, quitting, the in-fight tutorial.
 /// </summary>
 public class FightTests
@@ -160,7 +160,7 @@ public class FightTests
 }
 
 /// <summary>
-/// A won fight and its result back in ui_a (jobs.md C.7, C.8, F.7): the share, the result page
+/// A won fight and its result back in ui_a: the share, the result page
 /// with its automatic star-ups, fight|fightwin, adding the helper, the champion, level-up, rank-up.
 /// </summary>
 public class FightTestsWin
@@ -246,7 +246,7 @@ public class FightTestsWin
 }
 
 /// <summary>
-/// A lost fight (jobs.md C.7, C.8, E.4): the revive, the loss's result and tips, the bomb, and the
+/// A lost fight: the revive, the loss's result and tips, the bomb, and the
 /// top-up both take when gems are short.
 /// </summary>
 public class FightTestsLoss

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>Friends (jobs.md F.1, F.2): the friend list, a friend's profile, delete; search and add.</summary>
+/// <summary>Friends: the friend list, a friend's profile, delete; search and add.</summary>
 public class FriendTests
 {
 	public const string Enter = StartTests.Enter + "; frames 150";
@@ -60,7 +60,7 @@ public class FriendTests
 	}
 }
 
-/// <summary>Friends (jobs.md F.3, F.5): friend requests; helper rewards.</summary>
+/// <summary>Friends: friend requests; helper rewards.</summary>
 public class FriendTestsRequests
 {
 	private const string Friends = FriendTests.Friends;
@@ -104,7 +104,7 @@ public class FriendTestsRequests
 
 }
 
-/// <summary>Friends (jobs.md F.4): energy gifts, asked for and received.</summary>
+/// <summary>Friends: energy gifts, asked for and received.</summary>
 public class FriendTestsEnergy
 {
 	private const string Friends = FriendTests.Friends;
@@ -162,7 +162,7 @@ public class FriendTestsEnergy
 
 }
 
-/// <summary>Friends (jobs.md F.6, F.7): the QQ friend rankings; invite and share.</summary>
+/// <summary>Friends: the QQ friend rankings; invite and share.</summary>
 public class FriendTestsSocial
 {
 	private const string Friends = FriendTests.Friends;

@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The home page (issue 5, jobs.md B): the HUD and refreshing it.</summary>
+/// <summary>The home page: the HUD and refreshing it.</summary>
 public class HomeTests
 {
 	/// <summary>The start up to the main page, with time for the login's pushes to reach the pages.</summary>

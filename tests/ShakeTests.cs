@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>The shake wheel (jobs.md G.1): a round from the tap to the prize received, with its card merge.</summary>
+/// <summary>The shake wheel: a round from the tap to the prize received, with its card merge.</summary>
 public class ShakeTests
 {
 	public const string Open = StartTests.Enter + "; frames 100; click ui/btn-shake; frames 5";
@@ -79,7 +79,7 @@ public class ShakeTestsRefused
 	}
 }
 
-/// <summary>The benefits (jobs.md G.2): the list from tbl_sys_benefit and the player's progress, and a claim.</summary>
+/// <summary>The benefits: the list from tbl_sys_benefit and the player's progress, and a claim.</summary>
 public class BenefitTests
 {
 	public const string Open = StartTests.Enter + "; frames 100; click ui/btn-benefit; frames 10";

@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The store (jobs.md E.1): drawing cards, single, ten and the tutorial's guided draw.</summary>
+/// <summary>The store: drawing cards, single, ten and the tutorial's guided draw.</summary>
 public class StoreTests
 {
 	public const string Store = StartTests.Enter + "; click ui/btn-store; frames 3";
@@ -64,7 +64,7 @@ public class StoreTests
 	}
 }
 
-/// <summary>The store (jobs.md E.2, E.3): buying a card, buying energy.</summary>
+/// <summary>The store: buying a card, buying energy.</summary>
 public class StoreTestsGoods
 {
 	private const string Toast = "; print ScenceMainCamera/Anchor/CapacityAll/capacity_buy/Label-info; print ui/CapacityAll/capacity_buy/Label-info";
@@ -98,7 +98,7 @@ public class StoreTestsGoods
 	}
 }
 
-/// <summary>The store (jobs.md E.4, E.5): the top-up, the lucky draw, and too few gems.</summary>
+/// <summary>The store: the top-up, the lucky draw, and too few gems.</summary>
 public class StoreTestsPay
 {
 	[Fact]

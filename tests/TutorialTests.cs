@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The UI tutorial (jobs.md H.1): the step the server pushed opens its page when ui_a opens.</summary>
+/// <summary>The UI tutorial: the step the server pushed opens its page when ui_a opens.</summary>
 public class TutorialTests
 {
 	public const string Enter = StartTests.Enter + "; frames 100";

@@ -307,8 +307,8 @@ CREATE TABLE tbl_session_fight_user (sUID text, sSubno text, sName text, sBigSes
 
 COMMIT;
 
--- ---------------------------------------------------------------- shake wheel, benefits, tutorial (issue 10)
--- A card family of its own for the shake wheel's card merge (jobs.md G.1): the player owns a
+-- ---------------------------------------------------------------- shake wheel, benefits, tutorial
+-- A card family of its own for the shake wheel's card merge: the player owns a
 -- one-star 金靴射手 (3001) and wins another; 50万 + 50万 = 100万 is in the two-star band
 -- (basicconf CardUpPrice 100,300,...), so they merge into 3002.
 INSERT INTO tbl_card_sys VALUES
@@ -316,8 +316,8 @@ INSERT INTO tbl_card_sys VALUES
  ('3002',2,'wind','金靴射手','门前嗅觉灵敏的射手','2','card_atlas','card_tk2d','head_3002',2,3001,'','150万');
 INSERT INTO tbl_card_att VALUES ('3001',75,35,310,4,2,14,3), ('3002',110,50,460,6,3,20,3);
 
--- ---------------------------------------------------------------- home page and cards (issue 5)
--- A card family of its own for the star-up after a draw (jobs.md D.4): the player owns one
+-- ---------------------------------------------------------------- home page and cards
+-- A card family of its own for the star-up after a draw: the player owns one
 -- one-star 钢铁中卫 (4001, card 5012, 50万) and draws another; 50万 + 50万 = 100万 is in the
 -- two-star band (basicconf CardUpPrice 100,300,...), so the card goes up to 4002.
 INSERT INTO tbl_card_sys VALUES
