@@ -656,7 +656,7 @@ namespace AssemblyCSharp
 		{
 			return getListFromCollection(new string[]{sComParePara},new OrderType[]{sOrder},sParaName,sParaValue);
 		}		
-		public List<Bean> getListFromCollection(string[] sComParePara,OrderType[] sOrder,string[] sParaName=null,string[] sParaValue=null)
+		public List<Bean> getListFromCollection(string[] sComParePara,OrderType[] sOrder,string[] sParaName,string[] sParaValue=null)
 		{
  			if(this.ih!=null)
 			{

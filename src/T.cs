@@ -42,8 +42,7 @@ namespace AssemblyCSharp
 			}
 			foreach (object o in instances)
 			{
-				MethodInfo method = methodParaTypes == null ? o.GetType().GetMethod(sMethod, ALL) : o.GetType().GetMethod(sMethod, ALL, null, methodParaTypes, null);
-				method.Invoke(o, methodArgs);
+				o.GetType().GetMethod(sMethod, ALL).Invoke(o, methodArgs);
 			}
 		}
 

@@ -82,8 +82,7 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// Seconds until the callback, counted down each second while running. Setting it on a
-		/// running timer moves its end.
+		/// Seconds until the callback, counted down each second while running.
 		/// </summary>
 		public int OpiLeftTime
 		{
@@ -93,14 +92,7 @@ namespace AssemblyCSharp
 			}
 			set
 			{
-				lock (this.timerLock)
-				{
-					this.iLeftTime = value;
-					if (this.timer != null)
-					{
-						this.endTime = DateTime.UtcNow.AddSeconds(value);
-					}
-				}
+				this.iLeftTime = value;
 			}
 		}
 

@@ -9,7 +9,7 @@ public class firstObjScript : MonoBehaviour {
 	
 	public IEnumerator getSence(){
 		    
-        WWW download = WWW.LoadFromCacheOrDownload(AssemblyCSharp.GlobalGame.ResServerUrl + "/Streamed-ui_a.unity3d", 1);
+        WWW download = WWW.LoadFromCacheOrDownload((System.Environment.GetEnvironmentVariable("GAME_RES_SERVER_URL") ?? "http://203.0.113.41:8080/download") + "/Streamed-ui_a.unity3d", 1);
          yield return download;
 	
 		if (download.error != null) {

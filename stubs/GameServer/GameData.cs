@@ -36,22 +36,19 @@ namespace GameServerStandIn
     public class GameData
     {
         public Dictionary<string, LogicDef> Logics = new Dictionary<string, LogicDef>();
-        public List<BeanDef> ReadBeans = new List<BeanDef>();
         public HashSet<string> NewUsers = new HashSet<string>();
 
-        /// <summary>Every bean of the file, in file order: logic blocks first, then the read block.</summary>
+        /// <summary>Every bean of the file, in file order.</summary>
         public IEnumerable<BeanDef> AllBeans()
         {
             foreach (LogicDef l in Logics.Values)
                 foreach (BeanDef b in l.Beans) yield return b;
-            foreach (BeanDef b in ReadBeans) yield return b;
         }
 
         public static GameData Load(string path)
         {
             GameData d = new GameData();
             LogicDef logic = null;
-            List<BeanDef> beanList = null;
             BeanDef bean = null;
             // data.txt, then the files of the folder data/ beside it, by name (a part of the data each).
             List<string> files = new List<string> { path };
@@ -65,7 +62,6 @@ namespace GameServerStandIn
             foreach (string file in files)
             {
                 logic = null;
-                beanList = null;
                 bean = null;
                 string[] lines = File.ReadAllLines(file, Encoding.UTF8);
                 for (int n = 0; n < lines.Length; n++)
@@ -88,12 +84,6 @@ namespace GameServerStandIn
                                 logic = new LogicDef { Name = rest };
                                 d.Logics.Add(rest, logic);
                             }
-                            beanList = logic.Beans;
-                            bean = null;
-                            break;
-                        case "read":
-                            logic = null;
-                            beanList = d.ReadBeans;
                             bean = null;
                             break;
                         case "reply":
@@ -106,7 +96,7 @@ namespace GameServerStandIn
                             logic.Registers = true;
                             break;
                         case "bean":
-                            if (beanList == null) throw new FormatException(where + "bean outside a logic or read block");
+                            if (logic == null) throw new FormatException(where + "bean outside a logic block");
                             string[] p = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             if (p.Length < 2) throw new FormatException(where + "bean needs a class and a key");
                             bean = new BeanDef { Class = p[0], Key = p[1] };
@@ -116,7 +106,7 @@ namespace GameServerStandIn
                                 else if (p[i] == "ifregistered") bean.IfRegistered = true;
                                 else throw new FormatException(where + "unknown bean option " + p[i]);
                             }
-                            beanList.Add(bean);
+                            logic.Beans.Add(bean);
                             break;
                         case "int":
                         case "string":

@@ -1,6 +1,6 @@
 // Stand-in for the game's server and its resource server: a plain stand-in that lets the
-// client's code run, not a rebuild. Both listen on 127.0.0.1 only and never contact any other
-// address. It runs until it is killed.
+// client's code run, not a rebuild. A library: the Player starts both in its own process. Both
+// listen on 127.0.0.1 only and never contact any other address.
 //
 // Settings (environment variables):
 //   GAME_SERVER_PORT  TCP port of the game server (default 7001; the client casts it to short,
@@ -12,19 +12,11 @@
 //                     of the repository; if absent, res/xiake.db)
 using System;
 using System.IO;
-using System.Threading;
 
 namespace GameServerStandIn
 {
     public static class Program
     {
-        public static int Main(string[] args)
-        {
-            if (!StartAll()) return 1;
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
-        }
-
         /// <summary>Starts both servers in the background, as settings say; false when the data file can't be read.</summary>
         public static bool StartAll()
         {
@@ -54,14 +46,13 @@ namespace GameServerStandIn
             return true;
         }
 
-        /// <summary>The folder holding GameServer.csproj, found upwards from the exe (also as a sibling
-        /// folder GameServer, for the Player that starts it); else the exe's folder.</summary>
+        /// <summary>The folder holding GameServer.csproj, found upwards from the Player's exe as a
+        /// sibling folder GameServer; else the exe's folder.</summary>
         private static string FindProjectDir()
         {
             string start = AppDomain.CurrentDomain.BaseDirectory;
             for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
             {
-                if (File.Exists(Path.Combine(d.FullName, "GameServer.csproj"))) return d.FullName;
                 if (File.Exists(Path.Combine(d.FullName, "GameServer", "GameServer.csproj"))) return Path.Combine(d.FullName, "GameServer");
             }
             return start;

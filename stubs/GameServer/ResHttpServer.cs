@@ -46,7 +46,7 @@ namespace GameServerStandIn
             try
             {
                 string file = Resolve(Uri.UnescapeDataString(path));
-                if ((ctx.Request.HttpMethod != "GET" && ctx.Request.HttpMethod != "HEAD") || file == null || !File.Exists(file))
+                if (ctx.Request.HttpMethod != "GET" || file == null || !File.Exists(file))
                 {
                     res.StatusCode = 404;
                     res.Close();
@@ -57,7 +57,7 @@ namespace GameServerStandIn
                 res.StatusCode = 200;
                 res.ContentType = file.EndsWith(".txt") ? "text/plain; charset=utf-8" : "application/octet-stream";
                 res.ContentLength64 = bytes.Length;
-                if (ctx.Request.HttpMethod == "GET") res.OutputStream.Write(bytes, 0, bytes.Length);
+                res.OutputStream.Write(bytes, 0, bytes.Length);
                 res.Close();
                 Log.Line("http " + ctx.Request.HttpMethod + " " + path + " -> 200, " + bytes.Length + " bytes from " + file);
             }

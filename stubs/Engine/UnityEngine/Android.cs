@@ -4,14 +4,14 @@
 // UnitySendMessage(object, method, text), one frame later, on the frame thread:
 //   getSystemProperty -> receivePhoneInfo("model=..&os=..&deviceid=..")  (plain facts of this machine)
 //   loginSDK          -> messgae("uid=..&sid=..&expires_in=..&pay_token=..&pfKey=..&pf=..&nickname=..")
-//                        SIGN-IN STAND-IN: no real sign-in; uid and session come from the settings
-//                        UNITY_QQ_UID (default 10001) and UNITY_QQ_SESSION (default session-<uid>),
-//                        or from the saved session the game hands in.
+//                        SIGN-IN STAND-IN: no real sign-in; the uid comes from the setting
+//                        UNITY_QQ_UID (default 10001) and the session is session-<uid>, or both
+//                        from the saved session the game hands in.
 //   paySDK            -> BILLING STAND-IN: no payment is ever made; the call is only logged. The
 //                        scripts expect no answer from the pay call (they have no pay callback).
 //   onshare           -> logged, then onQQSuccess(<the share's "type" value>); a share without a type is only logged.
-// The message goes to the object named by the call's first argument when it is a name; the game
-// passes null there, so it goes to every active object that has a script with that method.
+// The game names no object (it passes null), so the message goes to every active object that has
+// a script with that method.
 using System;
 using System.Collections.Generic;
 
@@ -41,15 +41,14 @@ namespace UnityEngine
                 Debug.LogWarning("AndroidJavaObject stand-in: " + javaClass + " has no method " + methodName);
                 return;
             }
-            string target = args != null && args.Length > 0 ? args[0] as string : null;
             string text = args != null && args.Length > 1 ? args[1] as string : null;
             switch (methodName)
             {
                 case "getSystemProperty":
-                    Reply(target, "receivePhoneInfo", PhoneInfo());
+                    Reply("receivePhoneInfo", PhoneInfo());
                     break;
                 case "loginSDK":
-                    Reply(target, "messgae", LoginReply(Field(text, "uid"), Field(text, "sSessionKey")));
+                    Reply("messgae", LoginReply(Field(text, "uid"), Field(text, "sSessionKey")));
                     break;
                 case "paySDK":
                     Debug.Log("Billing stand-in: paySDK(" + text + ") - no payment made, the order stays unpaid.");
@@ -57,7 +56,7 @@ namespace UnityEngine
                 case "onshare":
                     string type = Field(text, "type");
                     if (string.IsNullOrEmpty(type)) Debug.Log("Share stand-in: onshare(" + text + ") has no type; no answer.");
-                    else { Debug.Log("Share stand-in: onshare(" + text + ") answers onQQSuccess(" + type + ")."); Reply(target, "onQQSuccess", type); }
+                    else { Debug.Log("Share stand-in: onshare(" + text + ") answers onQQSuccess(" + type + ")."); Reply("onQQSuccess", type); }
                     break;
                 default:
                     Debug.LogWarning("Activity stand-in: unknown method " + methodName);
@@ -75,7 +74,7 @@ namespace UnityEngine
         static string LoginReply(string savedUid, string savedSession)
         {
             string uid = savedUid ?? Settings.Setting("UNITY_QQ_UID", "10001");
-            string session = savedSession ?? Settings.Setting("UNITY_QQ_SESSION", "session-" + uid);
+            string session = savedSession ?? "session-" + uid;
             return "uid=" + uid + "&sid=" + session + "&expires_in=7776000&pay_token=paytoken-" + uid
                 + "&pfKey=pfkey-" + uid + "&pf=standin&nickname=player" + uid;
         }
@@ -92,20 +91,14 @@ namespace UnityEngine
         }
 
         // UnitySendMessage, on the next frame.
-        static void Reply(string objectName, string method, string text)
+        static void Reply(string method, string text)
         {
             PlayerLoop.Post(delegate
             {
                 var receivers = new List<GameObject>();
-                if (!string.IsNullOrEmpty(objectName))
-                {
-                    var go = GameObject.Find(objectName);
-                    if (go != null) receivers.Add(go);
-                }
-                else
-                    foreach (var mb in Scene.BehavioursSnapshot())
-                        if (!mb.destroyed && mb.owner.activeInHierarchy && Messages.HasMethod(mb.GetType(), method)
-                            && !receivers.Contains(mb.owner)) receivers.Add(mb.owner);
+                foreach (var mb in Scene.BehavioursSnapshot())
+                    if (!mb.destroyed && mb.owner.activeInHierarchy && Messages.HasMethod(mb.GetType(), method)
+                        && !receivers.Contains(mb.owner)) receivers.Add(mb.owner);
                 if (receivers.Count == 0) Debug.LogWarning("UnitySendMessage stand-in: no object receives " + method);
                 foreach (var go in receivers) go.SendMessage(method, text, SendMessageOptions.DontRequireReceiver);
             });

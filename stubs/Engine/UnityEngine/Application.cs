@@ -2,7 +2,6 @@
 // settings (environment variables, read once):
 //   UNITY_PERSISTENT_DATA_PATH   Application.persistentDataPath   (default ./run/persistent)
 //   UNITY_STREAMING_ASSETS_PATH  Application.streamingAssetsPath  (default ./StreamingAssets)
-//   UNITY_PLAYERPREFS_FILE       the PlayerPrefs file             (default <persistentDataPath>/playerprefs.txt)
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -14,8 +13,7 @@ namespace UnityEngine
     {
         internal static readonly string PersistentDataPath = Folder("UNITY_PERSISTENT_DATA_PATH", "run/persistent", true);
         internal static readonly string StreamingAssetsPath = Folder("UNITY_STREAMING_ASSETS_PATH", "StreamingAssets", false);
-        internal static readonly string PlayerPrefsFile = Path.GetFullPath(Setting("UNITY_PLAYERPREFS_FILE",
-            Path.Combine(PersistentDataPath, "playerprefs.txt")));
+        internal static readonly string PlayerPrefsFile = Path.Combine(PersistentDataPath, "playerprefs.txt");
 
         internal static string Setting(string name, string fallback)
         {

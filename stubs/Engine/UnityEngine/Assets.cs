@@ -76,9 +76,5 @@ namespace UnityEngine
         public float length { get { return 0f; } }
     }
 
-    public sealed class AnimationClip : Object
-    {
-        // For the host, to give an Animation the clips a scene object would have (Animation.AddClip).
-        public AnimationClip() { }
-    }
+    public sealed class AnimationClip : Object { }
 }

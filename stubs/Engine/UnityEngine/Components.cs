@@ -1,8 +1,9 @@
 // Stand-in for Unity's built-in components: Camera, AudioSource, Animation (with AnimationState),
 // Animator, Renderer, SpriteRenderer, Collider, BoxCollider, Rigidbody, Collision, ContactPoint,
 // ParticleEmitter, GUIElement, GUIText, GUITexture. Nothing is drawn or heard, and only rigidbodies
-// move (Physics.cs): they keep the values the scripts set. Clips have no length, so a played
-// animation or sound is playing only during the frame in which it was started.
+// move (Physics.cs): they keep the values the scripts set. No animation clip exists, so no
+// animation plays; sound clips have no length, so a sound is playing only during the frame in
+// which it was started.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -52,46 +53,27 @@ namespace UnityEngine
         public void Stop() { playing = false; }
     }
 
-    public sealed class AnimationState { internal string name; }
+    public sealed class AnimationState { }
 
     public sealed class Animation : Behaviour
     {
-        readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
-        string firstClip;
-        int playFrame = -1;
+        // No clip assets exist here: an Animation has no clips, and nothing is played.
+        public bool isPlaying { get { return false; } }
 
-        public bool isPlaying { get { return playFrame == Time.frameCount; } }
+        public AnimationClip GetClip(string name) { return null; }
 
-        // For the host: a clip the object has in the scene (Unity's own AddClip).
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            clips[newName] = clip;
-            if (firstClip == null) firstClip = newName;
-        }
-
-        public AnimationClip GetClip(string name)
-        {
-            AnimationClip clip;
-            return name != null && clips.TryGetValue(name, out clip) ? clip : null;
-        }
-
-        // Plays the first clip; false when there is none.
-        public bool Play() { return firstClip != null && Play(firstClip); }
+        public bool Play() { return false; }
 
         public bool Play(string animation)
         {
-            if (GetClip(animation) == null)
-            {
-                Debug.LogWarning("Animation on '" + name + "' has no clip named '" + animation + "'; nothing is played.");
-                return false;
-            }
-            playFrame = Time.frameCount;
-            return true;
+            Debug.LogWarning("Animation on '" + name + "' has no clip named '" + animation + "'; nothing is played.");
+            return false;
         }
 
         public AnimationState PlayQueued(string animation)
         {
-            return Play(animation) ? new AnimationState { name = animation } : null;
+            Play(animation);
+            return null;
         }
     }
 

@@ -42,11 +42,6 @@ namespace UnityEngine
         /// <summary>The root objects of the scene, inactive ones too (for the host's look-ups).</summary>
         public static GameObject[] Roots() { return Scene.RootsSnapshot(); }
 
-        public static void RunFrames(int n)
-        {
-            for (int i = 0; i < n; i++) RunFrame();
-        }
-
         public static void RunFrame()
         {
             Time.BeginFrame(FrameTime);

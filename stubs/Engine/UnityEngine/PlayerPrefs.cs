@@ -1,5 +1,5 @@
-// Stand-in for Unity's PlayerPrefs: string values kept in a text file (the setting
-// UNITY_PLAYERPREFS_FILE), one "key=value" a line with \\, \n and \= escaped. The file is read on
+// Stand-in for Unity's PlayerPrefs: string values kept in a text file (playerprefs.txt in
+// Application.persistentDataPath), one "key=value" a line with \\, \n and \= escaped. The file is read on
 // first use and written on every change and on Save().
 using System.Collections.Generic;
 using System.IO;
