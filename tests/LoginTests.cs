@@ -21,4 +21,19 @@ public class LoginTests
 			Assert.True(BeanManager.getManagerInstance(manager).size() > 0, manager);
 		}
 	}
+
+	[Fact]
+	public void AQQLoginReplyThatAsksToRegisterOrRefusesBringsTheRegisterPanelOnScreen()
+	{
+		const string Reply = "QQLogin\n  reply sUID={sUID}\n  reply isNeedRegedit=false";
+		const string Commands = "wait login/regist; wait unlocked; print login/regist; print login/regist/btn-qd; print login/enter-Panel/registTips";
+		string output = PlayerRun.Run(Commands, PlayerRun.Data(null, Reply, "QQLogin\n  reply sUID={sUID}\n  reply isNeedRegedit=true"));
+		Assert.Contains(" position=0,0,0", PlayerRun.Printed(output, "login/regist"));
+		Assert.Contains("ParaValue=[10001,", PlayerRun.Printed(output, "login/regist/btn-qd"));
+
+		output = PlayerRun.Run(Commands, PlayerRun.Data(null, Reply, "QQLogin\n  reply result=fail\n  reply returnInfo=此账号已停用"));
+		Assert.Contains("UILabel text=此账号已停用", PlayerRun.Printed(output, "login/enter-Panel/registTips"));
+		Assert.Contains(" position=0,0,0", PlayerRun.Printed(output, "login/regist"));
+		Assert.DoesNotContain("NullReferenceException", output);
+	}
 }

@@ -11,6 +11,9 @@ public class StartTests
 
 	public const string Enter = ToArea + "; wait scene ui_a";
 
+	/// <summary>The line the "scene" command prints in the main scene (not the echoed "wait scene ui_a").</summary>
+	public const string InUiA = "(?m)^scene ui_a$";
+
 	[Fact]
 	public void StartUpReleasesTheDatabaseFetchesTheListsAndShakesHands()
 	{
@@ -67,6 +70,8 @@ public class AreaTests
 
 	private const string ToArea = StartTests.ToArea;
 
+	private const string InUiA = StartTests.InUiA;
+
 	[Fact]
 	public void NoticesShowFirstThenTheLastArea()
 	{
@@ -81,21 +86,24 @@ public class AreaTests
 	{
 		string output = PlayerRun.Run(Enter + "; scene");
 		Assert.Contains("logic f_page=enter|LoginButton", output);
-		Assert.Contains("scene ui_a", output);
+		Assert.Matches(InUiA, output);
 
 		output = PlayerRun.Run(Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_other; wait ScenceMainCamera/Anchor/arealist/table/item000002; print ScenceMainCamera/Anchor/arealist/table/item000002/Button/Label_status; click ScenceMainCamera/Anchor/arealist/table/item000001/Button; wait scene ui_a; scene");
 		Assert.Contains("UILabel text=维护", output);
-		Assert.Contains("scene ui_a", output);
+		Assert.Matches(InUiA, output);
 	}
 
 	[Fact]
 	public void ANewPlayerRegistersARoleAndEntersAgainFromTheLoadingScene()
 	{
-		string output = PlayerRun.Run(ToArea + "; wait ScenceMainCamera/Anchor/Rolesel; print ScenceMainCamera/Anchor/Rolesel; click ScenceMainCamera/Anchor/Rolesel/btn-ok; wait scene ui_a; scene", "UNITY_QQ_UID=new0001");
+		string output = PlayerRun.Run(ToArea + "; wait ScenceMainCamera/Anchor/Rolesel; print ScenceMainCamera/Anchor/Rolesel; click ScenceMainCamera/Anchor/Rolesel/btn-club2; wait scene ui_a; scene", "UNITY_QQ_UID=new0001");
 		Assert.Contains("Rolesel active=True", output);
-		Assert.Matches("logic f_page=RegeditLogic\\|Regedit.*uid=new0001", output);
+		var regedit = PlayerRun.Requests(output, "RegeditLogic|Regedit");
+		Assert.Equal(1, regedit.Count);
+		Assert.Contains("&uid=new0001", regedit[0].Value);
+		Assert.Matches("&iClub=2(&|$)", regedit[0].Value);
 		Assert.Matches("logic f_page=enter\\|LoginButton.*sid=", output);
-		Assert.Contains("scene ui_a", output);
+		Assert.Matches(InUiA, output);
 	}
 
 }
@@ -110,15 +118,16 @@ public class SessionTests
 	[Fact]
 	public void TheDeviceTestLoginSendsTheTypedNameAndEnters()
 	{
-		string output = PlayerRun.Run(Start + "; show login/testlogin; frames 2; set login/testlogin/registInput/Label UILabel.text=tester2; click login/testlogin/btn-test; wait scene ui_a; scene");
+		string output = PlayerRun.Run(Start + "; click login/enter-Panel/btn-testlogin; wait login/testlogin; set login/testlogin/registInput/Label UILabel.text=tester2; click login/testlogin/btn-test; wait scene ui_a; scene; print ui/home/Label-name");
 		Assert.Matches("logic f_page=LoginLogic\\|TestLogin.*sUserName=tester2", output);
-		Assert.Contains("scene ui_a", output);
+		Assert.Matches(StartTests.InUiA, output);
+		Assert.Contains("UILabel text=tester2", PlayerRun.Printed(output, "ui/home/Label-name"));
 	}
 
 	[Fact]
 	public void LoggingOutReturnsToTheLoginSceneAndSignsInAgain()
 	{
-		string output = PlayerRun.Run(Enter + "; show ui/setting; click ui/setting/btn-relogin; wait scene qqenternew; wait ScenceMainCamera/Anchor/gonggao; scene");
+		string output = PlayerRun.Run(Enter + "; click ui/home/btn-setting; wait ui/setting; click ui/setting/btn-relogin; wait scene qqenternew; wait ScenceMainCamera/Anchor/gonggao; scene");
 		Assert.Contains("scene qqenternew", output.Substring(output.LastIndexOf("> scene")));
 		Assert.Equal(2, output.Split(new string[] { "logic f_page=QQLoginLogic|QQLogin" }, System.StringSplitOptions.None).Length - 1);
 	}
