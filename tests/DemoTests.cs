@@ -39,7 +39,7 @@ public class DemoTests
 		string output = PlayerRun.RunScene("firstobj", "frames 20; scene");
 		Assert.Contains("GET /download/Streamed-ui_a.unity3d -> 200", output);
 		Assert.Contains("Warning: download over", output);
-		Assert.Contains("scene ui_a", output);
+		Assert.Matches(StartTests.InUiA, output);
 		Assert.DoesNotContain("203.0.113", output);
 	}
 }
