@@ -9,7 +9,7 @@ namespace AssemblyCSharp
 	{
 		private string sTimes = string.Empty;
 
-		private void Start()
+		private void OnEnable()
 		{
 			this.sTimes = (string)this.buttonPara.getPara("times");
 		}

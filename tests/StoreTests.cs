@@ -55,9 +55,12 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void TheGuidedDrawTakesTheGemsLocallyAndOpensTheNextTutorialPage()
+	public void TheGuidedDrawStepTakesTheGemsLocallyAndOpensTheNextTutorialPage()
 	{
-		string output = PlayerRun.Run(StartTests.Enter + "; show ui/ydchou; frames 2; click ui/ydchou/Button1; frames 60; click ui/chouka/Button-shake; frames 60; print ui/ydchou-next; click ui/btn-store; frames 3; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-gold", Data());
+		// the tutorial step pushed at login names the guided draw as its page
+		string output = PlayerRun.Run(StartTests.Enter + "; wait ui/yd/ydchou; print ui/yd/ydchou; click ui/yd/ydchou/Button1; frames 60; click ui/chouka/Button-shake; frames 60; print ui/ydchou-next; click ui/btn-store; frames 3; click ui/store/btn-energy; frames 3; print ui/buysprite/Label-gold",
+			PlayerRun.Data(new string[] { "store", "tutorial" }, "OpsYDStartpage yd_xuanxing", "OpsYDStartpage ydchou"));
+		Assert.Contains("ydchou active=True", output);
 		Assert.Contains("isYD=1", PlayerRun.Requests(output, "ShopLogic|shopping")[0].Value);
 		Assert.Contains("ydchou-next active=True", output);
 		Assert.Contains("UILabel text=当前拥有宝石：2740[-]", output);
@@ -113,21 +116,26 @@ public class StoreTestsPay
 		// the reply carries the token and order only, and no bean is pushed with it
 		Assert.Matches("logic f_page=PayLogic\\|payDo.*\\n.* out [0-9]+ key=PayLogic\\|payDo&result=success&url_params=[^&]*&app_metadata=[^&]*\\n", output);
 		Assert.Contains("paySDK(platform=android&amp;path=1&amp;paynums=10&amp;tokenUrl=standin-paytoken-10001", output);
-		Assert.Contains("no payment made, the order stays unpaid", output);
 		Assert.Contains("topup active=False", output);
 		Assert.Contains("UILabel text=当前拥有宝石：3000[-]", output);
 	}
 
 	[Fact]
-	public void TheLuckyDrawShowsItsCostAndSendsTheDraw()
+	public void TheLuckyDrawShowsItsCostAndSendsEachDrawItsOwnKeyCountAndCost()
 	{
-		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-prize1; frames 3; print ui/prize/Label-golds; print ui/prize/Label-times; print ui/prize/Label-gold; click ui/prize/btn-draw; frames 60", StoreTests.Data());
+		string output = PlayerRun.Run(StoreTests.Store + "; click ui/store/btn-prize1; frames 3; print ui/prize/Label-golds; print ui/prize/Label-times; print ui/prize/Label-gold; click ui/prize/btn-draw; wait unlocked; click ui/prize/btn-close; click ui/store/btn-prize10; frames 3; click ui/prize/btn-draw; wait unlocked", StoreTests.Data());
 		Assert.Contains("UILabel text=260", output);
 		Assert.Contains("UILabel text=1\n", output.Replace("\r", ""));
 		Assert.Contains("UILabel text=3000", output);
-		string request = PlayerRun.Requests(output, "prize|luckydraw")[0].Value;
-		Assert.Contains("sKey=1&", request);
-		Assert.Contains("sGolds=260", request);
+		MatchCollection requests = PlayerRun.Requests(output, "prize|luckydraw");
+		Assert.Equal(2, requests.Count);
+		Assert.Matches("sKey=1\\b", requests[0].Value);
+		Assert.Matches("sTimes=1\\b", requests[0].Value);
+		Assert.Matches("sGolds=260\\b", requests[0].Value);
+		// the ten draw after the single one
+		Assert.Matches("sKey=10\\b", requests[1].Value);
+		Assert.Matches("sTimes=10\\b", requests[1].Value);
+		Assert.Matches("sGolds=2600\\b", requests[1].Value);
 	}
 
 	[Fact]

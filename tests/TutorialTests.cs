@@ -18,7 +18,8 @@ public class TutorialTests
 		Assert.Contains("yd_xuanxing active=True", output);
 		Assert.Matches("logic f_page=YDLogic\\|endYD&.*ydname=2", output);
 		Assert.Matches("logic f_page=YDLogic\\|endYD&.*sCardFightSeq=1", output);
-		Assert.Matches("logic f_page=YDLogic\\|endYD&.*sChooseCardID=[0-9]+", output);
+		// the best card: 5010, the only two-star card, at level 9
+		Assert.Matches("logic f_page=YDLogic\\|endYD&.*sChooseCardID=5010\\b", output);
 		Assert.Contains("yd_xuanxing active=False", output);
 	}
 }
