@@ -325,3 +325,14 @@ public class FightTestsLoss
 		Assert.Contains("text=0/525", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
 }
+
+/// <summary>The fight's pause popup on the phone's back key.</summary>
+public class FightTestsPause
+{
+	[Fact]
+	public void EscapeOpensThePausePopup()
+	{
+		string output = PlayerRun.Run(FightTests.Enter("101") + "; " + FightTests.Opening + "; key Escape; frames 1; print button/pop2", FightTests.Data());
+		Assert.Contains("pop2 active=True children=[pop-fhqd, pop-unqd, pop-x]", output);
+	}
+}

@@ -126,7 +126,8 @@ public class SessionTests
 	[Fact]
 	public void QuitEndsTheProgram()
 	{
-		string output = PlayerRun.Run(Start + "; show ScenceMainCamera/Anchor/quitGame; click ScenceMainCamera/Anchor/quitGame/btn-qd; frames 1; scene");
+		string output = PlayerRun.Run(Start + "; key Escape; frames 1; print ScenceMainCamera/Anchor/quitGame; click ScenceMainCamera/Anchor/quitGame/btn-qd; frames 1; scene");
+		Assert.Contains("quitGame active=True", PlayerRun.Printed(output, "ScenceMainCamera/Anchor/quitGame"));
 		Assert.Contains("Application.Quit", output);
 		Assert.DoesNotContain("> scene", output);
 	}

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Input, Touch, TouchPhase, Event and KeyCode. There is no device: no
-// touches and no acceleration unless the host sets them (PlayerLoop.SetTouches/SetAcceleration).
-// Event.current is null, as outside OnGUI (the stand-in runs no OnGUI).
+// touches, no acceleration and no key unless the host sets them (PlayerLoop.SetTouches,
+// SetAcceleration, PressKey). A pressed key is one event: Event.current during the frame the player
+// loop delivers it (Update and OnGUI see it), null otherwise; there are no Layout/Repaint events.
 namespace UnityEngine
 {
     public static class Input
@@ -37,7 +38,12 @@ namespace UnityEngine
 
     public sealed class Event
     {
-        public static Event current { get { return null; } }
-        public KeyCode keyCode { get { return KeyCode.None; } }
+        internal static Event delivered;
+        readonly KeyCode key;
+
+        internal Event(KeyCode keyCode) { key = keyCode; }
+
+        public static Event current { get { return delivered; } }
+        public KeyCode keyCode { get { return key; } }
     }
 }

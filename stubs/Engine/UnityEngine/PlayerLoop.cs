@@ -6,11 +6,11 @@
 //      new level's objects, OnLevelWasLoaded(level) goes to every live MonoBehaviour.
 //   3. Calls posted for the main thread (the Android stand-in's UnitySendMessage) run.
 //   4. Start, for behaviours that are active and enabled and have not started yet.
-//   5. The flat physics moves the rigidbodies (Physics.cs); FixedUpdate, then Update, on
-//      started, active and enabled behaviours.
+//   5. A key the host pressed becomes Event.current. The flat physics moves the rigidbodies
+//      (Physics.cs); FixedUpdate, then Update, on started, active and enabled behaviours.
 //   6. Invoke/InvokeRepeating calls that are due.
 //   7. Coroutines whose wait is over.
-//   8. LateUpdate.
+//   8. LateUpdate; with a key's event, OnGUI once, then Event.current is null again.
 //   9. Destroy calls that are due are applied (OnDisable, OnDestroy).
 // Messages are found by name (public or private, most-derived class only). Awake and OnEnable
 // run at creation (AddComponent, Instantiate) or when an object first becomes active.
@@ -38,6 +38,7 @@ namespace UnityEngine
         static string pendingLevel;
         static readonly List<AsyncOperation> pendingOps = new List<AsyncOperation>();
         static readonly List<string> levelNames = new List<string>();
+        static KeyCode pressedKey;
 
         /// <summary>The root objects of the scene, inactive ones too (for the host's look-ups).</summary>
         public static GameObject[] Roots() { return Scene.RootsSnapshot(); }
@@ -59,18 +60,24 @@ namespace UnityEngine
                 mb.started = true;
                 Messages.Call(mb, "Start");
             }
+            if (pressedKey != KeyCode.None) Event.delivered = new Event(pressedKey);
+            pressedKey = KeyCode.None;
             FlatPhysics.Step(FrameTime);
             CallStarted("FixedUpdate");
             CallStarted("Update");
             Invokes.Run();
             Coroutines.Run();
             CallStarted("LateUpdate");
+            if (Event.delivered != null) CallStarted("OnGUI");
+            Event.delivered = null;
             Lifecycle.ApplyDestroys();
         }
 
         // Host-side input: the touches and acceleration Input reports until changed.
         public static void SetTouches(params Touch[] touches) { Input.touches = touches ?? new Touch[0]; }
         public static void SetAcceleration(Vector3 acceleration) { Input.accel = acceleration; }
+        // A key press, delivered as one event in the next frame.
+        public static void PressKey(KeyCode key) { pressedKey = key; }
 
         static bool Runs(MonoBehaviour mb)
         {
