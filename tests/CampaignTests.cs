@@ -67,11 +67,14 @@ public class CampaignTests
 	}
 
 	[Fact]
-	public void AStageWithPlayersOpensTheirListAndAPlayersProfile()
+	public void AStageWithPlayersOpensTheirListAndTheirProfilesInTurn()
 	{
 		string head = League1 + "/xinxi/btn2/map-f-head/list-qqfriend-map/Button";
 		string list = League1 + "/xinxi/btn2/map-f-list/friend-list/UIGrid";
-		string output = PlayerRun.Run(Map + "; click " + Normal0 + "/btn-map1; frames 50; click " + head + "; frames 10; print " + list + "; click " + list + "/item000002/Button; frames 5; print a/Anchor/match_page/mapfriend/Label_name; print a/Anchor/match_page/mapfriend/Label_lv; print a/Anchor/match_page/mapfriend/Label_1; print a/Anchor/match_page/mapfriend/Label_2; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv", Data());
+		string output = PlayerRun.Run(Map + "; click " + Normal0 + "/btn-map1; frames 50; click " + head + "; frames 10; print " + list + "; click " + list + "/item000002/Button; frames 5; print a/Anchor/match_page/mapfriend/Label_name; print a/Anchor/match_page/mapfriend/Label_lv; print a/Anchor/match_page/mapfriend/Label_1; print a/Anchor/match_page/mapfriend/Label_2; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name; print a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv"
+			+ "; click a/Anchor/match_page/mapfriend/btn-close; frames 3; click " + list + "/item000001/Button; frames 5; print a/Anchor/match_page/mapfriend/Label_name", Data());
+		string second = output.Substring(output.IndexOf("> click a/Anchor/match_page/mapfriend/btn-close", StringComparison.Ordinal));
+		output = output.Substring(0, output.Length - second.Length);
 		Assert.Contains("sBigSessionID=1", PlayerRun.Requests(output, "fight|getSmallSessionUser")[0].Value);
 		Assert.Single(PlayerRun.Requests(output, "fight|getSmallSessionUser"));
 		Assert.Contains("children=[item000001, item000002]", PlayerRun.Printed(output, list));
@@ -81,6 +84,8 @@ public class CampaignTests
 		Assert.Contains("UILabel text=征战进度：西甲第2场", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/Label_2"));
 		Assert.Contains("UILabel text=飞翼边锋", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_name"));
 		Assert.Contains("UILabel text=Lv:6", PlayerRun.Printed(output, "a/Anchor/match_page/mapfriend/card_boss/mykp1/l_Lv"));
+		// closed, the profile opens again with the next player
+		Assert.Contains("UILabel text=西甲老将", PlayerRun.Printed(second, "a/Anchor/match_page/mapfriend/Label_name"));
 	}
 
 	[Fact]
@@ -127,6 +132,20 @@ public class CampaignTestsFight
 		Assert.Contains("UILabel text=\"\"", PlayerRun.Printed(output, Table + "/item000001/Button/l_friend"));
 		Assert.Contains("friend active=False", PlayerRun.Printed(output, "a/Anchor/match_page/friend"));
 		Assert.Contains("normalSmall2 active=True", PlayerRun.Printed(output, CampaignTests.League2));
+	}
+
+	[Fact]
+	public void BackFromTheStageInfoGoesToTheLeagueAndFromThereToTheMap()
+	{
+		string output = PlayerRun.Run(Info + "; click a/Anchor/match_page/info/btn-back; frames 5; print a/Anchor/match_page/info; print " + CampaignTests.League2
+			+ "; click " + CampaignTests.League2 + "/btn-back; frames 5; print " + CampaignTests.League2 + "; print a/Anchor/match_page/normalBig", CampaignTests.Data());
+		int toMap = output.IndexOf("> click " + CampaignTests.League2 + "/btn-back", StringComparison.Ordinal);
+		Assert.Contains("info active=False", PlayerRun.Printed(output, "a/Anchor/match_page/info"));
+		Assert.Contains("normalSmall2 active=True", PlayerRun.Printed(output.Substring(0, toMap), CampaignTests.League2));
+		Assert.Contains("normalSmall2 active=False", PlayerRun.Printed(output, CampaignTests.League2));
+		// the map, shown at the league left
+		Assert.Contains("normalBig active=True", PlayerRun.Printed(output, "a/Anchor/match_page/normalBig"));
+		Assert.Contains("InitBigSessionMap sessionpanel=dragpanel initPoint=point sBigSessionID=2", PlayerRun.Printed(output, "a/Anchor/match_page/normalBig"));
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -122,6 +123,7 @@ public class CardUpTests
 		const string R = "ui/choukaresult/compound";
 		string output = PlayerRun.Run(HomeTests.Enter + "; click ui/btn-store; frames 3; click ui/store/Button1; frames 40; click ui/chouka/Button-shake; frames 60;"
 			+ " print " + R + "/label_name; print " + R + "/sj_old; print " + R + "/sj; print " + R + "/gj_old; print " + R + "/gj;"
+			// the merge animation's clip shows sx (the engine's part; no code does)
 			+ " show " + R + "/sx; frames 120; print " + R + "/ts; print " + R + "/ts/Label_sxcg; print \"" + R + "/cardmin/playerimg(Clone)/l_xx\";"
 			+ " frames 160; click " + R + "/ts/btn-go; frames 3; print " + R,
 			PlayerRun.Data(null, "resultinfo=1051", "resultinfo=4001"));
@@ -133,7 +135,7 @@ public class CardUpTests
 		Assert.Contains("UILabel text=[93B4D5]攻击：[ffffff]64", output);
 		Assert.Contains("UILabel text=[00ff00]92", output);
 		Assert.Contains("ts active=True", output);
-		Assert.Contains("UILabel text=升星成功", output);
+		Assert.Contains("Label_sxcg active=True", PlayerRun.Printed(output, R + "/ts/Label_sxcg"));
 		Assert.Matches("l_xx active=True[^\\n]*\\r?\\n(  [^\\n]*\\r?\\n)*  UILabel text=2", output);
 		Assert.Contains("compound active=False", output);
 	}
@@ -188,7 +190,7 @@ public class CardSellTests
 	}
 
 	[Fact]
-	public void TheHandbookNamesTheCardsEverOwned()
+	public void TheHandbookNamesTheCardsEverOwnedAndItsDetailsGoBackToIt()
 	{
 		StringBuilder rows = new StringBuilder();
 		for (int i = 0; i <= 20; i++)
@@ -200,7 +202,8 @@ public class CardSellTests
 		{
 			clicks.Append("; click ui/cards/handbook/table/" + i.ToString("D6") + "/list-syscard-btn");
 		}
-		string output = PlayerRun.Run(HomeTests.Enter + "; click ui/cards/btn-handbook; frames 5" + rows + clicks + "; frames 3; print ui/cards/info/Label_name; print ui/cards/info/Label-hp");
+		string output = PlayerRun.Run(HomeTests.Enter + "; click ui/cards/btn-handbook; frames 5" + rows + clicks + "; frames 3; print ui/cards/info/Label_name; print ui/cards/info/Label-hp"
+			+ "; click ui/cards/info/bg/frame/btn-xq; frames 3; print ui/cards/detail; click ui/cards/detail/btn-back; frames 3; print ui/cards/detail; print ui/cards/list; print ui/cards/handbook");
 		// the highest card id, the boss card, was never owned
 		Assert.Contains("UILabel text=No.0", output);
 		// of 红星前锋 (1001, 1002, 1003) and 钢铁中卫 (4001, 4002) only the owned one-star cards are named
@@ -208,6 +211,13 @@ public class CardSellTests
 		Assert.Equal(2, Regex.Matches(output, "UILabel text=钢铁中卫\\r?\\n").Count);
 		// the first owned row (4001) opens the popup at level 1: HP 360 + 16
 		Assert.Contains("UILabel text=\"血值  [ffff00]376[-]\"", output);
+		// its details go back to the handbook, not to my cards
+		string back = output.Substring(output.IndexOf("> click ui/cards/detail/btn-back", StringComparison.Ordinal));
+		Assert.Contains("detail active=True", output);
+		Assert.Contains("detail active=False", PlayerRun.Printed(back, "ui/cards/detail"));
+		Assert.Contains("list active=False", PlayerRun.Printed(back, "ui/cards/list"));
+		Assert.Contains("handbook active=True", PlayerRun.Printed(back, "ui/cards/handbook"));
+		Assert.DoesNotContain("Exception", back);
 	}
 
 	[Fact]
