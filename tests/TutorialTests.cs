@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>The UI tutorial: the step the server pushed opens its page when ui_a opens.</summary>
@@ -5,10 +6,10 @@ public class TutorialTests
 {
 	public const string Enter = StartTests.Enter + "; frames 100";
 
-	/// <summary>All the stand-in server's data (the tutorial guides the player's own cards), with the first step's page replaced.</summary>
-	public static string Step(string page)
+	/// <summary>All the stand-in server's data (the tutorial guides the player's own cards), with the first step's page replaced, and texts replaced in pairs.</summary>
+	public static string Step(string page, params string[] replace)
 	{
-		return PlayerRun.Data(null, "OpsYDStartpage yd_xuanxing", "OpsYDStartpage " + page);
+		return PlayerRun.Data(null, new string[] { "OpsYDStartpage yd_xuanxing", "OpsYDStartpage " + page }.Concat(replace).ToArray());
 	}
 
 	[Fact]
@@ -43,31 +44,46 @@ public class TutorialTestsUpgrade
 	}
 }
 
-/// <summary>The tutorial's helper step and activity-match steps.</summary>
+/// <summary>The tutorial's helper step and activity-match step.</summary>
 public class TutorialTestsHelpers
 {
 	[Fact]
-	public void TheHelperStepTakesStage102AndTheActivityStepWaitsForItsParameters()
+	public void TheHelperStepTakesStage102()
 	{
-		string output = PlayerRun.Run(TutorialTests.Enter + "; print ui/yd/yd_waiyuan/btn; show ui/yd/yd_hdss; frames 2; set ui/yd/yd_hdss/btn YdhdssButton.ParaValue=; click ui/yd/yd_hdss/btn; frames 2; print ui/yd/yd_hdss2; set ui/yd/yd_hdss/btn YdhdssButton.ParaValue=3; click ui/yd/yd_hdss/btn; frames 2; print ui/yd/yd_hdss2", TutorialTests.Step("yd_waiyuan"));
+		string output = PlayerRun.Run(TutorialTests.Enter + "; print ui/yd/yd_waiyuan/btn", TutorialTests.Step("yd_waiyuan"));
 		Assert.Contains("sParaKey=[fightFriendID,sBigSessionID,sSmallSessionID,sSessionType,sFriendUID]", output);
 		Assert.Matches("ParaValue=\\[[^,\\]]+,1,102,normal,[^,\\]]+\\]", output);
+	}
+
+	[Fact]
+	public void TheActivityStepWaitsForTheActivityStageListToHandItsFirstOpenStage()
+	{
+		string output = PlayerRun.Run(TutorialTests.Enter + "; print ui/yd/yd_hdss; click ui/yd/yd_hdss/btn; frames 2; print ui/yd/yd_hdss2; click ui/home/btn-hdss; wait ui/active/biglist/1item1; click ui/active/biglist/1item1/Button; wait " + CampaignTestsEvents.Small + "/1item2"
+			+ "; print ui/yd/yd_hdss/btn; click ui/yd/yd_hdss/btn; frames 2; print ui/yd/yd_hdss2", TutorialTests.Step("yd_hdss", CampaignTestsEvents.Past206));
+		// the step's page, whose button does nothing before the list has handed it a stage
+		Assert.Contains("yd_hdss active=True", PlayerRun.Printed(output, "ui/yd/yd_hdss"));
 		Assert.Contains("yd_hdss2 active=False", output);
-		Assert.Contains("yd_hdss2 active=True", output);
+		// league 3's first open stage, 301
+		Assert.Contains("sParaKey=[sSmallSessionID,sBigSessionID,sSessionType] ParaValue=[301,3,active]", PlayerRun.Printed(output, "ui/yd/yd_hdss/btn"));
+		Assert.Contains("yd_hdss2 active=True", PlayerRun.Printed(output, "ui/yd/yd_hdss2"));
 	}
 }
 
-/// <summary>The tutorial: the next step's page replaces the page after the fight result's add-helper page.</summary>
+/// <summary>The tutorial: after a won fight, the next step's page replaces the page after the add-helper page.</summary>
 public class TutorialTestsPlacement
 {
 	[Fact]
-	public void TheNextStepOpensInsteadOfTheRankCheckAfterTheAddHelperPage()
+	public void AfterAWonFightTheAddHelperPageOpensTheNextStepInsteadOfTheStagePage()
 	{
-		// the add-helper page of the fight result (fightresult.txt), opened here with a parameter as
-		// the result page opens it
-		string output = PlayerRun.Run(TutorialTests.Enter + "; click ui/yd/yd_xuanxing/btn; frames 30; add ui/yd-open examplebutton sParaKey=sBigSessionID ParaValue=1 ActiveGameObject=ui/friendadd,ui/friendadd/btn-ok,ui/friendadd/btn-no; click ui/yd-open; frames 3; click ui/friendadd/btn-no; frames 3; print ui/friendadd; print ui/yd/yd_xuanxing; print ui/yd/yd_shengji");
-		Assert.Contains("friendadd active=False", output);
-		Assert.Contains("yd_xuanxing active=False", output);
-		Assert.Contains("yd_shengji active=True", output);
+		// the first step chosen (the stand-in names the upgrade next), then the league final won with
+		// a helper who is not a friend
+		string fight = FightTestsWin.Win("106", 3).Replace(StartTests.Enter, TutorialTests.Enter + "; click ui/yd/yd_xuanxing/btn; frames 30");
+		string output = PlayerRun.Run(fight + "; " + FightTestsWin.Result + "; wait ui/fightwin/button_qd; click ui/fightwin/button_qd; wait ui/friendadd; print ui/yd/yd_shengji; click ui/friendadd/btn-no; frames 3; print ui/friendadd; print ui/fightresult/last; print ui/yd/yd_xuanxing; print ui/yd/yd_shengji",
+			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1]));
+		Assert.Contains("yd_shengji active=False", output);
+		Assert.Contains("friendadd active=False", PlayerRun.Printed(output, "ui/friendadd"));
+		Assert.Contains("last active=False", PlayerRun.Printed(output, "ui/fightresult/last"));
+		Assert.Contains("yd_xuanxing active=False", PlayerRun.Printed(output, "ui/yd/yd_xuanxing"));
+		Assert.Contains("yd_shengji active=True", PlayerRun.Printed(output, "ui/yd/yd_shengji"));
 	}
 }
