@@ -45,18 +45,20 @@ public class FightTests
 
 	/// <summary>
 	/// The first round: the event of the scene's opening animation, MonsterFunction.twom (the engine
-	/// stand-in plays no animation events, so it is sent).
+	/// stand-in plays no animation events, so it is sent); the stick takes a drag once the monsters
+	/// are on (45 frames).
 	/// </summary>
-	public const string Opening = "send fight/fightcenter twom; frames 30";
+	public const string Opening = "send fight/fightcenter twom; frames 60";
 
 	/// <summary>
-	/// A kick, as MyStick's release leaves it (the drag itself is typed in
-	/// DraggingTheStickDownAndLettingGoKicksTheBallIntoAMonster): the stick's pull x (the ball goes
-	/// the other way) with a pull down, then the ball flies; the turn and the monsters'.
+	/// A kick: the finger drags from the ball (mid-width, 23% of the height) down and sideways and
+	/// lets go. The stick's pull is x (boll_x, the ball goes the other way) and -0.5 down (boll_z):
+	/// 300 and 200 pixels a whole pull. Then the turn and the monsters'.
 	/// </summary>
 	public static string Kick(string x, int frames = 20)
 	{
-		return "set Joy MyStick.boll_x=" + x + " MyStick.boll_z=-0.5; set Sphere BollFighter.bollzero_isback=false BollFighter.isback=true; frames " + frames;
+		string to = (320 + 300 * float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToString(System.Globalization.CultureInfo.InvariantCulture) + ",140";
+		return "touch 320,220 Began; frames 2; touch " + to + " Moved; frames 3; touch " + to + " Ended; frames 1; touch none; frames " + frames;
 	}
 
 	public static string Kicks(int n, string x, int frames)
@@ -87,7 +89,7 @@ public class FightTests
 	public void AFightLaysOutTheTeamAndAKickHitsAMonsterThenTheMonstersHitBack()
 	{
 		string output = PlayerRun.Run(Enter("101") + "; print kpNPC/mykp1/kp1; print kpNPC/mykp6/kp6; print mySlider/slider_time; print hud/cy/Panel/cy_name; "
-			+ Opening + "; " + Kick("-0.15") + "; frames 10; print boss/monster10102/gw10102; print hud/score/score_top; " + Kick("-0.15") + "; print boss/monster10102/gw10102; print mySlider/slider_time", Data());
+			+ Opening + "; " + Kick("-0.15") + "; frames 10; print Joy; print hud/score/score_top; " + Kick("-0.15") + "; print boss/monster10102/gw10102; print mySlider/slider_time", Data());
 
 		Assert.Contains("sSmallSessionID=101", Request(output, "fight|enterFight"));
 		// Card 1 is the line-up's 红星前锋 (1001, level 1: attack 80 + 4), card 6 the helper's 铁手门将
@@ -96,21 +98,30 @@ public class FightTests
 		Assert.Matches("FightCard .*sAttribute=light .*iAttack=75 ", PlayerRun.Printed(output, "kpNPC/mykp6/kp6"));
 		Assert.Contains("text=1788/1788", output);
 		Assert.Contains("UILabel text=张伟", PlayerRun.Printed(output, "hud/cy/Panel/cy_name"));
-		// The fire ball hits the bottom of the water monster (300 HP, defence 20): (84 - 20) * 0.8 *
-		// 1.05 = 53.76; then the light card's (42 - 20) * 0.84 = 18.48. The score counts 53.
-		Assert.Contains(" iHp=227.76 ", PlayerRun.Printed(output, "boss/monster10102/gw10102"));
-		Assert.Contains("tk2dTextMesh text=53", PlayerRun.Printed(output, "hud/score/score_top"));
+		// The drag leaves the stick pulled -0.15 sideways and -0.5 down; the fire ball hits the side
+		// of the water monster (300 HP, defence 20): (84 - 20) * 1.05 = 67.2; then the light card's
+		// (42 - 20) * 1.05 = 23.1. The score counts 67.
+		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", PlayerRun.Printed(output, "Joy"));
+		Assert.Contains(" iHp=209.7 ", PlayerRun.Printed(output, "boss/monster10102/gw10102"));
+		Assert.Contains("tk2dTextMesh text=67", PlayerRun.Printed(output, "hud/score/score_top"));
 		// After the second kick both monsters (attack 60) hit the team's mean defence 53.2: 1788 - 13.6.
 		Assert.Contains("tk2dTextMesh text=1775/1788", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
 
 	[Fact]
-	public void DraggingTheStickDownAndLettingGoKicksTheBallIntoAMonster()
+	public void PressingACardThatIsNotNextShowsItsInfoUntilReleased()
 	{
-		// The drag begins on the ball (mid-width, 23% of the height) and pulls down and left.
-		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; frames 70; touch 320,220 Began; frames 2; touch 275,140 Moved; frames 3; touch 275,140 Ended; frames 1; touch none; frames 30; print Joy; print boss/monster10102/gw10102", Data());
-		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", PlayerRun.Printed(output, "Joy"));
-		Assert.True(Field(PlayerRun.Printed(output, "boss/monster10102/gw10102"), "iHp") < 300);
+		string output = PlayerRun.Run(Enter("101") + "; " + Opening + "; print Joy; send kpNPC/mykp3/kp3 OnMouseDown; frames 2; print myeffects/skillbuttonk/Label_ms; print myeffects/skillbuttonk/Label_jn"
+			+ "; print myeffects/skillbuttonk/Label_wz; print myeffects/skillbuttonk/Label_gj; print myeffects/skillbuttonk/Label_pz; send kpNPC/mykp3/kp3 OnMouseUp; frames 2; print myeffects", Data());
+
+		// Card 1 is next; card 3 is the line-up's 磐石后卫 (1021, level 1: attack 50 + 2), skill 破防.
+		Assert.Contains(" nextcard=1 ", PlayerRun.Printed(output, "Joy"));
+		Assert.Contains("UILabel text=描述：对手防御降低两成", PlayerRun.Printed(output, "myeffects/skillbuttonk/Label_ms"));
+		Assert.Contains("UILabel text=技能：破防", PlayerRun.Printed(output, "myeffects/skillbuttonk/Label_jn"));
+		Assert.Contains("UILabel text=位置：后卫", PlayerRun.Printed(output, "myeffects/skillbuttonk/Label_wz"));
+		Assert.Contains("UILabel text=攻击：52", PlayerRun.Printed(output, "myeffects/skillbuttonk/Label_gj"));
+		Assert.Contains("UILabel text=碰撞：2", PlayerRun.Printed(output, "myeffects/skillbuttonk/Label_pz"));
+		Assert.Contains("myeffects active=True children=[]", PlayerRun.Printed(output, "myeffects"));
 	}
 
 	[Fact]
@@ -127,15 +138,15 @@ public class FightTests
 	public void ALevelOnePlayerIsGuidedThroughTheFight()
 	{
 		string guide = "fight_yd/button_yd_";
-		string output = PlayerRun.Run(Enter("101") + "; print fight_yd; send " + guide + "2 OnMouseDown; frames 30; print boss; print " + guide + "7/yd_talk_s; send " + guide + "7 OnMouseDown; frames 5; print " + guide + "3/yd_talk_s"
-			// the drag that passes the stick's distance (MyStick: joy_yd_isback), then the kick
-			+ "; set Joy MyStick.joy_yd_isback=true; " + Kick("-0.15", 5) + "; print " + guide + "4/yd_talk_s; send " + guide + "4 OnMouseDown; frames 3; print " + guide + "5/yd_talk_s; send " + guide + "5 OnMouseDown; frames 20"
+		string output = PlayerRun.Run(Enter("101") + "; print fight_yd; send " + guide + "2 OnMouseDown; frames 30; print boss; print " + guide + "7/yd_talk_s; send " + guide + "7 OnMouseDown; frames 25; print " + guide + "3/yd_talk_s"
+			// the kick: its drag passes the stick's distance (MyStick: joy_yd_isback)
+			+ "; " + Kick("-0.15", 5) + "; print " + guide + "4/yd_talk_s; send " + guide + "4 OnMouseDown; frames 3; print " + guide + "5/yd_talk_s; send " + guide + "5 OnMouseDown; frames 20"
 			// a bomb clears the round: the last step, the skill; tapping the next card logs it and
 			// arms its skill, which the next drag and release of the stick fires
 			+ "; send buttons/prop/fightboombutton OnMouseDown; frames 2; send button/pop_propboom/pop-boom OnMouseDown; wait " + guide + "6; print " + guide + "6/yd_talk_s; send kpNPC/mykp2/kp2 OnMouseDown; frames 10; print kpNPC/mykp2/kp2; print Joy; frames 40"
-			+ "; touch 320,220 Began; frames 2; touch 275,140 Moved; frames 3; touch 275,140 Ended; frames 1; touch none; frames 60; print Joy; print boss; print kpNPC/mykp2/kp2",
+			+ "; " + Kick("-0.15", 60) + "; print Joy; print boss; print kpNPC/mykp2/kp2",
 			Data(User(2, 3000, 5, 10000), User(1, 3000, 5, 0)));
-		string fired = output.Substring(output.IndexOf("> touch 320,220 Began"));
+		string fired = output.Substring(output.LastIndexOf("> touch 320,220 Began"));
 		output = output.Substring(0, output.Length - fired.Length);
 
 		Assert.Contains("children=[button_yd_2]", PlayerRun.Printed(output, "fight_yd"));
@@ -182,19 +193,22 @@ public class FightTestsWin
 	public const string Result = "send button/button_fail/button_win OnMouseDown; wait scene ui_a; wait ui/fightwin; frames 10; print ui/fightwin/min_name; print ui/fightwin/l_win; print ui/fightwin/exp/get_money_num; print ui/fightwin/exp/get_exp_num"
 		+ "; wait ui/fightwin/compound 100; print ui/fightwin/compound; send ui/fightwin/compound CompoundOver; frames 1; print ui/fightwin/compound; send ui/fightwin/compound CompoundOver; frames 1; print ui/fightwin/compound; send ui/fightwin/compound CompoundOver";
 
+	/// <summary>The score of the league's final, stage 106, as the login pushes it (dropped: not yet won).</summary>
+	private const string FinalScore = "  bean AssemblyCSharp.SessionScoreBean 106 ifregistered\n    string opsBigSessionID 1\n    int OpiSessionStar 2\n    int OpiFightTimes 1\n";
+
 	[Fact]
-	public void WinningTheLeagueFinalSharesReportsAddsTheHelperAndCrownsTheChampion()
+	public void WinningTheLeagueFinalFirstSharesReportsAddsTheHelperAndCrownsTheChampion()
 	{
 		string output = PlayerRun.Run(Win("106", 3) + "; send button/button_fail/button_xy OnMouseDown; frames 30; " + Result
 			+ "; wait ui/fightwin/button_qd; click ui/fightwin/button_qd; wait ui/friendadd; print ui/friendadd/Label_lv; print ui/friendadd/Label_name; print ui/friendadd/Label_friendname; print ui/friendadd/Label_loc"
 			+ "; click ui/friendadd/btn-ok; wait ui/firstwin; print ui/firstwin/Label",
-			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1], "Opshowwinwords 我赢了一场比赛！", "Opshowwinwords 我在sTeamName拿到score分！"));
+			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1], "Opshowwinwords 我赢了一场比赛！", "Opshowwinwords 我在sTeamName拿到score分！", FinalScore, ""));
 
 		string fight = PlayerRun.Printed(output, "fight/fightcenter");
 		int money = (int)FightTests.Field(fight, "allmoney"), bounds = (int)FightTests.Field(fight, "bounds");
-		// The share fills the win words with the stage's name and the score.
-		Assert.Contains("onshare(", output);
+		// The share fills the win words with the stage's name and the score; its answer is reported.
 		Assert.Contains("info=我在西甲决赛拿到" + bounds + "分！&amp;type=ShowWin", output);
+		FightTests.Request(output, "QQConectLogic|ShowWin");
 		Assert.Contains("text=战胜西甲决赛", PlayerRun.Printed(output, "ui/fightwin/min_name"));
 		Assert.Contains("text=胜利", PlayerRun.Printed(output, "ui/fightwin/l_win"));
 		// The stage's 200 coins and 30 EXP, and 100 a coin monster killed.
@@ -212,7 +226,8 @@ public class FightTestsWin
 		Assert.Matches("1002,|1012,", cards);
 		Assert.Equal(cards.Contains("1002,"), Regex.IsMatch(output, "CompoundManage .* att=1680 .* newatt=2520 .*cardID=1001 animcardID=1002 "));
 		Assert.Equal(cards.Contains("1012,"), Regex.IsMatch(output, "CompoundManage .* att=840 .* newatt=1260 .*cardID=1011 animcardID=1012 "));
-		// The helper's card, level 5, then the friend request and the league champion popup.
+		// The helper's card, level 5, then the friend request and, as the reply records the final's
+		// first win (SessionScoreBean 106 fought once), the league champion popup.
 		Assert.Contains("text=等级：5", PlayerRun.Printed(output, "ui/friendadd/Label_lv"));
 		Assert.Contains("text=铁手门将", PlayerRun.Printed(output, "ui/friendadd/Label_name"));
 		Assert.Contains("text=援军阿强", PlayerRun.Printed(output, "ui/friendadd/Label_friendname"));

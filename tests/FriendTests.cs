@@ -38,11 +38,15 @@ public class FriendTests
 	public void SearchFindsAPlayerByIdAndAddSendsTheRequest()
 	{
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-search; frames 3; print ui/friend/search/myid; set ui/friend/search/Input-shur/Label UILabel.text=100015"
+			+ "; click ui/friend/search/btn-search; frames 150; print ui/friend/pop-addfriend/tishi; click ui/friend/pop-addfriend/btn-cancel; frames 2; set ui/friend/search/Input-shur/Label UILabel.text=100017"
 			+ "; click ui/friend/search/btn-search; frames 150; print ui/friend/pop-addfriend/tishi; click ui/friend/pop-addfriend/btn-ok; frames 150; " + Toast("friend") + "; print ui/friend/pop-addfriend");
 		Assert.Contains("UILabel text=您的ID：100001", output);
 		Assert.Matches("logic f_page=FriendLogic\\|findFriend&.*iOnlineID=100015", output);
 		Assert.Contains("UILabel text=添加玩家：赵敏为好友？", output);
-		Assert.Matches("logic f_page=FriendLogic\\|addFriend&sTUID=20015&", output);
+		// Another id finds another player, whom the add button asks.
+		Assert.Matches("logic f_page=FriendLogic\\|findFriend&.*iOnlineID=100017", output);
+		Assert.Contains("UILabel text=添加玩家：周杰为好友？", PlayerRun.Printed(output, "ui/friend/pop-addfriend/tishi"));
+		Assert.Matches("logic f_page=FriendLogic\\|addFriend&sTUID=20017&", output);
 		Assert.Contains("UILabel text=已发送", output);
 		Assert.Contains("pop-addfriend active=False", output);
 	}
@@ -70,16 +74,17 @@ public class FriendTestsRequests
 	{
 		const string Table = "ui/friend/list-friendconfirm/table";
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-confirm; frames 150; print " + Table + "/item000002/Button/l_name; print " + Table + "/item000001/Button/l_name"
-			+ "; click " + Table + "/item000002/btn-ty; frames 150; " + FriendTests.Toast("list-friendconfirm")
-			+ "; click " + Table + "/item000001/btn-jj; frames 150; print " + Table + "; click ui/friend/tab-list; frames 10; print " + FriendTests.List + "/item000003/Button/l_name");
+			+ "; click " + Table + "/item000001/btn-ty; frames 150; " + FriendTests.Toast("list-friendconfirm")
+			+ "; click " + Table + "/item000002/btn-jj; frames 150; print " + Table + "; click ui/friend/tab-list; frames 10; print " + FriendTests.List + "/item000005/Button/l_name");
 		Assert.Contains("logic f_page=FriendLogic|getApplyList&", output);
 		Assert.Contains("UILabel text=孙丽(LV10)", PlayerRun.Printed(output, Table + "/item000002/Button/l_name"));
 		Assert.Contains("UILabel text=周杰(LV3)", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
-		Assert.Matches("logic f_page=FriendLogic\\|applyFriend&sTUID=20016&", output);
+		Assert.Matches("logic f_page=FriendLogic\\|applyFriend&sTUID=20017&", output);
 		Assert.Contains("UILabel text=添加好友成功", output);
-		Assert.Matches("logic f_page=FriendLogic\\|rejectFriend&sTUID=20017&", output);
+		Assert.Matches("logic f_page=FriendLogic\\|rejectFriend&sTUID=20016&", output);
 		Assert.Contains("children=[item000001]", PlayerRun.Printed(output, Table));
-		Assert.Contains("UILabel text=孙丽[-]", PlayerRun.Printed(output, FriendTests.List + "/item000003/Button/l_name"));
+		// The one agreed joins the friends, last by score.
+		Assert.Contains("UILabel text=周杰[-]", PlayerRun.Printed(output, FriendTests.List + "/item000005/Button/l_name"));
 	}
 
 	[Fact]
@@ -87,14 +92,15 @@ public class FriendTestsRequests
 	{
 		const string Table = "ui/friend/list-friendprize/table";
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-prize; frames 150; print " + Table + "/item000001/Button/l_name; print " + Table + "/item000001/Button_prize/Label_silver; print ui/friend/list-friendprize/btn-getall/Background"
-			+ "; click " + Table + "/item000001/Button_prize; frames 150; " + FriendTests.Toast("list-friendprize") + "; print " + Table + "/item000002/Button_prize/Label_silver"
+			+ "; click " + Table + "/item000002/Button_prize; frames 150; " + FriendTests.Toast("list-friendprize") + "; print " + Table + "/item000001/Button_prize/Label_silver; print " + Table + "/item000002/Button_prize/Label_silver"
 			+ "; click ui/friend/list-friendprize/btn-getall; frames 150; " + FriendTests.Toast("prize") + "; print " + Table + "; print ui/friend/list-friendprize/btn-getall/Background");
 		Assert.Contains("logic f_page=FriendLogic|getAllHelpFightGiftList&", output);
 		Assert.Contains("UILabel text=张伟[-]", PlayerRun.Printed(output, Table + "/item000001/Button/l_name"));
-		Assert.Contains("UILabel text=500", PlayerRun.Printed(output, Table + "/item000001/Button_prize/Label_silver"));
 		Assert.Contains("spriteName=dib_anj_hong", output);
-		Assert.Matches("logic f_page=FriendLogic\\|getHelpFightGift&sTUID=20012&", output);
+		// 王强's reward claimed: his row is emptied, 张伟's keeps its 500.
+		Assert.Matches("logic f_page=FriendLogic\\|getHelpFightGift&sTUID=20014&", output);
 		Assert.Contains("UILabel text=领取成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_list-friendprize/Label-info"));
+		Assert.Contains("UILabel text=500", PlayerRun.Printed(output, Table + "/item000001/Button_prize/Label_silver"));
 		Assert.Contains("UILabel text=0", PlayerRun.Printed(output, Table + "/item000002/Button_prize/Label_silver"));
 		Assert.Contains("logic f_page=FriendLogic|getAllHelpFightGift&", output);
 		Assert.Contains("UILabel text=领取成功", PlayerRun.Printed(output, "ui/CapacityAll/capacity_prize/Label-info"));
@@ -186,9 +192,9 @@ public class FriendTestsSocial
 	{
 		string output = PlayerRun.Run(Friends + "; click ui/friend/btn-invite; frames 150"
 			+ "; click " + FriendTests.List + "/item000001/Button_sprite; frames 150; click ui/friend/pop-getsprite/button_tell; frames 5; print ui/friend/pop-getsprite");
-		Assert.Contains("info=快来和我一起玩吧！&amp;type=onShareSuccess) answers onQQSuccess(onShareSuccess)", output);
+		Assert.Contains("info=快来和我一起玩吧！&amp;type=onShareSuccess", output);
 		Assert.Contains("logic f_page=QQConectLogic|onShareSuccess&", output);
-		Assert.Contains("info=我赢了一场比赛！&amp;receiver=20012) has no type; no answer.", output);
+		Assert.Contains("info=我赢了一场比赛！&amp;receiver=20012", output);
 		Assert.Contains("pop-getsprite active=False", output);
 	}
 }

@@ -21,6 +21,7 @@ namespace GameServerStandIn
         public string Key;
         public bool Del;
         public bool IfRegistered;
+        public string IfName, IfValue;
         public List<BeanField> Fields = new List<BeanField>();
     }
 
@@ -114,6 +115,12 @@ namespace GameServerStandIn
                             {
                                 if (p[i] == "del") bean.Del = true;
                                 else if (p[i] == "ifregistered") bean.IfRegistered = true;
+                                else if (p[i].IndexOf('=') > 0)
+                                {
+                                    string[] kv = p[i].Split(new[] { '=' }, 2);
+                                    bean.IfName = kv[0];
+                                    bean.IfValue = kv[1];
+                                }
                                 else throw new FormatException(where + "unknown bean option " + p[i]);
                             }
                             beanList.Add(bean);

@@ -150,7 +150,7 @@ namespace GameServerStandIn
             {
                 List<Bean> beans = new List<Bean>();
                 foreach (BeanDef b in def.Beans)
-                    if (!(b.IfRegistered && isNew)) beans.Add(Bean.From(b, lookup));
+                    if (!(b.IfRegistered && isNew) && (b.IfName == null || lookup(b.IfName) == b.IfValue)) beans.Add(Bean.From(b, lookup));
                 SendBeans(s, conn, PushId, beans, false);
             }
 
