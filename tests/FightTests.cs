@@ -327,7 +327,7 @@ public class FightTestsLoss
 			+ Lose + "; send button/button_fail/button_life OnMouseDown; frames 2; print button/pop1; send button/pop1/pop-qd OnMouseDown; frames 30; print button; print mySlider/slider_time",
 			FightTests.Data(Weak(FightTests.User(2, 3000, 5, 10000), FightTests.User(2, 5, 5, 10000))));
 
-		// 5 gems: no bomb, but PayLogic|payDo for the 10 missing, then the billing stand-in unpaid.
+		// 5 gems: no bomb, but PayLogic|payDo for the 10 missing, then the pay call.
 		MatchCollection pays = Regex.Matches(output, "in  [0-9]+ logic f_page=PayLogic\\|payDo&.*");
 		Assert.Equal(2, pays.Count);
 		Assert.Contains("&buymoney=10&", pays[0].Value + "&");
@@ -335,7 +335,7 @@ public class FightTestsLoss
 		// Down with 5 gems: the buy popup, whose top-up asks for the revive's 20.
 		Assert.Contains("children=[pop-qd, pop-x]", PlayerRun.Printed(output, "button/pop1"));
 		Assert.Contains("&buymoney=20&", pays[1].Value + "&");
-		Assert.Equal(2, Regex.Matches(output, "Billing stand-in: paySDK\\(.*no payment made").Count);
+		Assert.Equal(2, Regex.Matches(output, "paySDK\\(platform=android").Count);
 		Assert.DoesNotContain("userLogic|ReLoad", output);
 		Assert.Contains("text=0/525", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
