@@ -55,8 +55,7 @@ public class FriendTests
 	public void ThePlaceholderCountsAsNoIdAndAnUnknownIdIsReported()
 	{
 		string output = PlayerRun.Run(Friends + "; click ui/friend/tab-search; frames 3; click ui/friend/search/btn-search; frames 2; " + Toast("friend")
-			+ "; set ui/friend/search/Input-shur/Label UILabel.text=999; click ui/friend/search/btn-search; frames 150; " + Toast("friend") + "; print ui/friend/pop-addfriend",
-			PlayerRun.Data(null, "logic FriendLogic|findFriend", "logic FriendLogic|findFriend\n  reply result=notfound"));
+			+ "; set ui/friend/search/Input-shur/Label UILabel.text=999; click ui/friend/search/btn-search; frames 150; " + Toast("friend") + "; print ui/friend/pop-addfriend");
 		Assert.Contains("UILabel text=请输入ID", output.Substring(0, output.IndexOf("> set ui/friend/search")));
 		Assert.Equal(1, output.Split(new string[] { "logic f_page=FriendLogic|findFriend" }, StringSplitOptions.None).Length - 1);
 		Assert.Contains("UILabel text=该ID不存在", PlayerRun.Printed(output, "ui/CapacityAll/capacity_friend/Label-info"));

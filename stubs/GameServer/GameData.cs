@@ -30,6 +30,7 @@ namespace GameServerStandIn
         public string Name;
         public List<KeyValuePair<string, string>> Reply = new List<KeyValuePair<string, string>>();
         public List<KeyValuePair<string, string>> NewUserReply = new List<KeyValuePair<string, string>>();
+        public List<KeyValuePair<string, string>> NotFoundReply = new List<KeyValuePair<string, string>>();
         public bool Registers;
         public List<BeanDef> Beans = new List<BeanDef>();
     }
@@ -89,8 +90,9 @@ namespace GameServerStandIn
                             break;
                         case "reply":
                         case "newuser-reply":
+                        case "notfound-reply":
                             if (logic == null) throw new FormatException(where + word + " outside a logic block");
-                            (word == "reply" ? logic.Reply : logic.NewUserReply).Add(Pair(rest, where));
+                            (word == "reply" ? logic.Reply : word == "newuser-reply" ? logic.NewUserReply : logic.NotFoundReply).Add(Pair(rest, where));
                             break;
                         case "registers":
                             if (logic == null) throw new FormatException(where + "registers outside a logic block");

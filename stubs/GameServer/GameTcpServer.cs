@@ -146,11 +146,13 @@ namespace GameServerStandIn
                 return para.TryGetValue(name, out v) ? v : null;
             };
 
+            bool found = false;
             if (def != null)
             {
                 List<Bean> beans = new List<Bean>();
                 foreach (BeanDef b in def.Beans)
                     if (!(b.IfRegistered && isNew) && (b.IfName == null || lookup(b.IfName) == b.IfValue)) beans.Add(Bean.From(b, lookup));
+                found = def.Beans.Exists(b => b.IfName != null && lookup(b.IfName) == b.IfValue);
                 SendBeans(s, conn, PushId, beans, false);
             }
 
@@ -163,6 +165,8 @@ namespace GameServerStandIn
                 foreach (KeyValuePair<string, string> kv in def.Reply) SetField(reply, kv, lookup);
                 if (isNew)
                     foreach (KeyValuePair<string, string> kv in def.NewUserReply) SetField(reply, kv, lookup);
+                if (!found)
+                    foreach (KeyValuePair<string, string> kv in def.NotFoundReply) SetField(reply, kv, lookup);
             }
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, string> kv in reply)
