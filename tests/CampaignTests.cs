@@ -57,10 +57,14 @@ public class CampaignTests
 	[Fact]
 	public void ANewlyOpenedStageDrawsItsLineAndOpensItsLock()
 	{
-		// the league page as a won fight opens it again (sOpenNewSession), by a typed button
-		string output = PlayerRun.Run(Enter + "; add ui/won examplebutton sParaKey=sBigSessionID,sSessionType,sOpenNewSession ParaValue=2,normal,1 ActiveGameObject=" + League2 + "; click ui/won; frames 3; print " + League2 + "/xian2/line2; print " + League2 + "/xinxi/btn3/zz; frames 80; print " + League2 + "/xian2/line2; print " + League2 + "/zSuoAndXian; print " + League2 + "/xinxi/btn3/zz", Data());
-		Assert.Contains("sliderValue=0.05", output);
-		Assert.Contains("zz active=False", output);
+		// the current stage 203 won: after the result and the add-helper page, the league page opens
+		// with the next stage to open (sOpenNewSession)
+		string output = PlayerRun.Run(FightTestsWin.Win("203", 4) + "; " + FightTestsWin.Result + "; wait ui/fightwin/button_qd; click ui/fightwin/button_qd; wait ui/friendadd; click ui/friendadd/btn-no; wait " + League2
+			+ "; frames 3; print " + League2 + "/xian2/line2; print " + League2 + "/xinxi/btn3/zz; frames 80; print " + League2 + "/xian2/line2; print " + League2 + "/zSuoAndXian; print " + League2 + "/xinxi/btn3/zz",
+			FightTests.Data(FightTests.Cards400[0], FightTests.Cards400[1]));
+		string drawing = output.Substring(0, output.LastIndexOf("> frames 80", StringComparison.Ordinal));
+		Assert.Contains("sliderValue=0.05", PlayerRun.Printed(drawing, League2 + "/xian2/line2"));
+		Assert.Contains("zz active=False", PlayerRun.Printed(drawing, League2 + "/xinxi/btn3/zz"));
 		Assert.Contains("sliderValue=1", PlayerRun.Printed(output, League2 + "/xian2/line2"));
 		Assert.Contains("playsuoanim suo_isback=False suoother=suo3 zz=zz", PlayerRun.Printed(output, League2 + "/zSuoAndXian"));
 		Assert.Contains("zz active=True", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz"));

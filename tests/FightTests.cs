@@ -12,14 +12,18 @@ public class FightTests
 {
 	/// <summary>
 	/// The stand-in server's data (data.txt and data/*.txt) with texts replaced in pairs: a level-2
-	/// player (level 1 gets the tutorial) with the EXP level 2 starts at, unless asked otherwise.
+	/// player (level 1 gets the tutorial) with the EXP level 2 starts at, unless asked otherwise, and
+	/// no bomb owned (the stage page hands the owned bomb to the fight, whose bomb button would then
+	/// fire it instead of offering one to buy).
 	/// </summary>
 	public static string Data(params string[] replace)
 	{
-		string[] pairs = new string[replace.Length + 2];
+		string[] pairs = new string[replace.Length + 4];
 		pairs[0] = User(1, 3000, 5, 0);
 		pairs[1] = User(2, 3000, 5, 10000);
-		replace.CopyTo(pairs, 2);
+		pairs[2] = "OpPropKey 6\n    int OpiNums 1";
+		pairs[3] = "OpPropKey 6\n    int OpiNums 0";
+		replace.CopyTo(pairs, 4);
 		return PlayerRun.Data(null, pairs);
 	}
 
@@ -33,14 +37,16 @@ public class FightTests
 	public static readonly string[] Cards400 = { "int OpiLevel 1\n    int OpiStar 1", "int OpiLevel 400\n    int OpiStar 1" };
 
 	/// <summary>
-	/// Logs in, then the stage page's enter button (qiehuan) as the stage and helper pages leave it
-	/// (stage, helper ff20001 援军阿强): fight|enterFight, the fight scene, its HP bar filled.
+	/// Logs in, then as a user: the league map, the stage's league (its first digit), the stage's
+	/// button, the helper ff20001 援军阿强 (the list's first row), the stage info's enter button:
+	/// fight|enterFight, the fight scene, its HP bar filled.
 	/// </summary>
 	public static string Enter(string stage)
 	{
-		return StartTests.Enter + "; add ui/jrbutton UiSoundEffect; add ui/jrbutton qiehuan sSmallSessionID=" + stage
-			+ " sSessionType=normal sFightFriendID=ff20001 LoadScenceName=iosfight sParaKey=sSmallSessionID,sSessionType,fightFriendID,boomnum,randomluky"
-			+ " ParaValue=%-sSmallSessionID-%,%-sSessionType-%,%-sFightFriendID-%,%-boomnum-%,%-randomluky-%; frames 2; click ui/jrbutton; wait scene iosfight; wait fight/fightcenter; frames 60";
+		string league = "a/Anchor/match_page/normalSmall" + stage[0];
+		return CampaignTests.Map + "; click " + CampaignTests.Normal0 + "/btn-map" + stage[0] + "; wait " + league + "; frames 2; click " + league + "/xinxi/btn" + int.Parse(stage) % 100
+			+ "; wait " + CampaignTestsFight.Table + "/item000001/Button; click " + CampaignTestsFight.Table + "/item000001/Button; wait a/Anchor/match_page/info/jrbutton; wait unlocked"
+			+ "; click a/Anchor/match_page/info/jrbutton; wait scene iosfight; wait fight/fightcenter; frames 60";
 	}
 
 	/// <summary>
