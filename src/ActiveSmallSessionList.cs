@@ -50,6 +50,7 @@ namespace AssemblyCSharp
 		public override string dosthbeforeenter()
 		{
 			isInit=false;
+			YDBtn.GetComponent<YdhdssButton>().ParaValue=null;
 			// Appending string.Empty turns a missing parameter into a string, so sBigSessionID and
 			// sSessionType are never null.
 			sBigSessionID=buttonPara.getPara("sBigSessionID")+string.Empty;
@@ -381,7 +382,7 @@ namespace AssemblyCSharp
 
 								
 					// YDBtn takes the parameters of the first open row only while its ParaValue is
-					// empty, so later rebuilds keep the first value it was given.
+					// empty, so later rebuilds in the same entry keep the first value it was given.
 					if(YDBtn.GetComponent<YdhdssButton>().ParaValue==null||
 						YDBtn.GetComponent<YdhdssButton>().ParaValue.Length<=0)
 					{
