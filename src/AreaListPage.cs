@@ -24,6 +24,16 @@ namespace AssemblyCSharp
             // Areas are fetched in descending area ID order, so the newest area is instantiated
             // first.
             List<Bean> managerInstance = ((AreaBeanManager) BeanManager.getManagerInstance("AreaBeanManager")).getListFromCollection("opsAreaID", OrderType.Desc, null, null);
+            // Rows left from a previous entry are detached and destroyed before the list is rebuilt.
+            for (int i = base.gameObject.transform.childCount - 1; i >= 0; i--)
+            {
+                Transform oldRow = base.gameObject.transform.GetChild(i);
+                if (oldRow.name.StartsWith("item"))
+                {
+                    oldRow.parent = null;
+                    UnityEngine.Object.Destroy(oldRow.gameObject);
+                }
+            }
             int num = 0;
             if ((managerInstance != null) && (managerInstance.Count > 0))
             {
