@@ -95,21 +95,25 @@ public class BenefitSysBeanManager:BeanManager,LoginIMP
 		try {
 			DBparameter dbparaSql = new DBparameter ();
 			dbparaSql.tableName = sTableName;
-			// These column names differ from the ones initBeanBySDR reads, so changing either list
+			// These column names match the ones initBeanBySDR reads, but changing either list
 			// will not update the other.
-			dbparaSql.cols = new string[]{ "sBenName",
-				"sBenStyle",
-				"sBenInfo",
-				"sBenPic",
-				"iBigNum",
-				"iSmallNum"
+			dbparaSql.cols = new string[]{ "benefitName",
+				"benStyle",
+				"benInfo",
+				"benPic",
+				"iBigStyleNum",
+				"iSmallStyleNum",
+				"iRequireNums",
+				"sLogicName"
 			};
 			dbparaSql.colType = new string[]{ "text",
 				"text",
 				"text",
 				"text",
 				"integer",
-				"integer"
+				"integer",
+				"integer",
+				"text"
 			};
 			dbpara.Add (dbparaSql);		
 		} catch (Exception ex) {
