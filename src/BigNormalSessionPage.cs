@@ -156,6 +156,7 @@ namespace AssemblyCSharp
 							
 														BigSessionBean preBigMap = (BigSessionBean)BeanManager.getManagerInstance (typeof(BigSessionManager)).getBeanWithOutNet (""+(int.Parse (uopenId) - 1));
 														Bean thisBigMap = BeanManager.getManagerInstance (typeof(BigSessionManager)).getBeanWithOutNet (""+int.Parse (uopenId));
+														if (preBigMap != null && child.FindChild ("btn-map" + (int.Parse (uopenId) - 1) + "_dd") != null) {
 														
 														// Each small session is worth 3 stars, so 12 small
 														// sessions show as "n/36". The [eae77c] … [-] pair
@@ -169,6 +170,7 @@ namespace AssemblyCSharp
 														//不可用，是为了配合自动播放的动作，绝对化可以移动，最后还得active=true啊
 														child.FindChild ("btn-map" + (int.Parse (uopenId) - 1) + "_dd").FindChild ("zz").gameObject.SetActive (false);
 														child.FindChild ("btn-map" + (int.Parse (uopenId) - 1) + "_dd").FindChild ("dd").gameObject.SetActive (true);
+														}
 														if (thisBigMap != null) {
 																child.FindChild ("btn-map" + uopenId + "_dd").FindChild ("zz").FindChild ("Labelzz").GetComponent<UILabel> ().text = ((BigSessionBean)thisBigMap).OpsName;
 														}
@@ -185,8 +187,10 @@ namespace AssemblyCSharp
 
 																// Line N-1 is the one leading into chapter N, and it
 																// is drawn from 0 up to 1 below.
-																drawSlider = child.FindChild ("zxian2").FindChild ("line" + (int.Parse (uopenId) - 1)).GetComponent<UISlider> ();
-																drawSlider.sliderValue = 0;
+																if (child.FindChild ("zxian2").FindChild ("line" + (int.Parse (uopenId) - 1)) != null) {
+																		drawSlider = child.FindChild ("zxian2").FindChild ("line" + (int.Parse (uopenId) - 1)).GetComponent<UISlider> ();
+																		drawSlider.sliderValue = 0;
+																}
 														}
 														
 												}
