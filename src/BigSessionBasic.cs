@@ -71,12 +71,8 @@ namespace AssemblyCSharp
 					{
 						if(int.Parse(weekDays[i]+string.Empty)>today)
 						{
-							if(startThedayAdd){
-								if(int.Parse(weekDays[i]+string.Empty)==int.Parse(weekDays[i-1]+string.Empty)+1){
-									theday ++;
-								}else{
-									break;
-								}
+							if(int.Parse(weekDays[i]+string.Empty)!=(startThedayAdd?int.Parse(weekDays[i-1]+string.Empty):today)+1){
+								break;
 							}
 							startThedayAdd = true;
 							theday ++;
