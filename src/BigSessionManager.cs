@@ -48,10 +48,9 @@ namespace AssemblyCSharp
 			try{
 				DBparameter dbp = new DBparameter ();
 				dbp.tableName = sTableName;
-				// Only three columns are declared here, while initBeanBySDR also reads sIntro and
-				// sTime.
-				dbp.cols = new string[]{"sBigSessionID","sName","sSessionType"};
-				dbp.colType = new string[]{"text","text","text"};
+				// Declares every column that initBeanBySDR reads.
+				dbp.cols = new string[]{"sBigSessionID","sName","sSessionType","sIntro","sTime"};
+				dbp.colType = new string[]{"text","text","text","text","text"};
 				dbpara.Add(dbp);
 			}catch(Exception e){
 				e.ToString();
