@@ -31,7 +31,7 @@ namespace AssemblyCSharp
 			int iBeforBags = AssemblyCSharp.BagBasic.getInstance().getTotalBags();
 			// The new capacity is the current total plus the configured basic increment, e.g. 40 +
 			// 5 gives 45.
-			int iAfterBags = iBeforBags + tmpConfBean.OpiBasicNum;
+			int iAfterBags = tmpConfBean != null ? iBeforBags + tmpConfBean.OpiBasicNum : iBeforBags;
 			if(l_price != null && tmpGoodsBean != null && tmpConfBean != null){
 				price = tmpGoodsBean.opiGoldPrice;
 				MyDebug.Log("store","goods bean name:" + tmpGoodsBean.opsGoodsName+ " goods bean price:" + tmpGoodsBean.opiGoldPrice);
