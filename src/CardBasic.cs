@@ -24,8 +24,8 @@ namespace AssemblyCSharp
                 cardBean.OpiScore += iAddScore;
                 int[] cardUpLevelScore = CardBasic.cardUpLevelScore;
                 // Indexed by the current level, so OpiLevel must be below the table length. The
-                // level is recalculated only when the new score has not passed this entry.
-                if (cardUpLevelScore[cardBean.OpiLevel] >= cardBean.OpiScore)
+                // level is recalculated only when the new score has reached this entry.
+                if (cardUpLevelScore[cardBean.OpiLevel] <= cardBean.OpiScore)
                 {
                     // Moves to the first level whose threshold is still above the score. For
                     // example, with thresholds [10,30,60], level 1 and score 25, the card stays at
@@ -316,7 +316,7 @@ namespace AssemblyCSharp
             {
                 if (cardUpLevelScore[num - 1] > (supplyScore + cardBean.OpiScore))
                 {
-                    return (num - 1);
+                    return Math.Max(num - 1, 1);
                 }
                 num++;
             }
