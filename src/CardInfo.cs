@@ -79,6 +79,10 @@ namespace AssemblyCSharp
             CardSysBean sysCard = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(card.OpsCardID);
             if (playerimg == null)
             {
+                if (prefabobj == null)
+                {
+                    prefabobj = Resources.Load("ui_res/ui/playerimg");
+                }
                 playerimg = (GameObject)UnityEngine.Object.Instantiate(prefabobj);
             }
             playerimg.transform.parent = this.transform;
