@@ -73,7 +73,7 @@ namespace AssemblyCSharp
 		}
 		public void OnEnable()
 		{
-			sCardSelfID=buttonPara.getPara("sCardSelfID")+string.Empty;
+			sCardSelfID=buttonPara!=null?buttonPara.getPara("sCardSelfID")+string.Empty:string.Empty;
 			table=this.gameObject.transform.GetComponent<UITable>();
 			//邦定回调的类
 			cardManager=(CardManager)BeanManager.getManagerInstance("CardManager");
