@@ -52,6 +52,8 @@ namespace AssemblyCSharp
 		cardfightID=buttonPara.getPara("cardfightID")+string.Empty;
 		oldcardiScore=buttonPara.getPara("oldcardiScore")+string.Empty;
 		getcardiScore=buttonPara.getPara("getcardiScore")+string.Empty;
+		myaddScore=0;
+		myoldaddScore=0;
 		rePaint();
 		}
 		
