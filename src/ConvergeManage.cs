@@ -46,9 +46,9 @@ namespace AssemblyCSharp
 			this.skillcard.SetActive(true);
 			this.skillcardbg.SetActive(true);
 			this.DrawMCard();
-			// A repeat rate of 0 makes Unity call PlayConvergeAnim once after 0.35 s, letting the
+			// Unity calls PlayConvergeAnim once after 0.35 s, letting the
 			// card appear before the label.
-			base.InvokeRepeating("PlayConvergeAnim", 0.35f, 0f);
+			base.Invoke("PlayConvergeAnim", 0.35f);
 		}
 
 		public void PlayConvergeAnim()
