@@ -66,6 +66,7 @@ namespace AssemblyCSharp
             catch (Exception e)
             {
                 Debug.Log(e.ToString());
+                myreader = null;
             }
 
             return myreader;
