@@ -40,6 +40,7 @@ namespace AssemblyCSharp
 				byte[] info = client.DownloadData (url);
 				File.WriteAllBytes (DBconfig.ConnSqlLiteDbPath, info);	
 				isReading = false;
+				bresult = true;
 			} catch (Exception e) {
 				GlobalGame.isShowDisconnectDialog = true;
 				bresult = false;
