@@ -33,6 +33,7 @@ namespace AssemblyCSharp
 			try {
 				byte[] info = client.DownloadData (url);
 				File.WriteAllBytes (GlobalGame.ResTxtPath + "/" + ResOldBeanManager.ResTxtName, info);
+				bresult = true;
 			} catch (Exception e) {
 				GlobalGame.isShowDisconnectDialog = true;
 				bresult = false;
@@ -51,6 +52,7 @@ namespace AssemblyCSharp
 			try {
 				byte[] info = client.DownloadData (url);
 				File.WriteAllBytes (GlobalGame.ResTxtPath + "/" + ResOldBeanManager.NewResTxtName, info);
+				bresult = true;
 			} catch (Exception e) {
 				GlobalGame.isShowDisconnectDialog = true;
 				bresult = false;
