@@ -158,14 +158,14 @@ namespace AssemblyCSharp {
 						}
 						if(renewButton!=null){
 							if(renewSprite!=null||renewText!=null){
-								// Here renewSprite and renewText are indexed by button position
-								// without length checks. They must be at least as long as
-								// renewButton.
+								// Here renewSprite and renewText are indexed by button position,
+								// checking the length at each index so shorter arrays only skip
+								// the missing entries.
 								for(int i=0;i<renewButton.Length;i++){
-									if(renewSprite!=null&&renewSprite.Length>0){
+									if(renewSprite!=null&&renewSprite.Length>i){
 										renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName=renewSprite[i];
 									}
-									if(renewText!=null&&renewText.Length>0&&!StringDeal.isNull(renewText[i])){
+									if(renewText!=null&&renewText.Length>i&&!StringDeal.isNull(renewText[i])){
 										renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text=renewText[i];
 									}
 									renewButton[i].GetComponent<MyButtonBasicProcess>().state=2;
