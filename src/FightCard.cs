@@ -367,11 +367,11 @@ namespace AssemblyCSharp
 
 		public void DeductionOfRounds(int i)
 		{
-			// The cooldown stays put at 0, but a step larger than the remaining value drives it
-			// below 0. Any nonzero value then counts as cooling down.
+			// The cooldown stays put at 0 and never drops below 0. Any nonzero value counts as
+			// cooling down.
 			if (this.iCD != 0)
 			{
-				this.iCD -= i;
+				this.iCD = Math.Max(0, this.iCD - i);
 			}
 			// Refreshes every card's skill icon before this card's own countdown animation is
 			// played.
