@@ -669,10 +669,11 @@ namespace AssemblyCSharp
 		
 		/// <summary>
 		/// Sets the multiplier to 1.2 when the ball's element is listed against this monster's
-		/// element. If no case matches, the value stays as it was. Index order follows
+		/// element. If no case matches, the value is 1.0. Index order follows
 		/// listAttributeType: dark, fire, land, light, water, wind.
 		/// </summary>
 		public void PropertiesDifferent(string sAttribute){
+			PropertiesDifferentNum = 1.0f;
 			for (int i = 0; i < 6; i++) {
 				if (listAttributeType[i].Equals(iOpsAttributeType)) {
 					switch (i) {
