@@ -15,6 +15,8 @@ public class FirstAnimatorControl : MonoBehaviour
 
     private bool isAllOver = false;
 
+    private bool isStarSoundPlayed = false;
+
     public GameObject Lab;
 
     public GameObject Black_db;
@@ -45,18 +47,22 @@ public class FirstAnimatorControl : MonoBehaviour
             if (AnimatOBJ[i].GetComponent<Animation>().isPlaying)
             {
                 // While element 8 plays, the overlay and label are shown and the sound is
-                // restarted on every such frame.
+                // started once.
                 if (i == 8)
                 {
                     Black_db.SetActive(true);
                     Lab.SetActive(true);
 
 
+                    if (!isStarSoundPlayed)
+                    {
+                        isStarSoundPlayed = true;
                     GameObject res3 = (GameObject)GameObject.Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/ydSound/star_s"));
                     GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().clip = res3.GetComponent<AudioSource>().clip;
                     GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().Play();
                     // Only the clip is needed, so the spawned object is destroyed at once.
                     GameObject.Destroy(res3);
+                    }
                 }
                 return;
             }
