@@ -106,7 +106,7 @@ namespace AssemblyCSharp
 				return null;
 			}
 			GoodsTree tree = getTree(sIndex);
-			if(tree!=null)
+			if(tree!=null && tree.beanList!=null)
 			{
 				foreach(GoodsBean bean in tree.beanList)
 				{
@@ -128,7 +128,7 @@ namespace AssemblyCSharp
 				return null;
 			}
 			GoodsTree tree = getTree(sIndex);
-			if(tree!=null)
+			if(tree!=null && tree.beanList!=null)
 			{
 				foreach(GoodsBean bean in tree.beanList)
 				{
