@@ -149,9 +149,8 @@ namespace AssemblyCSharp
           string[] oneCardInfo = cards[j].Split(',');
           this.gameObject.transform.FindChild("card_boss").FindChild("mykp" + (j + 1)).GetComponent<AutoAddCardPrefab>().sCardSysID = oneCardInfo[1];
           Bean cardSysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(oneCardInfo[1]);
-          // Casting a null bean gives null, so reading OpsCardName then throws
-          // NullReferenceException.
-          this.gameObject.transform.FindChild("card_boss").FindChild("mykp" + (j + 1)).FindChild("l_name").GetComponent<UILabel>().text = ((CardSysBean)cardSysBean).OpsCardName;
+          // A null bean, for an unknown card ID, leaves the name label empty.
+          this.gameObject.transform.FindChild("card_boss").FindChild("mykp" + (j + 1)).FindChild("l_name").GetComponent<UILabel>().text = cardSysBean != null ? ((CardSysBean)cardSysBean).OpsCardName : string.Empty;
           this.gameObject.transform.FindChild("card_boss").FindChild("mykp" + (j + 1)).FindChild("l_Lv").GetComponent<UILabel>().text = "Lv:" + oneCardInfo[0];
         }
       }
