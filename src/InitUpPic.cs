@@ -43,10 +43,12 @@ namespace AssemblyCSharp {
 				}
 			if(tu!=null){
 				isStopLoad=true;
-				// The atlas material and the sprite's atlas link are cleared first, so
-				// UnloadUnusedAssets can free the texture.
+				// The sprite's atlas link is cleared first, so UnloadUnusedAssets can
+				// free the texture; the shared atlas keeps its material.
+				Material keptMaterial=tu.spriteMaterial;
 				tu.spriteMaterial=null;
 				gameObject.GetComponent<UISprite>().atlas=null;
+				tu.spriteMaterial=keptMaterial;
 				
 				tu=null;
 				
