@@ -23,11 +23,10 @@ namespace AssemblyCSharp
         {
             movego = false;
             
-            // The uid read here is overwritten by nothing below; the login table is filled with a
-            // fixed uid instead.
+            // The device identifier read here is used as the uid in the login table.
             uid =SystemInfo.deviceUniqueIdentifier;
             Hashtable _QQLoginTable = new Hashtable();
-            _QQLoginTable.Add("uid", "test0");
+            _QQLoginTable.Add("uid", uid);
             GlobalGame.QQLoginTable = _QQLoginTable;
             base.Start();
             sGameObjName = gameObject.name;
@@ -106,9 +105,17 @@ namespace AssemblyCSharp
                         // Blocks this thread until resource download signals completion, which is
                         // why this must not run on the main thread.
                         GlobalGame.isDownLoadRes.WaitOne();//下载轮询是手机客户端的每一帧，所以只能在checkConnection中加锁
-                        DoLogin();
-                         AfterLogin(null);
-                        isReturnOK = true;
+                        if (DoLogin())
+                        {
+                            AfterLogin(null);
+                            isReturnOK = true;
+                        }
+                        else
+                        {
+                            ActiveGameObject = null;
+                            UnActiveGameObject = null;
+                            Debug.LogError("Error:login data load fail");
+                        }
                     }
                 }
 
