@@ -99,6 +99,18 @@ namespace AssemblyCSharp
 				{
 					"="
 				};
+				dBparameter.cols = new string[]
+				{
+					"foreignKey",
+					"sName",
+					"sNum"
+				};
+				dBparameter.colsvalues = new string[]
+				{
+					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opsForeignID),
+					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opsPrizeName),
+					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opiPriceNum.ToString())
+				};
 				dBparameter.Opdotype = DO_TYPE.Update;
 			}
 			else
@@ -115,7 +127,7 @@ namespace AssemblyCSharp
 					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).getKey()),
 					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opsForeignID),
 					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opsPrizeName),
-					"," + ((LoginPrizeBean)obean).opiPriceNum.ToString() + ","
+					LoginPrizeManager.quoteSql(((LoginPrizeBean)obean).opiPriceNum.ToString())
 				};
 				dBparameter.Opdotype = DO_TYPE.Insert;
 			}
