@@ -96,6 +96,16 @@ namespace AssemblyCSharp
 				{
 					"="
 				};
+				dBparameter.cols = new string[]
+				{
+					"iTimes",
+					"iGolds"
+				};
+				dBparameter.colsvalues = new string[]
+				{
+					((LuckyDrawBean)obean).opiTimes + string.Empty,
+					((LuckyDrawBean)obean).opiGolds + string.Empty
+				};
 				dBparameter.Opdotype = DO_TYPE.Update;
 			}
 			else
