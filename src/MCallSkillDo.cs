@@ -324,9 +324,8 @@ public class MCallSkillDo : BasicSkillDo
 		{
 			GameObject boss_db = UnityEngine.Object.Instantiate(Resources.Load("fight_res/newfightanim/boss_db/boss_db_"+mt.OpsAttributeType)) as GameObject;
 			boss_db.name = "boss_objdb" + obj.name;
-			// The boss base is parented by looking up the object named from the bean key, not the
-			// passed object, so that object must already exist.
-			boss_db.transform.parent = GameObject.Find("gw" + mt.getKey()).transform;
+			// The boss base is parented to the passed object.
+			boss_db.transform.parent = obj.transform;
 			boss_db.transform.localPosition = new Vector3(-20f, 0f, 0.01f);
 			boss_db.transform.localRotation = Quaternion.Euler(new Vector3(90f, 0f, 0f));
 		}
