@@ -50,8 +50,8 @@ namespace AssemblyCSharp
 
         public override Bean initBeanBySDR(mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
         {
-            // Reads the skill and monster type columns as well, which the create-table list leaves
-            // out.
+            // Reads the skill and monster type columns as well, which the create-table list also
+            // defines.
             MonsterBean _MonsterBean = new MonsterBean(sqReader.getStr("sMonsterID"))
             {
                 OpiCow = sqReader.getInt("iCow"),
@@ -81,10 +81,10 @@ namespace AssemblyCSharp
                 _dbpara.tableName = sTableName;
                 // Column names and colType entries are matched by position and must stay the same
                 // length.
-                _dbpara.cols =new string[] { "sMonsterID", "sAttributeType", "iRound", "sResourceName", "iRow", "iCow", "sMonsterTypeID", "sSmallSessionID", "iSessionRound" };
+                _dbpara.cols =new string[] { "sMonsterID", "sAttributeType", "iRound", "sResourceName", "iRow", "iCow", "sMonsterTypeID", "sSmallSessionID", "iSessionRound", "sMonsterType", "sAtlasNameForTK2D", "sSkillId" };
                 _dbpara.colType = new string[] { "text", "text", "integer",
                 "text","integer","integer","text",
-                "text","integer"};
+                "text","integer","text","text","text"};
                 dbpara.Add(_dbpara);
             }
             catch (Exception e)
