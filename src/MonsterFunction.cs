@@ -126,13 +126,12 @@ namespace AssemblyCSharp
 			List<Bean> listBean = BeanManager.getManagerInstance(typeof(SmallSessionManager)).getListFromCollection("getKey", OrderType.Asc, null, null);
 			for(int i=0;i<listBean.Count;i++)
 			{
-				if(i>0 && i%2==0)
+				if(i%2==1)
 				{
-					// Pairs are built from the two entries before every even index, so with 5
-					// sorted sessions only "k0|k1" and "k2|k3" are made; a trailing odd entry and
-					// the last pair when Count is even never get a pair (6 entries give 2 pairs,
-					// not 3).
-					string sr = ((SmallSessionBean)listBean[i-2]).getKey()+"|"+((SmallSessionBean)listBean[i-1]).getKey();
+					// Pairs are built from every odd index and the entry before it, so with 5
+					// sorted sessions only "k0|k1" and "k2|k3" are made; a trailing odd entry
+					// never gets a pair (6 entries give 3 pairs).
+					string sr = ((SmallSessionBean)listBean[i-1]).getKey()+"|"+((SmallSessionBean)listBean[i]).getKey();
 					smallSessionlist.Add(sr);
 
 				}
