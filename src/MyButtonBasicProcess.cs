@@ -191,6 +191,8 @@ namespace AssemblyCSharp
 					Bean bean=BeanManager.getManagerInstance(sArray[0]).getBean(sArray[1]);
 					if(bean!=null){
 						sValue=T.getAttribute(bean,sArray[2])+string.Empty;
+					}else{
+						sValue=string.Empty;
 					}
 				}else if(sArray!=null&&sArray.Length==1){
 					sValue=T.getAttribute(this,realstr)+string.Empty;
