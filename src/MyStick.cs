@@ -234,7 +234,7 @@ namespace AssemblyCSharp
 						onetouch_y=touch.position.y;
 						
 					}
-					if(Input.GetTouch(0).phase==TouchPhase.Ended){
+					if(i==0&&Input.GetTouch(0).phase==TouchPhase.Ended){
 					//位置归零
 					joygo_isback=true;
 					// Because gui.pixelInset has not been reset yet, this is the negated stick
@@ -407,7 +407,7 @@ namespace AssemblyCSharp
 							Destroy (music_);
 							}
 							}
-							else{
+							else if(boll_x!=0||boll_z!=0){
 							this.jt.transform.localRotation=Quaternion.Euler(new Vector3(0,0,-90+Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f));
 							this.sights.transform.localRotation=this.jt.transform.localRotation;
 							//声音
