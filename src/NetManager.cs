@@ -106,6 +106,7 @@ public class MsgProcess
 						outTimer.Enabled = true;
 				}
 				public void closeTime(){
+						if(outTimer==null) return;
 						outTimer.Stop();
 						outTimer.Enabled=false;
 						outTimer=null;
@@ -113,14 +114,21 @@ public class MsgProcess
 		
 				/// <summary>
 				/// isDealTimeOut stops several timers that fire together from all reconnecting at
-				/// once; it is a plain flag, not a lock.
+				/// once; the flag is checked and set under a lock.
 				/// </summary>
+				private static readonly object timeOutLock = new object();
 				private void timeOut (object sender, System.Timers.ElapsedEventArgs e)
 				{
 						//如果没有处理超时，设置为处理超时，重连
-						if(!MsgProcess.getInstance().isDealTimeOut){
+						bool deal = false;
+						lock(timeOutLock){
+								if(!MsgProcess.getInstance().isDealTimeOut){
+										MsgProcess.getInstance().isDealTimeOut=true;
+										deal = true;
+								}
+						}
+						if(deal){
 								Debug.LogWarning("timeOuttimeOuttimeOuttimeOuttimeOuttimeOut");
-								MsgProcess.getInstance().isDealTimeOut=true;
 								//超时重连
 								MsgProcess.getInstance().reConnection();
 								// When no more reconnects are wanted, this request's timer is
@@ -283,6 +291,7 @@ public class MsgProcess
 			if (beforePackageID != -1 && beforePackageID != _id) {
 				lock (processResponse) {
 					 if (processResponse.ContainsKey (beforePackageID)) {
+						processResponse [beforePackageID].closeTime ();
 						processResponse.Remove (beforePackageID);
 					 }
 				}
@@ -765,8 +774,8 @@ public class NetConf
 
 
 /// <summary>
-/// Singleton holding open sockets by name; the table has no lock, though the network thread and the
-/// timer threads both use it.
+/// Singleton holding open sockets by name; opening, closing and reading responses lock the table,
+/// since the network thread and the timer threads both use it.
 /// </summary>
 public class NetManager
 {
@@ -798,6 +807,7 @@ public class NetManager
 		public UnitySocket startNewSocket (string socketName, string url, short pront)
 		{
 				UnitySocket tempSocketConnection;
+				lock (allOpenSocket) {
 				if (!allOpenSocket.ContainsKey (socketName)) {
 						tempSocketConnection = new UnitySocket (socketName);
 						tempSocketConnection.setConnectionInfo (url, pront);
@@ -805,6 +815,7 @@ public class NetManager
 						allOpenSocket.Add (socketName, tempSocketConnection);
 				} else {
 						tempSocketConnection = allOpenSocket [socketName];
+				}
 				}
 				return tempSocketConnection;	
 		}
@@ -824,10 +835,12 @@ public class NetManager
 		/// </summary>
 		public bool closeSocket (string socketName)
 		{
+				lock (allOpenSocket) {
 				if (allOpenSocket.ContainsKey (socketName)) {
 						allOpenSocket [socketName].close ();
 						allOpenSocket.Remove (socketName);
 						return true;
+				}
 				}
 				return false;
 		}
@@ -861,6 +874,7 @@ public class NetManager
 		public  List<DataReader> getSocketResponse ()
 		{
 				List<DataReader> result = new List<DataReader> ();
+				lock (allOpenSocket) {
 				if (allOpenSocket.Count != 0) {
 						for (int i = 0; i < allOpenSocket.Count; i++) {
 								UnitySocket temp = allOpenSocket.ElementAt (i).Value;
@@ -873,6 +887,7 @@ public class NetManager
 										}
 								}
 						}
+				}
 				}
 				return result;
 		}
