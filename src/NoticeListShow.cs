@@ -122,7 +122,7 @@ namespace AssemblyCSharp
                 // ties keep their fetched order.
                 for (int i = bcount - 1; i >= 1; i--)
                 {
-                    for (int j = i; j >= 1; j--)
+                    for (int j = bcount - 1; j >= bcount - i; j--)
                     {
                         // Example: (top 0, order 1), (top 1, order 5), (top 1, order 2) sorts to
                         // (1,2), (1,5), (0,1).
