@@ -144,7 +144,7 @@ namespace AssemblyCSharp
 			}
 			
 			//------通用的退出功能-----
-			if (Event.current != null && Event.current.keyCode == KeyCode.Escape)
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				if(!quitGame.activeInHierarchy){
 					quitGame.SetActive(true);

@@ -1,17 +1,20 @@
 // Stand-in for Unity's Input, Touch, TouchPhase, Event and KeyCode. There is no device: no
 // touches, no acceleration and no key unless the host sets them (PlayerLoop.SetTouches,
-// SetAcceleration, PressKey). A pressed key is one event: Event.current during the frame the player
-// loop delivers it (Update and OnGUI see it), null otherwise; there are no Layout/Repaint events.
+// SetAcceleration, PressKey). A pressed key is down (GetKeyDown) during the frame the player loop
+// delivers it, and is Event.current in that frame's OnGUI only, null otherwise; there are no
+// Layout/Repaint events.
 namespace UnityEngine
 {
     public static class Input
     {
         internal static Touch[] touches = new Touch[0];
         internal static Vector3 accel;
+        internal static KeyCode keyDown;
 
         public static Vector3 acceleration { get { return accel; } }
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int index) { return touches[index]; }
+        public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == keyDown; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

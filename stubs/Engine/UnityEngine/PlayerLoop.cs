@@ -6,11 +6,12 @@
 //      new level's objects, OnLevelWasLoaded(level) goes to every live MonoBehaviour.
 //   3. Calls posted for the main thread (the Android stand-in's UnitySendMessage) run.
 //   4. Start, for behaviours that are active and enabled and have not started yet.
-//   5. A key the host pressed becomes Event.current. The flat physics moves the rigidbodies
+//   5. A key the host pressed is down (Input.GetKeyDown). The flat physics moves the rigidbodies
 //      (Physics.cs); FixedUpdate, then Update, on started, active and enabled behaviours.
 //   6. Invoke/InvokeRepeating calls that are due.
 //   7. Coroutines whose wait is over.
-//   8. LateUpdate; with a key's event, OnGUI once, then Event.current is null again.
+//   8. LateUpdate; with a key down, OnGUI once with the key's event as Event.current, then no key
+//      is down and Event.current is null again.
 //   9. Destroy calls that are due are applied (OnDisable, OnDestroy).
 // Messages are found by name (public or private, most-derived class only). Awake and OnEnable
 // run at creation (AddComponent, Instantiate) or when an object first becomes active.
@@ -55,7 +56,7 @@ namespace UnityEngine
                 mb.started = true;
                 Messages.Call(mb, "Start");
             }
-            if (pressedKey != KeyCode.None) Event.delivered = new Event(pressedKey);
+            Input.keyDown = pressedKey;
             pressedKey = KeyCode.None;
             FlatPhysics.Step(FrameTime);
             CallStarted("FixedUpdate");
@@ -63,8 +64,13 @@ namespace UnityEngine
             Invokes.Run();
             Coroutines.Run();
             CallStarted("LateUpdate");
-            if (Event.delivered != null) CallStarted("OnGUI");
+            if (Input.keyDown != KeyCode.None)
+            {
+                Event.delivered = new Event(Input.keyDown);
+                CallStarted("OnGUI");
+            }
             Event.delivered = null;
+            Input.keyDown = KeyCode.None;
             Lifecycle.ApplyDestroys();
         }
 
