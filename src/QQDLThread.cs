@@ -13,6 +13,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		private static ArrayList QQKeyList = new ArrayList();
 		private static Hashtable QQKeyTable = new Hashtable();
+		private static readonly object QQKeyLock = new object();
 
 
 		public static DownOverDele downOverDele;
@@ -24,6 +25,8 @@ namespace AssemblyCSharp
 		/// </summary>
 		public static void AddQQKeyList(string sSub,string sImgUrl)
 		{
+			lock(QQKeyLock)
+			{
 			if(QQKeyTable.ContainsKey(sSub))
 				return;
 			if(GlobalGame.QQSpriteTable == null)
@@ -37,6 +40,7 @@ namespace AssemblyCSharp
 			}
 			QQKeyTable.Add(sSub,sImgUrl);
 			QQKeyList.Add(new QQKeyInfo(sSub,sImgUrl));
+			}
 		}
 
 		/// <summary>
@@ -55,9 +59,14 @@ namespace AssemblyCSharp
 
 				while(true)
 				{
-					if(QQKeyList!=null&&QQKeyList.Count>0)
+					QQKeyInfo fi = null;
+					lock(QQKeyLock)
 					{
-						QQKeyInfo fi = (QQKeyInfo)QQKeyList[0];
+						if(QQKeyList!=null&&QQKeyList.Count>0)
+							fi = (QQKeyInfo)QQKeyList[0];
+					}
+					if(fi!=null)
+					{
 						WebClient wc = new WebClient();
 						if(!StringDeal.isNull(fi.sImgUrl)
 						          &&!GlobalGame.QQSpriteTable.ContainsKey(fi.sSub))
@@ -73,8 +82,11 @@ namespace AssemblyCSharp
 							
 						}
 						
-						QQKeyTable.Remove(fi.sSub);
-						QQKeyList.RemoveAt(0);
+						lock(QQKeyLock)
+						{
+							QQKeyTable.Remove(fi.sSub);
+							QQKeyList.RemoveAt(0);
+						}
 						
 						//调用委托事件
 						if(downOverDele != null)
@@ -98,11 +110,17 @@ namespace AssemblyCSharp
 						}
 						
 						//所有下载结束委托
-						if(QQKeyList.Count <=0)
+						bool allDone;
+						lock(QQKeyLock)
+							allDone = QQKeyList.Count <=0;
+						if(allDone)
 						{
-							if(downAllOverDele!=null)
+							// The handlers are taken off before they fire, so screens must subscribe
+							// again (they do so in OnEnable), and a new subscription is kept.
+							DownAllOverDele fired = Interlocked.Exchange(ref downAllOverDele, null);
+							if(fired!=null)
 							{
-								Delegate[] ds = downAllOverDele.GetInvocationList();
+								Delegate[] ds = fired.GetInvocationList();
 								if(ds!=null)
 								{
 									for(int i = 0;i<ds.Length;i++)
@@ -117,10 +135,6 @@ namespace AssemblyCSharp
 									}
 								}
 							}
-							
-							// All handlers are cleared after firing, so screens must subscribe
-							// again (they do so in OnEnable).
-							downAllOverDele = null;
 						}
 					}
 
