@@ -20,8 +20,12 @@ namespace AssemblyCSharp
 						// for the first change.
 						dosthbeforeenter();
 						string top = "" + ((ConfigureBean)BeanManager.getManagerInstance ("ConfigureManager").getBeanWithOutNet ("basicconf")).OpiTopGetGift;
-						// Throws if the logged-in player has no count entry yet.
-						string rem = "" + ((FriendGetGiftTimes)BeanManager.getManagerInstance ("FriendGetGiftManager").getBeanWithOutNet (GlobalGame.sUID)).OpiTimes;
+						// Left unfilled until the logged-in player has a count entry; the update fills it then.
+						FriendGetGiftTimes giftTimes = (FriendGetGiftTimes)BeanManager.getManagerInstance ("FriendGetGiftManager").getBeanWithOutNet (GlobalGame.sUID);
+						if (giftTimes == null) {
+								return;
+						}
+						string rem = "" + giftTimes.OpiTimes;
 						times.GetComponent<UILabel> ().text = "" + rem + "/" + top;
 				}
 		
