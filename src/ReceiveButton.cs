@@ -141,8 +141,8 @@ namespace AssemblyCSharp
 
 		public override void dosthActive ()
 		{
-			// With a repeat rate of 0, BonuceGo runs once, one second after activation.
-			InvokeRepeating ("BonuceGo", 1, 0);
+			// BonuceGo runs once, one second after activation.
+			Invoke ("BonuceGo", 1);
 			base.dosthActive ();
 		}
 	}
