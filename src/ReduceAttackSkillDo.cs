@@ -49,7 +49,7 @@ namespace AssemblyCSharp
                             boss.transform.GetChild(i).gameObject.transform.position.z), new AnimatedCallBack(endcardanimated));
                         // The tag and cooldown label are updated only when the tag object exists.
                         // The stat change below still applies without them.
-                        if (bosschild.GetComponent<FightMonster>().tag.gameObject != null)
+                        if (bosschild.GetComponent<FightMonster>().tag != null && bosschild.GetComponent<FightMonster>().tag.gameObject != null)
                         {
                             bosschild.GetComponent<FightMonster>().tag.gameObject.SetActive(true);
                             bosschild.GetComponent<FightMonster>().tag.GetComponent<tk2dSprite>().
