@@ -47,7 +47,7 @@ namespace AssemblyCSharp
                             boss.transform.GetChild(i).gameObject.transform.position.z), new AnimatedCallBack(endcardanimated));
                         // The tag, sprite and label are touched only when the tag object exists.
                         // The defence change below applies either way.
-                        if (bosschild.GetComponent<FightMonster>().tag.gameObject != null)
+                        if (bosschild.GetComponent<FightMonster>().tag != null && bosschild.GetComponent<FightMonster>().tag.gameObject != null)
                         {
                             bosschild.GetComponent<FightMonster>().tag.gameObject.SetActive(true);
                             bosschild.GetComponent<FightMonster>().tag.GetComponent<tk2dSprite>().
