@@ -42,6 +42,7 @@ namespace AssemblyCSharp
             resBeanManager.dosthOnStartGame();  //把服务器上的json加载道缓存里面来
             List<Bean> list0 = BeanManager.getManagerInstance("ResBeanManager").getListFromCollection(null, OrderType.Desc);
             List<Bean> list = ResOldBeanBasic.getInstance().checkNeedDown(list0);//需要的res
+            List<string> failedKeys = new List<string>();
             //列表里面为新增的res，或者更新过的res
             if (list != null)
             {
@@ -68,9 +69,9 @@ namespace AssemblyCSharp
                 {
                     string sKey = list[i].getKey();//键
                     string url = GlobalGame.ResServerUrl + ((ResBean)list[i]).OpsLocalResLoadPath + ((ResBean)list[i]).OpsName;//要下载的内容在服务器上的路径
-                    // Parsed but not used; a version that is not an integer throws here and stops
+                    // Parsed but not used; a version that is not a number throws here and stops
                     // the coroutine.
-                    int version = int.Parse(((ResBean)list[i]).OpsVersion);
+                    float version = float.Parse(((ResBean)list[i]).OpsVersion);
 
                     String path = Application.persistentDataPath + ((ResBean)list[i]).OpsLocalResLoadPath;
                     String filePath = path + ((ResBean)list[i]).OpsName;
@@ -82,13 +83,21 @@ namespace AssemblyCSharp
 
                         yield return www;
 
-                        //创建目录
-                        if (!Directory.Exists(path))
+                        if (!string.IsNullOrEmpty(www.error) || www.bytes == null || www.bytes.Length == 0)
                         {
-                            Directory.CreateDirectory(path);
+                            Debug.LogWarning("res download failed: " + sKey);
+                            failedKeys.Add(sKey);
                         }
+                        else
+                        {
+                            //创建目录
+                            if (!Directory.Exists(path))
+                            {
+                                Directory.CreateDirectory(path);
+                            }
 
-                        File.WriteAllBytes(filePath, www.bytes);
+                            File.WriteAllBytes(filePath, www.bytes);
+                        }
                     }
                     else
                     {
@@ -105,13 +114,16 @@ namespace AssemblyCSharp
 
             try
             {
-                // Every server entry, including those not downloaded, is copied into the old
-                // manifest, so the next start compares against these versions.
+                // Every server entry, including those not downloaded but excluding packs whose
+                // download failed, is copied into the old manifest, so the next start compares
+                // against these versions.
                 if (list0 != null)//将服务器上的资源加到缓存里
                 {
                     for (int i = 0; i < list0.Count; i++)
                     {
                         string sKey = list0[i].getKey();
+                        if (failedKeys.Contains(sKey))
+                            continue;
                         Bean bean = resOldBeanManager.getBeanWithOutNet(sKey);//从资源缓存里面拿
                         if (bean == null)  //如果找不到，新写
                         {
