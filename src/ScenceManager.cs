@@ -45,6 +45,7 @@ namespace AssemblyCSharp
 		public bool isStartChangeScence;
 		public bool isPrePareNextRes;
 		private int iLoadCount;
+		private int iAllLoadCount;
 		
 		private string sLoadScenceName=string.Empty;
 		public string sLogoName=string.Empty;
@@ -121,7 +122,7 @@ namespace AssemblyCSharp
 		{
 			if(Application.loadedLevelName.Equals("ui_a"))
 			{
-				ArrayList tuijinAtlasList=ScenceManager.getScenceAtlasResList(sLoadScenceName,true);
+				ArrayList tuijinAtlasList=ScenceManager.getScenceAtlasResList(Application.loadedLevelName,true);
 				if(tuijinAtlasList.Count>0)
 				{
 					GameObject ResManager=GameObject.Find ("ResManager");
@@ -425,6 +426,7 @@ namespace AssemblyCSharp
 			{
 				initO();
 				iOLength = preLoad.Count;
+				iAllLoadCount=0;
 				for(int i=0;i<preLoad.Count;i++)
 				{
 					StartCoroutine(ResOldBeanBasic.getInstance().getRes((ResOldBean)preLoad[i],new setMyObj(setAllLoading),i));
@@ -458,19 +460,20 @@ namespace AssemblyCSharp
 				o=null;
 				iOsite=0;
 				perPareNextOver();
-				perPareNextOver=null;
+				this.perPareNextOver=null;
 			}
 		}
 		public void setAllLoading(UnityEngine.Object o,object i)
 		{
-			if(int.Parse(i+string.Empty)==preLoad.Count-1)
+			ResOldBean r3 =(ResOldBean)preLoad[int.Parse(i+string.Empty)];
+			if(r3.Opisres==0)
 			{
-				ResOldBean r3 =(ResOldBean)preLoad[int.Parse(i+string.Empty)];
-				if(r3.Opisres==0)
-				{
-					UnityEngine.Object instanceO=UnityEngine.Object.Instantiate(o);
-					MonoBehaviour.DontDestroyOnLoad(instanceO);
-				}
+				UnityEngine.Object instanceO=UnityEngine.Object.Instantiate(o);
+				MonoBehaviour.DontDestroyOnLoad(instanceO);
+			}
+			iAllLoadCount++;
+			if(iAllLoadCount==preLoad.Count)
+			{
 				if(perPareNextOver!=null)
 				{
 					perPareNextOver();
