@@ -127,7 +127,7 @@ namespace AssemblyCSharp
 								BeanManager.getManagerInstance (typeof(UserBeanManager)).putBeanDbByFresh (bean);
 								int iLength = iScore - iBeginScore;
 								fStepNums = (((float)iAddScore) / ((float)(iLevelScore - iBeginScore))) / (float)iAllUpdateNums;
-								fEnd = ((float)iAddScore) / ((float)(iLevelScore - iBeginScore));
+								fEnd = fStart + ((float)iAddScore) / ((float)(iLevelScore - iBeginScore));
 				  
 								// When the step sum falls short of the target fraction, one extra
 								// step covers the remainder.
