@@ -25,14 +25,14 @@ namespace AssemblyCSharp
             h.Add("1", t1);
 
             TempData<string[]> t2 = new TempData<string[]>(true);
-            t2.setTValue(new string[] { "monsterBean", "MonsterBeanManager" });
-            // Entries "2" and "3" are set to t1, so t2 and t3 are built but never stored. All
-            // three keys point to the same object.
-            h.Add("2", t1);
+            t2.setTValue(new string[] { "monsterBean2", "MonsterBeanManager" });
+            // Entries "2" and "3" store t2 and t3, so each key holds its own
+            // object.
+            h.Add("2", t2);
 
             TempData<string[]> t3 = new TempData<string[]>(true);
-            t3.setTValue(new string[] { "monsterBean", "MonsterBeanManager" });
-            h.Add("3", t1);
+            t3.setTValue(new string[] { "monsterBean3", "MonsterBeanManager" });
+            h.Add("3", t3);
 
 
             return h;
