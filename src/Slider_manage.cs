@@ -155,7 +155,7 @@ public class Slider_manage : MonoBehaviour
 	public void Slider_anim_stop ()
 	{
 
-		InvokeRepeating ("DestroyEffects", 1, 0);
+		Invoke ("DestroyEffects", 1);
 	}
 	public void DestroyEffects ()
 	{
@@ -183,6 +183,7 @@ public class Slider_manage : MonoBehaviour
 		}
 	
 		Slider_isback = true;
+		sl = 0;
 		newsl = news;
 		oldsl = olds;
 		allsl = alls;
