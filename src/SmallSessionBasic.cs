@@ -69,11 +69,11 @@ namespace AssemblyCSharp
 						if(int.Parse(weekDays[i]+string.Empty)>today)
 						{
 							if(startThedayAdd){
-								if(int.Parse(weekDays[i]+string.Empty)==int.Parse(weekDays[i-1]+string.Empty)+1){
-									theday ++;
-								}else{
+								if(int.Parse(weekDays[i]+string.Empty)!=int.Parse(weekDays[i-1]+string.Empty)+1){
 									break;
 								}
+							}else if(int.Parse(weekDays[i]+string.Empty)!=today+1){
+								break;
 							}
 							startThedayAdd = true;
 							theday ++;
