@@ -269,7 +269,7 @@ namespace AssemblyCSharp
 				{
 					// If the player's current chapter is numerically past this one, the whole
 					// chapter is cleared, so each row is only counted.
-					if (this.userSession != null && int.Parse(((UserSession)this.userSession).OpsBigSessionID) > int.Parse(this.sBigSessionID))
+					if (this.userSession != null && !StringDeal.isNull(((UserSession)this.userSession).OpsBigSessionID) && int.Parse(((UserSession)this.userSession).OpsBigSessionID) > int.Parse(this.sBigSessionID))
 					{
 						num++;
 						continue;
