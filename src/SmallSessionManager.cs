@@ -83,12 +83,12 @@ namespace AssemblyCSharp
 				DBparameter dbp = new DBparameter ();
 				dbp.tableName = sTableName;
 				// Column order must match the colType array one-for-one; iLimitFightPerDay, sTime
-				// and sDefeatDes are read but not declared here.
+				// and sDefeatDes are declared at the end.
 				dbp.cols = new string[]{"sSmallSessionID","iBackPicID","sAtlas","sBigSessionID","sName",
 					"iAllRound","iSprite","iScore","iMoney","sCoefficient","iRecAtt","iRecDef","sDes",
-					"sSceneSkillID","sSceneCallSkillID"};
+					"sSceneSkillID","sSceneCallSkillID","iLimitFightPerDay","sTime","sDefeatDes"};
 				dbp.colType = new string[]{"text","integer","text","text","text","integer","integer","integer","integer","text",
-					"integer","integer","text","text","text"};
+					"integer","integer","text","text","text","integer","text","text"};
 				dbpara.Add(dbp);
 			}catch(Exception e){
 				e.ToString();
