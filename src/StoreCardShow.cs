@@ -138,9 +138,9 @@ namespace AssemblyCSharp
 			
 			
 			
-			// Throws if the tree has no beanList, because GoodsTree leaves it null until a bean is
+			// A missing beanList counts as empty, because GoodsTree leaves it null until a bean is
 			// stored under that tag.
-			int   num  = list.beanList.Count;
+			int   num  = list.beanList == null ? 0 : list.beanList.Count;
 			GoodsBean  bean  =null;
 			BuyCardLogic  uisb =null;
 			MyDebug.Log("friend", "friend list count:"+num);
