@@ -47,7 +47,7 @@ namespace AssemblyCSharp
 		{
 		
 			// Plays only when an active object named "sound" is found.
-			if (GameObject.Find ("sound").active) {
+			if (GameObject.Find ("sound") != null) {
 				if(!soundeffect.Equals(string.Empty)){
 					soundgo (soundeffect, 0);
 				}else{
@@ -76,7 +76,7 @@ namespace AssemblyCSharp
 		}
 		public void playEffSound(string s){
 		
-			if (GameObject.Find ("sound").active) {
+			if (GameObject.Find ("sound") != null) {
 		
 				GameObject sound = (GameObject)Instantiate ((GameObject)ResOldBeanBasic.getAsset ("ui_res/sound/uiSound_yx/" + s));//全局音效
 				// This goes through MySoundManage.UiPlayAudioClip, so the clip on "sound" is left
