@@ -263,9 +263,19 @@ public class UnitySocket
     {
 
         TcpClient tcpClient = (TcpClient)ar.AsyncState;
-        int total = workStream.EndRead(ar);
+        int total;
+        try
+        {
+            total = workStream.EndRead(ar);
+        }
+        catch (Exception e)
+        {
+            UnityEngine.Debug.LogWarning(e.ToString());
+            bisReceive = false;
+            return;
+        }
 
-        if (iReceivedLength == 0 && total <= 0)
+        if (total <= 0)
         {
             //错误包
             UnityEngine.Debug.LogWarning("Error: The NetIo Error package length error");
@@ -314,6 +324,13 @@ public class UnitySocket
     private void receivePackDataAsy(IAsyncResult ar)  // ACBreceiveContentOK    
     {
         int total = workStream.EndRead(ar);
+
+        if (total <= 0)
+        {
+            UnityEngine.Debug.LogWarning("Error: The NetIo Error package length error");
+            bisReceive = false;
+            return;
+        }
 
         //数据渠道
         if (total + iReceivedLength >= iDataLength)
@@ -441,8 +458,18 @@ public class UnitySocket
     private void sendPackHeadOK(IAsyncResult ar)
     {
 
-        workStream.EndWrite(ar);
-        allDone.Set();
+        try
+        {
+            workStream.EndWrite(ar);
+        }
+        catch (Exception e)
+        {
+            Debug.LogWarning("e.ErrorCode=" + e.ToString());
+        }
+        finally
+        {
+            allDone.Set();
+        }
     }
 
     /***************************************************************************
