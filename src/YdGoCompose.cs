@@ -117,9 +117,8 @@ namespace AssemblyCSharp
 				Invoke ("cardupssound", 0.1f);
 				base.transform.parent.FindChild ("jieshao").gameObject.SetActive (false);
 				base.transform.parent.FindChild ("yd_dj").gameObject.SetActive (false);
-				// Runs after 2.2 seconds to let the merge animations play first; with a repeat
-				// rate of 0 it is meant to run once.
-				InvokeRepeating ("syntheticupdata", 2.2f, 0f);
+				// Runs once after 2.2 seconds to let the merge animations play first.
+				Invoke ("syntheticupdata", 2.2f);
 			} else {
 				GameObject.Find ("ScenceMainCamera").GetComponent<Capacity> ().GetCapacityName ("lackMartial", "请选择球星");
 				return;
