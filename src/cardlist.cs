@@ -41,7 +41,7 @@ namespace AssemblyCSharp
             // empty string.
             sCardFightSeq = int.Parse(buttonPara.getPara("sCardFightSeq") + string.Empty);
             // Resetting the flag makes Update rebuild the list on each enable. Items built before
-            // are not removed here.
+            // are removed by addlist.
             isinit = false;
         }
         public void Update()
@@ -104,6 +104,15 @@ namespace AssemblyCSharp
                 cardFightBean[i] = BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet((i+1) + "|" + GlobalGame.sUID + "|1");
                 cardid[i] = ((CardFight)cardFightBean[i]).OpsCardId;
             }
+            for (int k = this.table.transform.childCount - 1; k >= 0; k--)
+            {
+                Transform oldItem = this.table.transform.GetChild(k);
+                if (oldItem.name.StartsWith("item"))
+                {
+                    oldItem.parent = null;
+                    Destroy(oldItem.gameObject);
+                }
+            }
             System.Collections.Generic.List<Bean> cardList = this.cardManager.getListFromCollection("OpiLevel", OrderType.Desc, null, null);
             for (int i = 0; i < cardList.Count; i++)
             {
@@ -113,11 +122,11 @@ namespace AssemblyCSharp
                 {
                     // On iPhone the names count down from Count, so item 0 is named "item<Count>".
                     // Names decide how UITable sorts its children.
-                    a.name = "item" + (cardList.Count - i);
+                    a.name = "item" + T.getOrderStr(cardList.Count - i);
                 }
                 else
                 {
-                    a.name = "item" + i;
+                    a.name = "item" + T.getOrderStr(i);
                 }
                 //arriavl panel set end
                 a.transform.parent = this.table.transform;

@@ -61,9 +61,9 @@ public class CardTests
 		StringBuilder marks = new StringBuilder();
 		for (int i = 0; i <= 24; i++)
 		{
-			marks.Append("; print \"ui/cards/leaders/Offset3/item" + i + "/Sprite (txt_leader)\"");
+			marks.Append("; print \"ui/cards/leaders/Offset3/item" + i.ToString("D6") + "/Sprite (txt_leader)\"");
 		}
-		string output = PlayerRun.Run(Enter + "; click ui/cards/btn-leaders; frames 5; print \"ui/cards/leaders/Offset3/item0/label(level)\"" + marks);
+		string output = PlayerRun.Run(Enter + "; click ui/cards/btn-leaders; frames 5; print \"ui/cards/leaders/Offset3/item000000/label(level)\"" + marks);
 		// by level: 1012 at level 9 first
 		Assert.Contains("tk2dTextMesh text=Lv.9", output);
 		Assert.Equal(5, Regex.Matches(output, "Sprite \\(txt_leader\\) active=True").Count);
