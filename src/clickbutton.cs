@@ -34,6 +34,9 @@ namespace AssemblyCSharp
 			if(!StringDeal.isNull(popName) && !StringDeal.isNull(popDetial)) {
 				GameObject.Find("ScenceMainCamera").GetComponent<Capacity>().GetCapacityName(popName, popDetial);
 			}
+			if (!canClick) {
+				return;
+			}
 			// Every delegate added through addClickCard runs, in the order added, with this
 			// button's GameObject.
 			if (clickCardDelegate != null) {
