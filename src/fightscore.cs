@@ -74,7 +74,7 @@ public class fightscore : MonoBehaviour
 		}
 		//计分加法map
 		if (score_isback) {
-			// i rises by allscore/20 per frame, so the count takes about 20 frames. i may
+			// i rises by allscore/20 per frame (at least 1), so the count takes about 20 frames. i may
 			// overshoot, and the else branch then writes the exact total.
 			if (i < allscore) {
 				// fightendscore already includes the pending points while the count runs.
@@ -99,7 +99,7 @@ public class fightscore : MonoBehaviour
 				
 			}
 			// This also runs after the reset, but allscore is 0 then, so i stays 0.
-			i += allscore / 20;
+			i += System.Math.Max (allscore / 20, System.Math.Sign (allscore));
 			
 		}
 		
