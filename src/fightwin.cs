@@ -91,6 +91,8 @@ namespace AssemblyCSharp
 								}
 								userBean = (UserBean)BeanManager.getManagerInstance ("UserBeanManager").
 										getBean (GlobalGame.sUID);
+								hcGoNum = 0;
+								card.Clear ();
 								if (allCardID != string.Empty) {
 										string[] allCards = allCardID.Split (new char[] {
 				                ','
