@@ -358,6 +358,7 @@ namespace AssemblyCSharp
 							Transform t = this.ProcessManager.YDobj.transform.FindChild(startpage);
 							if (t != null)
 							{
+								this.ActiveGameObject = (GameObject[])lastSesObjects.Clone();
 								this.ActiveGameObject[this.ActiveGameObject.Length-1] = t.gameObject;
 								isEnd = true;
 								break;
