@@ -183,10 +183,12 @@ public class getBenefitButton : SendServerEventProcess
 				bonuceInfo = iodata_one.getbuttonPara ().getPara ("returnInfo") + string.Empty;
 			} else {
 				dealresult = false;
+				bonuceInfo = string.Empty;
 				dealresultinfo = iodata_one.getbuttonPara ().getPara ("returnInfo") + string.Empty;
 			} 
 		} else {
 			dealresult = false;
+			bonuceInfo = string.Empty;
 			dealresultinfo = "Error:LogicReturn";
 		}
 	}
