@@ -201,11 +201,12 @@ namespace AssemblyCSharp
 				int desresttime = 0;
 				int iLeftShakeTimes = 1;
 				int iLeftShakeAllTimes = 0;
-				// Stays null in this method, so the count below always uses the fallback limit of
-				// 10.
+				// Filled from the configured per-window limits. Missing entries fall back to the
+				// limit of 10.
 				string[] limitTimesArray = null;
 				Bean configureBean = BeanManager.getManagerInstance (typeof(ConfigureManager)).getBeanWithOutNet ("basicconf");
 				if (configureBean != null) {
+					limitTimesArray = ((ConfigureBean)(configureBean)).OpsAddShakeLimit.Split (new char[1]{ ',' });
 					iLeftShakeTimes = ((ConfigureBean)(configureBean)).OpiShakeTimeLimit - shakeBean.OpiShakeTime;
 				}
 				iLeftShakeAllTimes = ((ShakeBean)(bean)).OpiCanShakeTime;
