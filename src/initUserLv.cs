@@ -101,9 +101,10 @@ namespace AssemblyCSharp
         {
             this.gameObject.GetComponent<UILabel>().text = ((UserBean)obj).OpiLevel + string.Empty;
 
-            // These lookups use card fight "1|uid|1" and need each bean to exist; their results
-            // are not used.
+            // These lookups use card fight "1|uid|1" and are skipped when it is not cached; their
+            // results are not used.
             CardFight cf = (CardFight)(BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet("1|" + GlobalGame.sUID + "|1"));
+            if (cf == null) return;
 
             CardBean cb = (CardBean)BeanManager.getManagerInstance("CardManager").getBean(cf.OpsCardId);
 
