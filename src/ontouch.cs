@@ -286,7 +286,7 @@ namespace AssemblyCSharp
 					
 					// The share is scheduled one second after the tap so that it fires after the
 					// camera animations start.
-					InvokeRepeating("qqfriend",1,0);
+					Invoke("qqfriend",1);
 				}
 				
 				break;
