@@ -192,6 +192,7 @@ namespace AssemblyCSharp
         /// </summary>
         public void messgae(string sidinfo)
         {
+            if (!isLogining) return;
 
             string[] _infoArray = sidinfo.Split('&');
             if (GlobalGame.QQLoginTable == null)
@@ -205,7 +206,7 @@ namespace AssemblyCSharp
                 if (_singerKey.IndexOf("=") >= 0)
                 {
                     string[] _keyValue = _singerKey.Split('=');
-                    GlobalGame.QQLoginTable.Add(_keyValue[0].Trim(), _keyValue[1].Trim());
+                    GlobalGame.QQLoginTable[_keyValue[0].Trim()] = _keyValue[1].Trim();
                 }
             }
             uid = GlobalGame.QQLoginTable["uid"] + string.Empty;
@@ -306,6 +307,7 @@ namespace AssemblyCSharp
 
                 else
                 {
+                    isLogining = false;
                     string sResult = iodata.getbuttonPara().getPara("returnInfo") + string.Empty;
                     if (StringDeal.isNull(sResult))
                     {
@@ -328,6 +330,7 @@ namespace AssemblyCSharp
             {
                 ActiveGameObject = null;
                 UnActiveGameObject = null;
+                isLogining = false;
                 Debug.LogError("Error:login ServerLogicReturn is null");
             }
 
