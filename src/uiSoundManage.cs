@@ -32,10 +32,13 @@ namespace AssemblyCSharp
 					GameObject.Find("ScenceMainCamera").gameObject.GetComponent<AudioSource>().Play();
 				}
 			}
-			// Effect sources are turned off here but never back on.
+			// Effect sources follow the "yx" switch.
 			if(!(bool)ParaMap.getPara("yx")){
 				GameObject.Find("sound").GetComponent<AudioSource>().enabled=false;
 				GameObject.Find("sound_yd").GetComponent<AudioSource>().enabled=false;
+			}else{
+				GameObject.Find("sound").GetComponent<AudioSource>().enabled=true;
+				GameObject.Find("sound_yd").GetComponent<AudioSource>().enabled=true;
 			}
 		}
 	}//public class uiSoundManage : BasicProcess {
