@@ -65,14 +65,14 @@ namespace AssemblyCSharp
 			try {
 				DBparameter dbpr = new DBparameter ();
 				dbpr.tableName = sTableName;
-				// Nine names must stay aligned with the nine types below.
-				dbpr.cols = new string[9]{
+				// The names must stay aligned with the types below.
+				dbpr.cols = new string[]{
 					
-					"sCardID","iStar","sCardAttType","sCardName","sIntro","sSkillId","sAtlasNameForNGUI","sAtlasNameForTK2D","sCardResourceID"
+					"sCardID","iStar","sCardAttType","sCardName","sIntro","sSkillId","sAtlasNameForNGUI","sAtlasNameForTK2D","sCardResourceID","iMaxStar","iOriginalCardID","sBossPic","cardPrice"
 					
 					
 				};
-				dbpr.colType = new string[]{"text","integer","text","text","text","text","text","text","text"};
+				dbpr.colType = new string[]{"text","integer","text","text","text","text","text","text","text","integer","integer","text","text"};
 				
 				dbpara.Add (dbpr);
 			} catch (Exception e) {
