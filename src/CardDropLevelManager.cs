@@ -118,7 +118,7 @@ namespace AssemblyCSharp
         //获得本manager负责管理的class名(子类必须重写此方法)
         public override string getBeanName()
         {
-            return "AssemblyCSharp.SmallSessionBean";
+            return "AssemblyCSharp.CardDropLevelBean";
         }
     }
 }

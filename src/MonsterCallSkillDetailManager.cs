@@ -65,7 +65,7 @@ namespace AssemblyCSharp
 			
 				public override string getBeanName ()
 				{
-						return "AssemblyCSharp.GoodsBean";
+						return "AssemblyCSharp.MonsterCallSkillDetialBean";
 				}
 			
 				/// <summary>
