@@ -122,7 +122,7 @@ namespace AssemblyCSharp
             }
             //添加physicobject
 
-            int iCount = list.beanList.Count;
+            int iCount = list.beanList == null ? 0 : list.beanList.Count;
             GoodsBean member = null;
             BuyBagsLogic buyBagsLogic = null;
             MyDebug.Log("friend", "friend list count:" + iCount);

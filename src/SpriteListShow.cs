@@ -125,8 +125,8 @@ namespace AssemblyCSharp
 			}
 			
 			
-			// Throws if the resolved node has no beanList.
-			int   num  = list.beanList.Count;
+			// A missing beanList counts as empty.
+			int   num  = list.beanList == null ? 0 : list.beanList.Count;
 			GoodsBean  bean  =null;
 			BuySpriteLogic  uisb  =null;
 			MyDebug.Log("friend", "friend list count:"+num);
