@@ -168,7 +168,7 @@ namespace AssemblyCSharp
             else
             {
                 WWW www = null;
-                if (int.Parse(resOldBean.OpsVersion) == GlobalGame.PacketResVersion)
+                if (float.Parse(resOldBean.OpsVersion) == GlobalGame.PacketResVersion)
                 {
                     www = new WWW(GlobalGame.MystreamingAssetsPath + resOldBean.OpsLocalResLoadPath + resOldBean.OpsName);
                 }
