@@ -66,8 +66,8 @@ namespace AssemblyCSharp
 			{
 				sw.transform.FindChild("Button-next-"+i).animation.Play();
 			}
-			// Runs BonuceGo once after one second; a repeat rate of 0 does not repeat.
-			InvokeRepeating("BonuceGo",1f,0);
+			// Runs BonuceGo once after one second.
+			Invoke("BonuceGo",1f);
 
 			base.dosthActive ();
 		}

@@ -5,7 +5,7 @@ public class DestroyCapacity : BasicProcess {
 	public int time=0;
 	void Start () {
 	// Removes this info box two seconds after it appears.
-	InvokeRepeating("DestroyCapacityGo", 2, 0);
+	Invoke("DestroyCapacityGo", 2);
 	}
 	
 		public override string dosthbeforeenter()

@@ -534,9 +534,8 @@ namespace AssemblyCSharp
             cy_obj.transform.FindChild("cy_score").GetComponent<tk2dTextMesh>().text = score.ToString();
             cy_obj.transform.FindChild("cy_score").GetComponent<tk2dTextMesh>().Commit();
             cy_obj.animation.Play("top_cy");
-            // A repeat rate of 0 makes this a single delayed call, so the bubble hides after 3
-            // seconds.
-            InvokeRepeating("unplaycy", 3f, 0f);
+            // A single delayed call, so the bubble hides after 3 seconds.
+            Invoke("unplaycy", 3f);
         }
 
         void FixedUpdate()
@@ -841,7 +840,7 @@ namespace AssemblyCSharp
                     GameObject gameObject13 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_clap_s"));
                     MySoundManage.PlayAudioClip(gameObject13.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
                     Destroy(gameObject13);
-                    InvokeRepeating("star_anim", 1f, 0f);
+                    Invoke("star_anim", 1f);
                     MCallSkillDo.pointinfo = null;
                     myget_money = myget_money + monsterFunction.money;
                     allexp = myget_exp;
@@ -921,19 +920,19 @@ namespace AssemblyCSharp
         public void one_anim()
         {
             firght_win_anim(1);
-            InvokeRepeating("two_anim", 1f, 0);
+            Invoke("two_anim", 1f);
         }
 
         public void two_anim()
         {
             firght_win_anim(2);
-            InvokeRepeating("three_anim", 1f, 0);
+            Invoke("three_anim", 1f);
         }
 
         public void three_anim()
         {
             firght_win_anim(3);
-            InvokeRepeating("star_anim", 1f, 0);
+            Invoke("star_anim", 1f);
         }
 
         public void star_anim()
@@ -987,7 +986,7 @@ namespace AssemblyCSharp
                     gameObject2.name = "skill_big_light";
                     gameObject2.transform.parent = GameObject.Find("fight_win").transform;
                     gameObject2.transform.localPosition = new Vector3(0f, -3f, 240f);
-                    InvokeRepeating("win_anim_end", 2f, 0f);
+                    Invoke("win_anim_end", 2f);
                     return;
                 default:
                     return;

@@ -620,7 +620,7 @@ namespace AssemblyCSharp
 					collision.transform.position  =point;
 					
 					// Delays the element hit effect by 0.35 s after the collision.
-					InvokeRepeating("Mgetfight",0.35f, 0f);
+					Invoke("Mgetfight",0.35f);
 					
 					GameObject oldGetFight = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_getfight_m")); //加载怪退退场就删除
                     oldGetFight.name = "other_getfight_m";
@@ -780,7 +780,7 @@ namespace AssemblyCSharp
 			}
 			 
 			fightcenter.GetComponent<MonsterFunction>().setdiemonster(1);
-			InvokeRepeating("DestroyDropObj", 1f, 0f);
+			Invoke("DestroyDropObj", 1f);
 		}
 		//动画播放完删除怪物
 		public void DestroyDropObj(){
@@ -1138,12 +1138,12 @@ namespace AssemblyCSharp
 				}else{
 					StartCoroutine(SkillSysBasic.getInstance().SkillFight("m_attack",this,iOpsAttributeType,iKey,MonsterSkillId,mstar+"",over,tempData));
 					// Plays the hurt sound 0.4 s after a normal attack starts.
-					InvokeRepeating("sound_end",0.4f, 0f);
+					Invoke("sound_end",0.4f);
 				}
 				
 			}else{
 				StartCoroutine(SkillSysBasic.getInstance().SkillFight("m_attack",this,iOpsAttributeType,iKey,MonsterSkillId,mstar+"",over,tempData));
-				InvokeRepeating("sound_end",0.4f, 0f);
+				Invoke("sound_end",0.4f);
 			}
 		}
 		public void sound_end(){

@@ -835,9 +835,8 @@ namespace AssemblyCSharp
 				time2.animation.Play("fight_log2");
 			}
 			
-			// A repeat rate of 0 calls drawgo only once, one second later, after the round banner
-			// has begun.
-			InvokeRepeating("drawgo", 1.0f, 0);	
+			// Calls drawgo only once, one second later, after the round banner has begun.
+			Invoke("drawgo", 1.0f);	
 						
 		}
 		

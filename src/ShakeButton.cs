@@ -121,7 +121,7 @@ namespace AssemblyCSharp
 				parent.transform.FindChild ("Button-" + n).gameObject.animation.Play ("shake_card" + n);
 
 				// Repeat rate 0 means ShakeGo runs once, after one second.
-				InvokeRepeating ("ShakeGo", 1, 0);
+				Invoke ("ShakeGo", 1);
 			} else {
 				Capacity capacity = ProcessManager.GetComponent<Capacity> ();
 				capacity.GetCapacityName ("shake", transform.parent.GetComponent<initShakePage> ().errstr);

@@ -106,7 +106,7 @@ namespace AssemblyCSharp
             }
 			// The request is sent two seconds later so the energy animation can finish; a repeat
 			// rate of 0 makes it run once.
-			InvokeRepeating("send2server",2,0);
+			Invoke("send2server",2);
 	  }
 	  public void starsound(){
 	  		gameObject.GetComponent<UiSoundEffect>().soundgo("energydown_s",0);
@@ -141,7 +141,7 @@ namespace AssemblyCSharp
         {
             GameObject.Find("ScenceMainCamera").GetComponent<Capacity>().GetCapacityName(string.Empty,"赛场准备中");
             // The one second delay keeps the "赛场准备中" notice on screen before the scene changes.
-            InvokeRepeating("qiehuangodo", 1,0);
+            Invoke("qiehuangodo", 1);
         }
 		public void qiehuangodo(){
 			
