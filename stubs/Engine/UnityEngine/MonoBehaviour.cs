@@ -36,8 +36,7 @@ namespace UnityEngine
 
     // Invoke and InvokeRepeating by Time.time. They keep running while the behaviour is disabled
     // or its object inactive (as in Unity) and stop when it is destroyed or cancelled.
-    // A repeat rate of 0 (22 of the 23 InvokeRepeating calls pass a literal 0) does not repeat, as
-    // in Unity: the call runs once, like Invoke.
+    // A repeat rate of 0 does not repeat: the call runs once, like Invoke.
     internal static class Invokes
     {
         class Entry { public MonoBehaviour target; public string method; public float due, rate; public int lastFrame = -1; }
