@@ -55,9 +55,9 @@ namespace AssemblyCSharp
                     ParaValue[num] = text2;
                     num++;
                 }
-                // ActiveGameObject and lastSesObjects are the same array, so writing its last slot
-                // below also changes lastSesObjects.
-                ActiveGameObject = lastSesObjects;
+                // A copy of lastSesObjects, so writing its last slot below leaves lastSesObjects as
+                // it is.
+                ActiveGameObject = (GameObject[])lastSesObjects.Clone();
                 // Runs only when ProcessManager.YDobj exists and YDBeanManager has entries.
                 if (ProcessManager.YDobj != null)
                 {

@@ -40,9 +40,8 @@ namespace AssemblyCSharp
                     ParaValue[num] = text2;
                     num++;
                 }
-                // Shares the array with lastSesObjects, so the write below also changes the
-                // inspector array.
-                ActiveGameObject = lastSesObjects;
+                // A copy of lastSesObjects, so the write below leaves the inspector array as it is.
+                ActiveGameObject = (GameObject[])lastSesObjects.Clone();
                 if (ProcessManager.YDobj != null)
                 {
                     if (BeanManager.getManagerInstance(typeof(YDBeanManager)).size() > 0)
