@@ -109,15 +109,15 @@ namespace AssemblyCSharp
                     }
                     if (renewButton != null && (renewSprite != null || renewText != null))
                     {
-                        // renewButton and renewSprite/renewText are matched by index, so the
-                        // arrays must be the same length.
+                        // renewButton and renewSprite/renewText are matched by index; a shorter
+                        // array skips the missing entries.
                         for (int i = 0; i < renewButton.Length; i++)
                         {
-                            if (renewSprite != null && renewSprite.Length > 0)
+                            if (renewSprite != null && renewSprite.Length > i)
                             {
                                 renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName = renewSprite[i];
                             }
-                            if (renewText != null && renewText.Length > 0)
+                            if (renewText != null && renewText.Length > i)
                             {
                                 renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text = renewText[i];
                             }

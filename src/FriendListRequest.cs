@@ -103,15 +103,15 @@ namespace AssemblyCSharp
 					if(renewButton != null){
 						if(renewSprite != null || renewText != null)
 						{
-							// renewButton[i] takes renewSprite[i] and renewText[i], so both arrays
-							// must be at least as long as renewButton when they are set.
+							// renewButton[i] takes renewSprite[i] and renewText[i]; a shorter array
+							// skips the missing entries.
 							for(int i = 0;i < renewButton.Length;i++)
 							{
-								if(renewSprite != null && renewSprite.Length != 0)
+								if(renewSprite != null && renewSprite.Length > i)
 								{
 									renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName = renewSprite[i];
 								}
-								if(renewText != null && renewText.Length != 0)
+								if(renewText != null && renewText.Length > i)
 								{
 									renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text = renewText[i];
 								}

@@ -127,14 +127,13 @@ namespace AssemblyCSharp
                             {
                                 for (int i = 0; i < renewButton.Length; i++)
                                 {
-                                    if (renewSprite != null && renewSprite.Length > 0)
+                                    if (renewSprite != null && renewSprite.Length > i)
                                     {
                                         // renewSprite and renewText are read by the same index as
-                                        // renewButton, so each must be at least as long as
-                                        // renewButton.
+                                        // renewButton; a shorter array skips the missing entries.
                                         renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName = renewSprite[i];
                                     }
-                                    if (renewText != null && renewText.Length > 0)
+                                    if (renewText != null && renewText.Length > i)
                                     {
                                         renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text = renewText[i];
                                     }

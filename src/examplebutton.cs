@@ -133,15 +133,15 @@ namespace AssemblyCSharp
                     {
                         for(int i = 0; i < renewButton.Length; i++)
                         {
-                            // Here renewSprite and renewText share the index i of renewButton, so
-                            // each one, when non-empty, must be at least as long as renewButton.
-                            if(renewSprite!= null && renewSprite.Length != 0)
+                            // Here renewSprite and renewText share the index i of renewButton; a
+                            // shorter array skips the missing entries.
+                            if(renewSprite!= null && renewSprite.Length > i)
                             {
                                 ((UISprite)renewButton[i].transform.FindChild("Background").GetComponent<UISprite>()).spriteName = renewSprite[i];
                             }
                             // Entries that StringDeal.isNull reports as empty leave that label as
                             // it is.
-                            if(renewText!= null && renewText.Length != 0 && !StringDeal.isNull(renewText[i]))
+                            if(renewText!= null && renewText.Length > i && !StringDeal.isNull(renewText[i]))
                             {
                                 ((UILabel)renewButton[i].transform.FindChild("Label").GetComponent<UILabel>()).text =renewText[i];
                             }
