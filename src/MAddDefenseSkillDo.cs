@@ -58,7 +58,7 @@ namespace AssemblyCSharp
 	                    // The animation is placed at the slot's x and z, with y set to 0. Its
 	                    // callback does nothing.
 	                    animated.Play(new Vector3(boss.transform.GetChild(i).gameObject.transform.position.x,0,boss.transform.GetChild(i).gameObject.transform.position.z), new AnimatedCallBack(endcardanimated));
-	                   	if(bosschild.GetComponent<FightMonster>().tag.gameObject != null){
+	                   	if(bosschild.GetComponent<FightMonster>().tag != null && bosschild.GetComponent<FightMonster>().tag.gameObject != null){
 							bosschild.GetComponent<FightMonster>().tag.gameObject.SetActive(true);
 							bosschild.GetComponent<FightMonster>().tag.GetComponent<tk2dSprite>().SetSprite("jiaf");
 							// The label "2" matches the two-turn duration set by monster_addcd
