@@ -757,7 +757,7 @@ namespace AssemblyCSharp
 						// Cards are expected as children in order with kp1, kp2... inside; the i+1
 						// naming ties the child index to the card number.
 						GameObject card=kpNPC.transform.GetChild(i).FindChild("kp"+(i+1)).gameObject;
-						card.GetComponent<FightCard>().iCD-=gameObject.GetComponent<PropFunction>().GetCardRound(card.GetComponent<FightCard>().sAttribute);
+						card.GetComponent<FightCard>().iCD=System.Math.Max(0,card.GetComponent<FightCard>().iCD-gameObject.GetComponent<PropFunction>().GetCardRound(card.GetComponent<FightCard>().sAttribute));
 						kpNPC.transform.GetChild(i).FindChild("card_cd"+(i+1)).GetComponent<tk2dTextMesh>().text=card.GetComponent<FightCard>().iCD+"";
 						kpNPC.transform.GetChild(i).FindChild("card_cd"+(i+1)).GetComponent<tk2dTextMesh>().Commit();
 						kpNPC.transform.GetChild(i).FindChild("card_cd"+(i+1)).animation.Play();
