@@ -39,7 +39,10 @@ public class getallButton : BasicProcess {
 		List<Bean> _List=BeanManager.getManagerInstance("QQFriendSpriteManager").getListFromCollection("OpiBeforeDay",OrderType.Desc,null,null);
 		// Both values go through a string and int.Parse, so a non-numeric value throws here.
 		string needgift = (((ConfigureBean)BeanManager.getManagerInstance("ConfigureManager").getBeanWithOutNet("basicconf")).OpiTopGetGift)+(string.Empty);
-		string hasget = (((FriendGetGiftTimes)BeanManager.getManagerInstance("FriendGetGiftManager").getBeanWithOutNet(GlobalGame.sUID)).OpiTimes)+(string.Empty);
+		// Left as it is until the logged-in player has a count entry; the update comes back then.
+		Bean giftTimes = BeanManager.getManagerInstance("FriendGetGiftManager").getBeanWithOutNet(GlobalGame.sUID);
+		if(giftTimes==null) return;
+		string hasget = (((FriendGetGiftTimes)giftTimes).OpiTimes)+(string.Empty);
 		// A count equal to the limit leaves the button grey even when gifts are waiting.
 		if(_List.Count>0&&int.Parse(needgift)>int.Parse(hasget))
 		{
