@@ -176,9 +176,7 @@ namespace AssemblyCSharp
                         // Values containing '=' are cut at the first one, since only the first two
                         // parts are kept.
                         string[] _keyValue = _singerKey.Split('=');
-                        // Hashtable.Add throws on a duplicate key, so parsing into a table that
-                        // already holds the same keys fails.
-                        GlobalGame.QQLoginTable.Add(_keyValue[0].Trim(), _keyValue[1].Trim());
+                        GlobalGame.QQLoginTable[_keyValue[0].Trim()] = _keyValue[1].Trim();
                     }
                 }
 
