@@ -61,7 +61,13 @@ namespace AssemblyCSharp
                             local1.OpiProcess += 0.5f;
                         }
                         this.setGlobalInfo(sUID);
-                        this.DoLogin();
+                        if (!this.DoLogin())
+                        {
+                            this.ActiveGameObject = null;
+                            this.UnActiveGameObject = null;
+                            Debug.LogError("Error:login data load fail");
+                            return;
+                        }
                         if (this.isHasLoading)
                         {
                             LoadingSlider local2 = this.loadingSlider;
@@ -106,7 +112,7 @@ namespace AssemblyCSharp
 
         /// <summary>
         /// Runs DosthBeforeLogin on every LoginIMP implementer, for example to load card tables.
-        /// Any exception returns false, and the result is not checked.
+        /// Any exception returns false, and the login then stops.
         /// </summary>
         private bool DoLogin()
         {

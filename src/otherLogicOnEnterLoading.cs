@@ -47,8 +47,14 @@ public class otherLogicOnEnterLoading:SendServerEventProcess
 			{
 				string sUID=(resultData.getbuttonPara().getPara("sUID")+string.Empty);
 				setGlobalInfo( sUID);
-				DoLogin();
-				AfterLogin(null);
+				if(DoLogin())
+				{
+					AfterLogin(null);
+				}
+				else
+				{
+					Debug.LogError("Error:login data load fail");
+				}
 			}
 		}
 		private bool DoLogin()
