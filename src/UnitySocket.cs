@@ -323,7 +323,17 @@ public class UnitySocket
     //Body文件读取完成 
     private void receivePackDataAsy(IAsyncResult ar)  // ACBreceiveContentOK    
     {
-        int total = workStream.EndRead(ar);
+        int total;
+        try
+        {
+            total = workStream.EndRead(ar);
+        }
+        catch (Exception e)
+        {
+            UnityEngine.Debug.LogWarning(e.ToString());
+            bisReceive = false;
+            return;
+        }
 
         if (total <= 0)
         {
@@ -482,8 +492,18 @@ public class UnitySocket
     ***************************************************************************/
     private void sendPackOK(IAsyncResult ar)
     {
-        workStream.EndWrite(ar);
-        allDone.Set();
+        try
+        {
+            workStream.EndWrite(ar);
+        }
+        catch (Exception e)
+        {
+            Debug.LogWarning("e.ErrorCode=" + e.ToString());
+        }
+        finally
+        {
+            allDone.Set();
+        }
     }
 
     /***************************************************************************
