@@ -437,7 +437,7 @@ namespace AssemblyCSharp
 				o=null;
 				iOsite=0;
 				perPareNextOver();
-				perPareNextOver=null;
+				this.perPareNextOver=null;
 			}
 		}
 		public IEnumerator  PrePareNextScence(PerPareNextOver perPareNextOver)
