@@ -19,6 +19,14 @@ namespace AssemblyCSharp
     	private bool isInit;
     	public string sRowPrefabName = string.Empty;
     	private Object prefabobj;
+    	private List<Texture2D> rowTextures = new List<Texture2D>();
+    	
+    	private void destroyRowTextures()
+    	{
+    		foreach (Texture2D t in rowTextures)
+    			Object.Destroy(t);
+    		rowTextures.Clear();
+    	}
 
         // Use this for initialization
         void Start()
@@ -59,6 +67,7 @@ namespace AssemblyCSharp
             // added handler.
             QQDLThread.downAllOverDele -= new DownAllOverDele(SpriteFresh);
             BeanManager.RemoveUpdateInfo("AssemblyCSharp.FriendConfirmManager", fresh);
+            destroyRowTextures();
             // Destroy is deferred to the end of the frame, so GetChild(i) still finds every child
             // during the loop.
             int count = this.gameObject.transform.childCount;
@@ -119,6 +128,7 @@ namespace AssemblyCSharp
     	
     	private void addRowObject(List<Bean> list)
     	{
+    		destroyRowTextures();
     		int count = this.gameObject.transform.childCount;
     		try
     		{
@@ -161,6 +171,7 @@ namespace AssemblyCSharp
 
     			// Size is only a placeholder; LoadImage replaces it with the image's size.
     			Texture2D tempTexture = new Texture2D(100, 100);
+    			rowTextures.Add(tempTexture);
     			if (GlobalGame.QQSpriteTable.ContainsKey(fcb.opsFriendSub))
     			{
     				byte[] data = (byte[])GlobalGame.QQSpriteTable[fcb.opsFriendSub];

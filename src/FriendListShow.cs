@@ -20,6 +20,14 @@ namespace AssemblyCSharp
 		public GameObject[] ActiveGameObject;
 		
 		private bool isInit = false;
+		private List<Texture2D> rowTextures = new List<Texture2D>();
+		
+		private void destroyRowTextures()
+		{
+			foreach(Texture2D t in rowTextures)
+				UnityEngine.Object.Destroy(t);
+			rowTextures.Clear();
+		}
 
 		public GameObject[] spriteOff;
 		public GameObject[] getSprite;
@@ -85,6 +93,7 @@ namespace AssemblyCSharp
             MyDebug.Log("friend", "friend do sth befor exit");
 			BeanManager.RemoveUpdateInfo("AssemblyCSharp.FriendManager",new updateInfo(this.fresh));
 			
+			destroyRowTextures();
 			// Child count is read once before the loop. Destroy takes effect at the end of the
 			// frame, so the indices stay valid while looping.
 			int count = this.gameObject.transform.childCount;
@@ -144,6 +153,7 @@ namespace AssemblyCSharp
 		private void addRowObject(List<Bean> list,string mode)
 		{
 			//destroy
+			destroyRowTextures();
 			int count = this.gameObject.transform.childCount;
 			try
 			{
@@ -178,6 +188,7 @@ namespace AssemblyCSharp
 				tempobj.transform.FindChild("Button").FindChild("l_score").GetComponent<UILabel>().text = tempFriendBean.OpiFightScore.ToString();
 				tempobj.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
 				Texture2D t = new Texture2D(100, 100);
+				rowTextures.Add(t);
 				if (GlobalGame.QQSpriteTable.ContainsKey(tempFriendBean.opsFriendSub))
 				{
 					byte[] cache = (byte[])GlobalGame.QQSpriteTable[tempFriendBean.opsFriendSub];

@@ -23,6 +23,14 @@ namespace AssemblyCSharp
 		private bool isInit=false;
 		private Object prefabobj;
 		private bool needFresh = false;
+		private List<Texture2D> rowTextures = new List<Texture2D>();
+		
+		private void destroyRowTextures()
+		{
+			foreach(Texture2D t in rowTextures)
+				Object.Destroy(t);
+			rowTextures.Clear();
+		}
 		
 		
 		
@@ -79,6 +87,7 @@ namespace AssemblyCSharp
 			// requests.
 			QQDLThread.downAllOverDele-=new DownAllOverDele(SpriteFresh);
 			BeanManager.RemoveUpdateInfo("AssemblyCSharp.QQFriendManager",fresh);
+			destroyRowTextures();
 			int children=this.gameObject.transform.childCount;
 			try
 			{
@@ -123,6 +132,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		void addRowObject(List<Bean> list)
 		{
+			destroyRowTextures();
 			int children=this.gameObject.transform.childCount;
 			try
 			{
@@ -166,6 +176,7 @@ namespace AssemblyCSharp
 				b.SetActive(true);
 					
 				Texture2D tx = new Texture2D(100,100);
+				rowTextures.Add(tx);
 				// A friend whose avatar has not been downloaded keeps the prefab's default
 				// picture.
 				if(GlobalGame.QQSpriteTable.ContainsKey(tableinfo.getKey()))

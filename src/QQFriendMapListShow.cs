@@ -33,6 +33,14 @@ namespace AssemblyCSharp
 
 				bool isInit;
 				UnityEngine.Object prefabobj;
+				private List<Texture2D> rowTextures = new List<Texture2D> ();
+				
+				private void destroyRowTextures ()
+				{
+						foreach (Texture2D t in rowTextures)
+								UnityEngine.Object.Destroy (t);
+						rowTextures.Clear ();
+				}
 				
 				public string sRowPrefabName = string.Empty;
 				
@@ -85,6 +93,7 @@ namespace AssemblyCSharp
 			// getting refresh requests.
 			QQDLThread.downAllOverDele -= SpriteFresh;
 						BeanManager.RemoveUpdateInfo ("AssemblyCSharp.QQFriendManager", fresh);
+						destroyRowTextures ();
 						int childCount = this.gameObject.transform.childCount;
 						try {
 								if (childCount > 0) {
@@ -162,6 +171,7 @@ namespace AssemblyCSharp
 				/// </summary>
 				void addRowObject (List<Bean> list)
 				{
+						destroyRowTextures ();
 						int childCount = this.gameObject.transform.childCount;
 						try {
 								if (childCount > 0) {
@@ -220,6 +230,7 @@ namespace AssemblyCSharp
 								// Only replaced by the avatar if the stored bytes decode;
 								// otherwise the row keeps its prefab sprite.
 								Texture2D tempTexture = new Texture2D (100, 100);
+								rowTextures.Add (tempTexture);
 					
 								if (GlobalGame.QQSpriteTable.ContainsKey (user.OpsSubno)) {
 										byte[] pngBytes = (byte[])GlobalGame.QQSpriteTable [user.OpsSubno];  

@@ -22,6 +22,14 @@ namespace AssemblyCSharp
 
 				bool isInit;
 				UnityEngine.Object prefabobj;
+				private List<Texture2D> rowTextures = new List<Texture2D> ();
+				
+				private void destroyRowTextures ()
+				{
+						foreach (Texture2D t in rowTextures)
+								UnityEngine.Object.Destroy (t);
+						rowTextures.Clear ();
+				}
 				public string sRowPrefabName = string.Empty;
 				
 				void Start ()
@@ -59,6 +67,7 @@ namespace AssemblyCSharp
 				public override void dosthbeforeexit ()
 				{
 						BeanManager.RemoveUpdateInfo ("AssemblyCSharp.QQFriendSpriteManager", fresh);
+						destroyRowTextures ();
 						int childCount = this.gameObject.transform.childCount;
 						try {
 								if (childCount > 0) {
@@ -85,6 +94,7 @@ namespace AssemblyCSharp
 				
 				void addRowObject (List<Bean> list)
 				{
+						destroyRowTextures ();
 						int childCount = this.gameObject.transform.childCount;
 						try {
 								if (childCount > 0) {
@@ -145,6 +155,7 @@ namespace AssemblyCSharp
 					MyDebug.Log ("friend", "friend list tex:" + i);
 								
 										Texture2D tempTexture = new Texture2D (100, 100);
+										rowTextures.Add (tempTexture);
 					
 										if (GlobalGame.QQSpriteTable.ContainsKey (bean.opsMySub)) {
 												byte[] pngBytes = (byte[])GlobalGame.QQSpriteTable [bean.opsMySub];  					
