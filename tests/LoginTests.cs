@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using AssemblyCSharp;
 using Xunit;
 
@@ -31,9 +32,12 @@ public class LoginTests
 		Assert.Contains(" position=0,0,0", PlayerRun.Printed(output, "login/regist"));
 		Assert.Contains("ParaValue=[10001,", PlayerRun.Printed(output, "login/regist/btn-qd"));
 
-		output = PlayerRun.Run(Commands, PlayerRun.Data(null, Reply, "QQLogin\n  reply result=fail\n  reply returnInfo=此账号已停用"));
+		output = PlayerRun.Run(Commands + "; frames 10; click login/enter-Panel/btn-login; frames 60; wait unlocked", PlayerRun.Data(null, Reply, "QQLogin\n  reply result=fail\n  reply returnInfo=此账号已停用"));
 		Assert.Contains("UILabel text=此账号已停用", PlayerRun.Printed(output, "login/enter-Panel/registTips"));
 		Assert.Contains(" position=0,0,0", PlayerRun.Printed(output, "login/regist"));
 		Assert.DoesNotContain("NullReferenceException", output);
+		// a refused login can be tried again
+		Assert.Equal(2, Regex.Matches(output, "logic f_page=QQLoginLogic\\|QQLogin&").Count);
+		Assert.DoesNotContain("f_page=QQRegeditLogic", output);
 	}
 }
