@@ -82,6 +82,17 @@ public class AreaTests
 	}
 
 	[Fact]
+	public void NoticesOnTopComeFirstThenByTheirOrder()
+	{
+		string notices = "    int opiNoticeOrder 1\n  bean AssemblyCSharp.NoticeBean 2\n    string opsTitle 二\n    string opsIntro 二\n    int opIsTop 0\n    int opiNoticeOrder 1\n"
+			+ "  bean AssemblyCSharp.NoticeBean 3\n    string opsTitle 三\n    string opsIntro 三\n    int opIsTop 1\n    int opiNoticeOrder 2\n";
+		string output = PlayerRun.Run(Start + "; print ScenceMainCamera/Anchor/gonggao/table/item000002/Label-Title; print ScenceMainCamera/Anchor/gonggao/table/item000003/Label-Title",
+			PlayerRun.Data(null, "    int opiNoticeOrder 1\n", notices));
+		Assert.Contains("UILabel text=\\n三", PlayerRun.Printed(output, "ScenceMainCamera/Anchor/gonggao/table/item000002/Label-Title"));
+		Assert.Contains("UILabel text=\\n二", PlayerRun.Printed(output, "ScenceMainCamera/Anchor/gonggao/table/item000003/Label-Title"));
+	}
+
+	[Fact]
 	public void EnteringTheLastAreaOrOneFromTheListReachesTheMainPage()
 	{
 		string output = PlayerRun.Run(Enter + "; scene");
