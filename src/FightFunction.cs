@@ -250,16 +250,16 @@ namespace AssemblyCSharp
                 GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().enabled = true;
                 if (sSessionType.Equals("active"))
                 {
-                    GameObject obj = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_star_hd_s"));
-                    GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = obj.GetComponent<AudioSource>().clip;
-                    Destroy(obj);
+                    GameObject sound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_star_hd_s"));
+                    GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = sound.GetComponent<AudioSource>().clip;
+                    Destroy(sound);
                     GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().Play();
                 }
                 else
                 {
-                    GameObject obj2 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_star_s"));
-                    GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = obj2.GetComponent<AudioSource>().clip;
-                    Destroy(obj2);
+                    GameObject sound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_star_s"));
+                    GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = sound.GetComponent<AudioSource>().clip;
+                    Destroy(sound);
                     GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().Play();
                 }
             }
@@ -289,21 +289,19 @@ namespace AssemblyCSharp
                     QQf();
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Debug.LogWarning(string.Concat(new object[] { "~~~~~~~~~~~~~~~~", ex2 }));
+                Debug.LogWarning("~~~~~~~~~~~~~~~~" + ex);
             }
             myDiamond = (BeanManager.getManagerInstance("UserBeanManager").getBeanWithOutNet(GlobalGame.sUID) as UserBean).OpiGold;
             Diamond = myDiamond;
             if ((BeanManager.getManagerInstance("UserBeanManager").getBeanWithOutNet(GlobalGame.sUID) as UserBean).OpiLevel > 1)
             {
-                ydManage component = GameObject.Find("fight_yd").GetComponent<ydManage>();
-                component.yd_isback = false;
+                GameObject.Find("fight_yd").GetComponent<ydManage>().yd_isback = false;
             }
             else
             {
-                ydManage component2 = GameObject.Find("fight_yd").GetComponent<ydManage>();
-                component2.yd_isback = true;
+                GameObject.Find("fight_yd").GetComponent<ydManage>().yd_isback = true;
             }
             sceneskillbean = (BeanManager.getManagerInstance("SkillSysManager").getBeanWithOutNet(smallSessionBean.OpsSceneSkillID) as SkillSysBean);
             scenecallskillbean = (BeanManager.getManagerInstance("MonsterCallSkillDetailManager").getBeanWithOutNet(smallSessionBean.OpsSceneCallSkillID) as MonsterCallSkillDetialBean);
@@ -322,17 +320,17 @@ namespace AssemblyCSharp
             // stays 0 when the parameter is empty or the bean is missing.
             if (!StringDeal.isNull(buttonPara.getPara("boomnum") + (string.Empty)))
             {
-                Bean temp2 = BeanManager.getManagerInstance("PropUserBeanManager").getBeanWithOutNet(boomkey);
-                if (temp2 != null)
+                Bean boomBean = BeanManager.getManagerInstance("PropUserBeanManager").getBeanWithOutNet(boomkey);
+                if (boomBean != null)
                 {
-                    propUserBean = (temp2 as PropUserBean);
+                    propUserBean = (boomBean as PropUserBean);
                     fightbuttonboomnum = propUserBean.OpiNums;
                 }
             }
-            Bean temp3 = BeanManager.getManagerInstance("UserSessionManager").getBeanWithOutNet(GlobalGame.sUID);
+            Bean userSession = BeanManager.getManagerInstance("UserSessionManager").getBeanWithOutNet(GlobalGame.sUID);
             // Bomb UI is hidden until the stored small session ID reaches 103. int.Parse throws if
             // that ID is not numeric.
-            if (temp3 != null && int.Parse((temp3 as UserSession).OpsSmallSessionID) < 103)
+            if (userSession != null && int.Parse((userSession as UserSession).OpsSmallSessionID) < 103)
             {
                 fbb.SetActive(false);
                 propOBJ.SetActive(false);
@@ -402,13 +400,13 @@ namespace AssemblyCSharp
                     if (texture2D.width != 8 && texture2D.width != 0 && texture2D.height != 0)
                     {
                         Sprite sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
-                        float num = 50f;
-                        float num2 = 50f;
-                        float num3 = 1f;
+                        float scaleX = 50f;
+                        float scaleY = 50f;
+                        float scaleZ = 1f;
                         // Scales the sprite so that any source size shows at the same on-screen
                         // size. For example, a 100-pixel-wide image gives x scale 50 * (100/100) =
                         // 50, and a 200-pixel-wide image gives 25.
-                        cy_obj.transform.FindChild("myhead").localScale = new Vector3(num * (100f / (float)texture2D.width), num2 * (100f / (float)texture2D.height), num3);
+                        cy_obj.transform.FindChild("myhead").localScale = new Vector3(scaleX * (100f / (float)texture2D.width), scaleY * (100f / (float)texture2D.height), scaleZ);
                         cy_obj.transform.FindChild("myhead").gameObject.GetComponent<SpriteRenderer>().sprite = sprite;
                     }
                 }
@@ -460,10 +458,10 @@ namespace AssemblyCSharp
                     if (texture2D.width != 8 && texture2D.width != 0 && texture2D.height != 0)
                     {
                         Sprite sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
-                        float num = 50f;
-                        float num2 = 50f;
-                        float num3 = 1f;
-                        cy_obj.transform.FindChild("myhead").localScale = new Vector3(num * (100f / (float)texture2D.width), num2 * (100f / (float)texture2D.height), num3);
+                        float scaleX = 50f;
+                        float scaleY = 50f;
+                        float scaleZ = 1f;
+                        cy_obj.transform.FindChild("myhead").localScale = new Vector3(scaleX * (100f / (float)texture2D.width), scaleY * (100f / (float)texture2D.height), scaleZ);
                         cy_obj.transform.FindChild("myhead").gameObject.GetComponent<SpriteRenderer>().sprite = sprite;
                     }
                 }
@@ -552,19 +550,19 @@ namespace AssemblyCSharp
             // parent's ontouch component, not each child's.
             if (Event.current != null && Event.current.keyCode == KeyCode.Escape && GameObject.Find("button").transform.FindChild("pop2") == null)
             {
-                GameObject gameObject = GameObject.Find("button").gameObject;
-                for (int i = 0; i < gameObject.transform.childCount; i++)
+                GameObject buttonRoot = GameObject.Find("button").gameObject;
+                for (int i = 0; i < buttonRoot.transform.childCount; i++)
                 {
-                    if (gameObject.GetComponent<ontouch>() != null)
+                    if (buttonRoot.GetComponent<ontouch>() != null)
                     {
-                        Destroy(gameObject.transform.GetChild(i).gameObject);
+                        Destroy(buttonRoot.transform.GetChild(i).gameObject);
                     }
                 }
-                GameObject gameObject2 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/pop2"));
-                gameObject2.name = "pop2";
-                gameObject2.transform.parent = GameObject.Find("button").transform;
-                gameObject2.transform.localPosition = new Vector3(0f, 0f, -1f);
-                gameObject2.transform.localScale = Vector3.one;
+                GameObject pausePopup = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/pop2"));
+                pausePopup.name = "pop2";
+                pausePopup.transform.parent = GameObject.Find("button").transform;
+                pausePopup.transform.localPosition = new Vector3(0f, 0f, -1f);
+                pausePopup.transform.localScale = Vector3.one;
             }
         }
 
@@ -605,8 +603,8 @@ namespace AssemblyCSharp
             {
                 newiFightRound = 0;
                 cy_time++;
-                int score2 = obj_Cy_Round - iRoundNow;
-                playcy(score2);
+                int roundGap = obj_Cy_Round - iRoundNow;
+                playcy(roundGap);
             }
             // Fires the scene skill once the turns since the last firing exceed OpiSkillRound.
             // sceneincident is reset first so it fires only once per interval.
@@ -632,22 +630,22 @@ namespace AssemblyCSharp
             {
                 if (UserEndlessSessionBasic.getInstance().isEndLessSmallSession(sSmallSessionID))
                 {
-                    GameObject gameObject = GameObject.Find("log");
-                    GameObject gameObject2 = GameObject.Find("time1");
-                    GameObject gameObject3 = GameObject.Find("time2");
-                    gameObject.transform.FindChild("top").renderer.enabled = true;
-                    gameObject.transform.FindChild("top").GetComponent<tk2dSprite>().SetSprite("10");
-                    gameObject.transform.FindChild("top").transform.localPosition = new Vector3(0f, 0f, 0f);
+                    GameObject log = GameObject.Find("log");
+                    GameObject time1 = GameObject.Find("time1");
+                    GameObject time2 = GameObject.Find("time2");
+                    log.transform.FindChild("top").renderer.enabled = true;
+                    log.transform.FindChild("top").GetComponent<tk2dSprite>().SetSprite("10");
+                    log.transform.FindChild("top").transform.localPosition = new Vector3(0f, 0f, 0f);
                     if (iRoundNow + 1 < 10)
                     {
-                        gameObject2.transform.localPosition = new Vector3(200f, -18f, -0.5f);
+                        time1.transform.localPosition = new Vector3(200f, -18f, -0.5f);
                     }
                     else
                     {
-                        gameObject2.transform.localPosition = new Vector3(180f, -18f, -0.5f);
-                        gameObject2.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
-                        gameObject3.transform.localPosition = new Vector3(215f, -18f, -0.5f);
-                        gameObject3.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
+                        time1.transform.localPosition = new Vector3(180f, -18f, -0.5f);
+                        time1.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
+                        time2.transform.localPosition = new Vector3(215f, -18f, -0.5f);
+                        time2.transform.localScale = new Vector3(0.7f, 0.7f, 1f);
                     }
                 }
                 cardFunction.mydel_isback = false;
@@ -656,30 +654,30 @@ namespace AssemblyCSharp
                 getTime.GetComponent<FightTime>().TimeStop(false);
                 GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().enabled = false;
                 GameObject.Find("Joy").GetComponent<MyStick>().bollendover = false;
-                GameObject gameObject4 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/fightend_s"));
-                MySoundManage.PlayAudioClip(gameObject4.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                Destroy(gameObject4);
-                GameObject gameObject5 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_fight_fail"));
-                gameObject5.name = "fight_end_anim";
-                gameObject5.transform.parent = GameObject.Find("fight_win").transform;
-                gameObject5.transform.localPosition = new Vector3(0f, 0f, 280f);
-                gameObject5.GetComponent<tk2dSpriteAnimator>().Play();
-                GameObject gameObject6 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_button"));
-                gameObject6.name = "button_fail";
-                gameObject6.transform.parent = GameObject.Find("button").transform;
-                gameObject6.transform.localPosition = new Vector3(0f, 0f, 0.1f);
+                GameObject endSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/fightend_s"));
+                MySoundManage.PlayAudioClip(endSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                Destroy(endSound);
+                GameObject failAnim = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_fight_fail"));
+                failAnim.name = "fight_end_anim";
+                failAnim.transform.parent = GameObject.Find("fight_win").transform;
+                failAnim.transform.localPosition = new Vector3(0f, 0f, 280f);
+                failAnim.GetComponent<tk2dSpriteAnimator>().Play();
+                GameObject buttonFail = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_button"));
+                buttonFail.name = "button_fail";
+                buttonFail.transform.parent = GameObject.Find("button").transform;
+                buttonFail.transform.localPosition = new Vector3(0f, 0f, 0.1f);
                 // Three revives are allowed. After that the revive button shows the disabled
                 // sprite.
                 if (life_endNum < 3)
                 {
-                    gameObject6.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_fh");
+                    buttonFail.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_fh");
                 }
                 else
                 {
-                    gameObject6.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_unfh");
+                    buttonFail.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_unfh");
                 }
-                gameObject6.transform.FindChild("button_other").gameObject.name = "button_life";
-                gameObject6.transform.FindChild("button_qd").gameObject.name = "button_fail";
+                buttonFail.transform.FindChild("button_other").gameObject.name = "button_life";
+                buttonFail.transform.FindChild("button_qd").gameObject.name = "button_fail";
                 // The skill point info is stored here and nulled, so the revive path can restore
                 // it later.
                 mypointinfo = MCallSkillDo.pointinfo;
@@ -713,45 +711,45 @@ namespace AssemblyCSharp
                         }
                         else
                         {
-                            Bean temp2 = BeanManager.getManagerInstance("CardDropLevelManager").getBeanWithOutNet((temp as LoopSessionDropBean).OpsSpecialID);
-                            Bean temp3 = BeanManager.getManagerInstance("CardSysManager").getBean((temp2 as CardDropLevelBean).OpiDropPropsID + string.Empty);
-                            string[] array = (temp2 as CardDropLevelBean).OpiDropPropsID.Split(new char[]
+                            Bean dropLevelBean = BeanManager.getManagerInstance("CardDropLevelManager").getBeanWithOutNet((temp as LoopSessionDropBean).OpsSpecialID);
+                            Bean dropCardBean = BeanManager.getManagerInstance("CardSysManager").getBean((dropLevelBean as CardDropLevelBean).OpiDropPropsID + string.Empty);
+                            string[] propIDs = (dropLevelBean as CardDropLevelBean).OpiDropPropsID.Split(new char[]
 					{
 						'|'
 					});
-                            string[] array2 = (temp2 as CardDropLevelBean).OpsDropProbability.Split(new char[]
+                            string[] probabilities = (dropLevelBean as CardDropLevelBean).OpsDropProbability.Split(new char[]
 					{
 						'|'
 					});
-                            string[] array3 = (temp2 as CardDropLevelBean).OpiDropNum.Split(new char[]
+                            string[] dropNums = (dropLevelBean as CardDropLevelBean).OpiDropNum.Split(new char[]
 					{
 						'|'
 					});
-                            Bean beanWithOutNet = (BeanManager.getManagerInstance("SessionScoreManager") as SessionScoreManager).getBean(smallSessionBean.OpsBigSessionID, sSmallSessionID);
+                            Bean sessionScoreBean = (BeanManager.getManagerInstance("SessionScoreManager") as SessionScoreManager).getBean(smallSessionBean.OpsBigSessionID, sSmallSessionID);
                             // On a first attempt at the session, every drop probability is forced
                             // to "1", so all listed drops are rolled as certain.
-                            if (beanWithOutNet == null || (beanWithOutNet as SessionScoreBean).OpiFightTimes == 0)
+                            if (sessionScoreBean == null || (sessionScoreBean as SessionScoreBean).OpiFightTimes == 0)
                             {
-                                for (int k = 0; k < array2.Length; k++)
+                                for (int k = 0; k < probabilities.Length; k++)
                                 {
-                                    array2[k] = "1";
+                                    probabilities[k] = "1";
                                 }
                             }
                             // When there are more prop IDs than probabilities, cards are picked at
                             // random from the IDs, using only the first probability and first
                             // count. Otherwise each ID pairs with its own probability and count by
                             // index.
-                            if (array.Length > array2.Length)
+                            if (propIDs.Length > probabilities.Length)
                             {
-                                for (int l = 0; l < int.Parse(array3[0]); l++)
+                                for (int l = 0; l < int.Parse(dropNums[0]); l++)
                                 {
-                                    int num = Random.Range(0, array.Length);
-                                    CardSysBean cardSysBean = (BeanManager.getManagerInstance("CardSysManager").getBean(array[num]) as CardSysBean);
+                                    int propIndex = Random.Range(0, propIDs.Length);
+                                    CardSysBean cardSysBean = (BeanManager.getManagerInstance("CardSysManager").getBean(propIDs[propIndex]) as CardSysBean);
                                     // Random.Range with ints excludes the upper bound, so this
                                     // roll ranges from 0.001 to 0.999. A probability of 1
                                     // therefore always passes.
-                                    float num2 = Random.Range(1, 1000) * 0.001f;
-                                    if (num2 <= float.Parse(array2[0]))
+                                    float roll = Random.Range(1, 1000) * 0.001f;
+                                    if (roll <= float.Parse(probabilities[0]))
                                     {
                                         loopdropcard.Add(cardSysBean);
                                     }
@@ -759,15 +757,15 @@ namespace AssemblyCSharp
                             }
                             else
                             {
-                                for (int m = 0; m < array.Length; m++)
+                                for (int m = 0; m < propIDs.Length; m++)
                                 {
-                                    CardSysBean cardSysBean2 = (BeanManager.getManagerInstance("CardSysManager").getBean(array[m]) as CardSysBean);
-                                    for (int n = 0; n < int.Parse(array3[m]); n++)
+                                    CardSysBean cardSysBean = (BeanManager.getManagerInstance("CardSysManager").getBean(propIDs[m]) as CardSysBean);
+                                    for (int n = 0; n < int.Parse(dropNums[m]); n++)
                                     {
-                                        float num3 = Random.Range(1, 1000) * 0.001f;
-                                        if (num3 <= float.Parse(array2[m]))
+                                        float roll = Random.Range(1, 1000) * 0.001f;
+                                        if (roll <= float.Parse(probabilities[m]))
                                         {
-                                            loopdropcard.Add(cardSysBean2);
+                                            loopdropcard.Add(cardSysBean);
                                         }
                                     }
                                 }
@@ -787,19 +785,19 @@ namespace AssemblyCSharp
             {
                 if (UserEndlessSessionBasic.getInstance().isEndLessSmallSession(sSmallSessionID))
                 {
-                    GameObject gameObject7 = GameObject.Find("log");
-                    GameObject gameObject8 = GameObject.Find("time1");
-                    GameObject gameObject9 = GameObject.Find("time2");
-                    gameObject7.transform.FindChild("top").renderer.enabled = false;
-                    gameObject7.transform.FindChild("top").transform.localPosition = Vector3.zero;
+                    GameObject log = GameObject.Find("log");
+                    GameObject time1 = GameObject.Find("time1");
+                    GameObject time2 = GameObject.Find("time2");
+                    log.transform.FindChild("top").renderer.enabled = false;
+                    log.transform.FindChild("top").transform.localPosition = Vector3.zero;
                     if (iRoundNow + 1 < 10)
                     {
-                        gameObject8.transform.localPosition = new Vector3(500f, -20f, -0.5f);
+                        time1.transform.localPosition = new Vector3(500f, -20f, -0.5f);
                     }
                     else
                     {
-                        gameObject8.transform.localPosition = new Vector3(500f, -20f, -0.5f);
-                        gameObject9.transform.localPosition = new Vector3(500f, -20f, -0.5f);
+                        time1.transform.localPosition = new Vector3(500f, -20f, -0.5f);
+                        time2.transform.localPosition = new Vector3(500f, -20f, -0.5f);
                     }
                 }
                 MCallSkillDo.pointinfo = mypointinfo;
@@ -816,10 +814,10 @@ namespace AssemblyCSharp
                 GameObject.Find("Joy").GetComponent<MyStick>().bollendover = false;
                 // These lookups expect the "fight_end_anim" and "button_fail" objects created by
                 // the defeat path. Running this without them throws.
-                GameObject gameObject10 = GameObject.Find("fight_win").gameObject.transform.FindChild("fight_end_anim").gameObject;
-                Destroy(gameObject10);
-                GameObject gameObject11 = GameObject.Find("button").gameObject.transform.FindChild("button_fail").gameObject;
-                Destroy(gameObject11);
+                GameObject endAnim = GameObject.Find("fight_win").gameObject.transform.FindChild("fight_end_anim").gameObject;
+                Destroy(endAnim);
+                GameObject buttonFail = GameObject.Find("button").gameObject.transform.FindChild("button_fail").gameObject;
+                Destroy(buttonFail);
                 cardFunction.iMyBlood = 0f;
                 cardFunction.setMyHP(1f, 1, (int)cardFunction.oidiMyBlood);
             }
@@ -834,12 +832,12 @@ namespace AssemblyCSharp
                     GameObject.Find("Joy").GetComponent<MyStick>().bollendover = false;
                     fight_winXff.SetActive(true);
                     GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().enabled = false;
-                    GameObject gameObject12 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_xx"));
-                    MySoundManage.PlayAudioClip(gameObject12.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                    Destroy(gameObject12);
-                    GameObject gameObject13 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_clap_s"));
-                    MySoundManage.PlayAudioClip(gameObject13.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                    Destroy(gameObject13);
+                    GameObject xxSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_xx"));
+                    MySoundManage.PlayAudioClip(xxSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                    Destroy(xxSound);
+                    GameObject clapSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_clap_s"));
+                    MySoundManage.PlayAudioClip(clapSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                    Destroy(clapSound);
                     Invoke("star_anim", 1f);
                     MCallSkillDo.pointinfo = null;
                     myget_money = myget_money + monsterFunction.money;
@@ -877,27 +875,27 @@ namespace AssemblyCSharp
                     monsterFunction.diemonster = 0;
                     MCallSkillDo.pointinfo = null;
                     isRound(1);
-                    GameObject gameObject14 = GameObject.Find("boss");
-                    for (int i = 0; i < gameObject14.transform.childCount; i++)
+                    GameObject boss = GameObject.Find("boss");
+                    for (int i = 0; i < boss.transform.childCount; i++)
                     {
-                        if ((gameObject14.transform.GetChild(i)).gameObject.transform.childCount != 0)
+                        if ((boss.transform.GetChild(i)).gameObject.transform.childCount != 0)
                         {
-                            GameObject gameObject15 = (gameObject14.transform.GetChild(i)).gameObject;
-                            Destroy((gameObject15.transform.GetChild(0)).gameObject);
+                            GameObject slot = (boss.transform.GetChild(i)).gameObject;
+                            Destroy((slot.transform.GetChild(0)).gameObject);
                         }
                     }
-                    GameObject gameObject16 = GameObject.Find("cardskill");
-                    for (int j = 0; j < gameObject16.transform.childCount; j++)
+                    GameObject cardSkill = GameObject.Find("cardskill");
+                    for (int j = 0; j < cardSkill.transform.childCount; j++)
                     {
-                        GameObject gameObject17 = (gameObject16.transform.GetChild(j)).gameObject;
-                        Destroy(gameObject17);
+                        GameObject skillEffect = (cardSkill.transform.GetChild(j)).gameObject;
+                        Destroy(skillEffect);
                     }
-                    GameObject gameObject18 = GameObject.Find("ScenceMainCamera");
-                    for (int k = 0; k < gameObject18.transform.childCount; k++)
+                    GameObject mainCamera = GameObject.Find("ScenceMainCamera");
+                    for (int k = 0; k < mainCamera.transform.childCount; k++)
                     {
-                        if (gameObject18.transform.GetChild(k).name.Equals("DropObj"))
+                        if (mainCamera.transform.GetChild(k).name.Equals("DropObj"))
                         {
-                            Destroy(gameObject18.transform.GetChild(k).gameObject);
+                            Destroy(mainCamera.transform.GetChild(k).gameObject);
                         }
                     }
                     // The round heal is applied after a two-second delay, in weektime.
@@ -977,15 +975,15 @@ namespace AssemblyCSharp
                     bounds = getScore.GetComponent<fightscore>().fightendscore;
                     my_allscore.GetComponent<tk2dTextMesh>().text = bounds + (string.Empty);
                     my_allscore.GetComponent<tk2dTextMesh>().Commit();
-                    GameObject gameObject = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_fight_win"));
-                    gameObject.name = "fight_end_anim";
-                    gameObject.transform.parent = GameObject.Find("fight_win").transform;
-                    gameObject.transform.localPosition = new Vector3(0f, -1f, 200f);
-                    gameObject.GetComponent<tk2dSpriteAnimator>().Play();
-                    GameObject gameObject2 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/skill_big_light"));
-                    gameObject2.name = "skill_big_light";
-                    gameObject2.transform.parent = GameObject.Find("fight_win").transform;
-                    gameObject2.transform.localPosition = new Vector3(0f, -3f, 240f);
+                    GameObject endAnim = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_fight_win"));
+                    endAnim.name = "fight_end_anim";
+                    endAnim.transform.parent = GameObject.Find("fight_win").transform;
+                    endAnim.transform.localPosition = new Vector3(0f, -1f, 200f);
+                    endAnim.GetComponent<tk2dSpriteAnimator>().Play();
+                    GameObject bigLight = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/skill_big_light"));
+                    bigLight.name = "skill_big_light";
+                    bigLight.transform.parent = GameObject.Find("fight_win").transform;
+                    bigLight.transform.localPosition = new Vector3(0f, -3f, 240f);
                     Invoke("win_anim_end", 2f);
                     return;
                 default:
@@ -1022,14 +1020,14 @@ namespace AssemblyCSharp
             if (getHp.GetComponent<Slider_manage>().mysl >= 0.7f && getTime.GetComponent<FightTime>().nextFire <= 90f)
             {
                 star = 3;
-                GameObject gameObject = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_three_star"));
-                gameObject.name = "fight_star_anim";
-                gameObject.transform.parent = GameObject.Find("fight_win").transform;
-                gameObject.transform.localPosition = new Vector3(0f, 0f, -44f);
-                gameObject.GetComponent<tk2dSpriteAnimator>().Play();
-                GameObject gameObject2 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/threestarsound_s"));
-                MySoundManage.PlayAudioClip(gameObject2.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                Destroy(gameObject2);
+                GameObject starAnim = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_three_star"));
+                starAnim.name = "fight_star_anim";
+                starAnim.transform.parent = GameObject.Find("fight_win").transform;
+                starAnim.transform.localPosition = new Vector3(0f, 0f, -44f);
+                starAnim.GetComponent<tk2dSpriteAnimator>().Play();
+                GameObject starSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/threestarsound_s"));
+                MySoundManage.PlayAudioClip(starSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                Destroy(starSound);
                 GameObject.Find("fight_end_anim").animation.Play("trophyanim3");
             }
             else
@@ -1037,14 +1035,14 @@ namespace AssemblyCSharp
                 if (getHp.GetComponent<Slider_manage>().mysl >= 0.5f && getTime.GetComponent<FightTime>().nextFire <= 150f)
                 {
                     star = 2;
-                    GameObject gameObject3 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_two_star"));
-                    gameObject3.name = "fight_star_anim";
-                    gameObject3.transform.parent = GameObject.Find("fight_win").transform;
-                    gameObject3.transform.localPosition = new Vector3(0f, 0f, -44f);
-                    gameObject3.GetComponent<tk2dSpriteAnimator>().Play();
-                    GameObject gameObject4 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/twostarsound_s"));
-                    MySoundManage.PlayAudioClip(gameObject4.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                    Destroy(gameObject4);
+                    GameObject starAnim = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_two_star"));
+                    starAnim.name = "fight_star_anim";
+                    starAnim.transform.parent = GameObject.Find("fight_win").transform;
+                    starAnim.transform.localPosition = new Vector3(0f, 0f, -44f);
+                    starAnim.GetComponent<tk2dSpriteAnimator>().Play();
+                    GameObject starSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/twostarsound_s"));
+                    MySoundManage.PlayAudioClip(starSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                    Destroy(starSound);
                     GameObject.Find("fight_end_anim").animation.Play("trophyanim2");
                 }
                 else
@@ -1052,25 +1050,25 @@ namespace AssemblyCSharp
                     if (getHp.GetComponent<Slider_manage>().mysl < 0.5f && getTime.GetComponent<FightTime>().nextFire > 150f)
                     {
                         star = 1;
-                        GameObject gameObject5 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_one_star"));
-                        gameObject5.name = "fight_star_anim";
-                        gameObject5.transform.parent = GameObject.Find("fight_win").transform;
-                        gameObject5.transform.localPosition = new Vector3(0f, 0f, -44f);
-                        gameObject5.GetComponent<tk2dSpriteAnimator>().Play();
-                        GameObject gameObject6 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/onestarsound_s"));
-                        MySoundManage.PlayAudioClip(gameObject6.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
-                        Destroy(gameObject6);
+                        GameObject starAnim = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_one_star"));
+                        starAnim.name = "fight_star_anim";
+                        starAnim.transform.parent = GameObject.Find("fight_win").transform;
+                        starAnim.transform.localPosition = new Vector3(0f, 0f, -44f);
+                        starAnim.GetComponent<tk2dSpriteAnimator>().Play();
+                        GameObject starSound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/onestarsound_s"));
+                        MySoundManage.PlayAudioClip(starSound.GetComponent<AudioSource>().clip, new Vector3(0f, 0f, 0f), 1f);
+                        Destroy(starSound);
                         GameObject.Find("fight_end_anim").animation.Play("trophyanim");
                     }
                 }
             }
-            GameObject gameObject7 = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_button"));
-            gameObject7.name = "button_fail";
-            gameObject7.transform.parent = GameObject.Find("button").transform;
-            gameObject7.transform.localPosition = new Vector3(0f, 0f, 0.1f);
-            gameObject7.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_xy");
-            gameObject7.transform.FindChild("button_other").gameObject.name = "button_xy";
-            gameObject7.transform.FindChild("button_qd").gameObject.name = "button_win";
+            GameObject endButtons = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_button"));
+            endButtons.name = "button_fail";
+            endButtons.transform.parent = GameObject.Find("button").transform;
+            endButtons.transform.localPosition = new Vector3(0f, 0f, 0.1f);
+            endButtons.transform.FindChild("button_other").GetComponent<tk2dSprite>().SetSprite("button_xy");
+            endButtons.transform.FindChild("button_other").gameObject.name = "button_xy";
+            endButtons.transform.FindChild("button_qd").gameObject.name = "button_win";
         }
 
         public void endfight_win(Animated animated)
@@ -1099,9 +1097,9 @@ namespace AssemblyCSharp
             if (iRoundNow == 1 && !UserEndlessSessionBasic.getInstance().isEndLessSmallSession(sSmallSessionID) && GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().enabled)
             {
                 GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().Pause();
-                GameObject gameObject = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_end_s"));
-                GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = gameObject.GetComponent<AudioSource>().clip;
-                Destroy(gameObject);
+                GameObject endMusic = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/newsound/fight_sound_end_s"));
+                GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().clip = endMusic.GetComponent<AudioSource>().clip;
+                Destroy(endMusic);
                 GameObject.Find("ScenceMainCamera").GetComponent<AudioSource>().Play();
             }
             // iRoundNow is zero-based, so the last round is OpiAllRound - 1.
