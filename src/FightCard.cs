@@ -180,8 +180,7 @@ namespace AssemblyCSharp
 
 		public void setSkillCanDo(bool skillstate)
 		{
-			GameObject gameObject = GameObject.Find("fightcenter");
-			gameObject.GetComponent<CardFunction>().isSkill = skillstate;
+			GameObject.Find("fightcenter").GetComponent<CardFunction>().isSkill = skillstate;
 		}
 
 		/// <summary>
@@ -195,13 +194,12 @@ namespace AssemblyCSharp
 
 		public void DestroyEffects()
 		{
-			GameObject gameObject = GameObject.Find("myeffects");
+			GameObject myEffects = GameObject.Find("myeffects");
 			// Destroy takes effect at frame end, so the child count stays the same while this loop
 			// runs.
-			for (int i = 0; i < gameObject.transform.childCount; i++)
+			for (int i = 0; i < myEffects.transform.childCount; i++)
 			{
-				GameObject gameObject2 = gameObject.transform.GetChild(i).gameObject;
-				UnityEngine.Object.Destroy(gameObject2);
+				UnityEngine.Object.Destroy(myEffects.transform.GetChild(i).gameObject);
 			}
 		}
 
@@ -231,8 +229,7 @@ namespace AssemblyCSharp
 						GameObject.Find("Joy").GetComponent<MyStick>().bollendover = true;
 						for (int i = 0; i < GameObject.Find("fight_yd").transform.childCount; i++)
 						{
-							GameObject gameObject = GameObject.Find("fight_yd").transform.GetChild(i).gameObject;
-							UnityEngine.Object.Destroy(gameObject);
+							UnityEngine.Object.Destroy(GameObject.Find("fight_yd").transform.GetChild(i).gameObject);
 						}
 					}
 				}
@@ -249,12 +246,12 @@ namespace AssemblyCSharp
 					this.skillbuttonk.name = "skillbuttonk";
 					this.skillbuttonk.transform.parent = GameObject.Find("myeffects").transform;
 					this.skillbuttonk.transform.localPosition = Vector3.zero;
-					string text = this.SkillIntro.Replace("a", string.Empty + this.SameAttributes());
+					string withCount = this.SkillIntro.Replace("a", string.Empty + this.SameAttributes());
 					// Same substitution as the combined-skill label: "a" is the count, "c" is
 					// count times HP times Para1, and "b" is the attack.
-					string text2 = text.Replace("c", string.Empty + this.SameAttributes() * this.iHP * float.Parse(this.Para1));
-					string text3 = text2.Replace("b", string.Empty + this.iAttack);
-					this.skillbuttonk.transform.FindChild("Label_ms").GetComponent<UILabel>().text = "描述：" + text3;
+					string withHP = withCount.Replace("c", string.Empty + this.SameAttributes() * this.iHP * float.Parse(this.Para1));
+					string intro = withHP.Replace("b", string.Empty + this.iAttack);
+					this.skillbuttonk.transform.FindChild("Label_ms").GetComponent<UILabel>().text = "描述：" + intro;
 					this.skillbuttonk.transform.FindChild("Label_jn").GetComponent<UILabel>().text = "技能：" + this.SkillName;
 					this.skillbuttonk.transform.FindChild("Label_wz").GetComponent<UILabel>().text = "位置：" + this.CardAttribute(this.sAttribute);
 					this.skillbuttonk.transform.FindChild("Label_gj").GetComponent<UILabel>().text = "攻击：" + this.iAttack;
@@ -306,12 +303,12 @@ namespace AssemblyCSharp
 		{
 			if (GameObject.Find("fightcenter").GetComponent<CardFunction>().carddown_isback)
 			{
-				bool flag = this.isSkillDo();
+				bool canSkill = this.isSkillDo();
 				// Only the card due next can toggle its skill. Sprite id 1 arms the skill and
 				// turns on the trail. Id 2 disarms it, unless the guide is on its last step.
 				if (this.iCardOrder == GameObject.Find("Joy").GetComponent<MyStick>().nextcard)
 				{
-					if (flag)
+					if (canSkill)
 					{
 						this.setSkillCanDo(false);
 						// The sprite id is read before any change, so each release toggles the
@@ -353,16 +350,16 @@ namespace AssemblyCSharp
 
 		public int SameAttributes()
 		{
-			int num = 0;
-			GameObject gameObject = GameObject.Find("kpNPC");
-			for (int i = 0; i < gameObject.transform.childCount; i++)
+			int count = 0;
+			GameObject kpNPC = GameObject.Find("kpNPC");
+			for (int i = 0; i < kpNPC.transform.childCount; i++)
 			{
-				if (gameObject.transform.childCount != 0 && gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().sAttribute == this.sAttribute)
+				if (kpNPC.transform.childCount != 0 && kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().sAttribute == this.sAttribute)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		public void DeductionOfRounds(int i)
@@ -378,24 +375,23 @@ namespace AssemblyCSharp
 			this.jganimation();
 			if (this.iCD != 0)
 			{
-				GameObject gameObject = GameObject.Find("card_skill" + this.iCardOrder);
-				gameObject.animation.Play("skillanim");
-				GameObject gameObject2 = GameObject.Find("card_cd" + this.iCardOrder);
+				GameObject.Find("card_skill" + this.iCardOrder).animation.Play("skillanim");
+				GameObject cardCd = GameObject.Find("card_cd" + this.iCardOrder);
 				// Values under 10 get a leading space so one and two digit numbers line up while
 				// the animation starts. The text is then rewritten without the pad.
 				if (this.iCD >= 10)
 				{
-					gameObject2.GetComponent<tk2dTextMesh>().text = this.iCD.ToString();
-					gameObject2.GetComponent<tk2dTextMesh>().Commit();
+					cardCd.GetComponent<tk2dTextMesh>().text = this.iCD.ToString();
+					cardCd.GetComponent<tk2dTextMesh>().Commit();
 				}
 				else
 				{
-					gameObject2.GetComponent<tk2dTextMesh>().text = " " + this.iCD.ToString();
-					gameObject2.GetComponent<tk2dTextMesh>().Commit();
+					cardCd.GetComponent<tk2dTextMesh>().text = " " + this.iCD.ToString();
+					cardCd.GetComponent<tk2dTextMesh>().Commit();
 				}
-				gameObject2.animation.Play("cdanim");
-				gameObject2.GetComponent<tk2dTextMesh>().text = this.iCD.ToString();
-				gameObject2.GetComponent<tk2dTextMesh>().Commit();
+				cardCd.animation.Play("cdanim");
+				cardCd.GetComponent<tk2dTextMesh>().text = this.iCD.ToString();
+				cardCd.GetComponent<tk2dTextMesh>().Commit();
 			}
 			// A buff is active while cardcd_isback is set. When addcd reaches 0, attack and team
 			// defence go back to their stored values and the badges are hidden. An addcd already
@@ -405,20 +401,20 @@ namespace AssemblyCSharp
 				this.addcd--;
 				if (this.addcd != 0)
 				{
-					GameObject gameObject3 = GameObject.Find("card_jncd" + this.iCardOrder);
-					gameObject3.GetComponent<tk2dTextMesh>().text = this.addcd.ToString();
-					gameObject3.GetComponent<tk2dTextMesh>().Commit();
+					GameObject cardJncd = GameObject.Find("card_jncd" + this.iCardOrder);
+					cardJncd.GetComponent<tk2dTextMesh>().text = this.addcd.ToString();
+					cardJncd.GetComponent<tk2dTextMesh>().Commit();
 				}
 				else
 				{
 					this.addcd = this.oldaddcd;
 					this.iAttack = this.oldiAttack;
-					GameObject gameObject4 = GameObject.Find("fightcenter");
-					gameObject4.GetComponent<CardFunction>().iMyDefense = gameObject4.GetComponent<CardFunction>().oldiMyDefense;
-					GameObject gameObject5 = GameObject.Find("card_jncd" + this.iCardOrder);
-					GameObject gameObject6 = GameObject.Find("card_tag" + this.iCardOrder);
-					gameObject5.SetActive(false);
-					gameObject6.SetActive(false);
+					GameObject fightcenter = GameObject.Find("fightcenter");
+					fightcenter.GetComponent<CardFunction>().iMyDefense = fightcenter.GetComponent<CardFunction>().oldiMyDefense;
+					GameObject cardJncd = GameObject.Find("card_jncd" + this.iCardOrder);
+					GameObject cardTag = GameObject.Find("card_tag" + this.iCardOrder);
+					cardJncd.SetActive(false);
+					cardTag.SetActive(false);
 					this.cardcd_isback = false;
 				}
 			}
@@ -430,23 +426,23 @@ namespace AssemblyCSharp
 		/// </summary>
 		public void jganimation()
 		{
-			GameObject gameObject = GameObject.Find("kpNPC");
-			for (int i = 0; i < gameObject.transform.childCount; i++)
+			GameObject kpNPC = GameObject.Find("kpNPC");
+			for (int i = 0; i < kpNPC.transform.childCount; i++)
 			{
-				if (gameObject.transform.childCount != 0)
+				if (kpNPC.transform.childCount != 0)
 				{
-					if (gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCD == 0)
+					if (kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCD == 0)
 					{
-						gameObject.transform.GetChild(i).Find("card_skill" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<tk2dSprite>().SetSprite("other_skill2");
-						gameObject.transform.GetChild(i).Find("card_skill" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().enabled = true;
-						gameObject.transform.GetChild(i).Find("card_skill" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().Play("loopskillanim1");
-						gameObject.transform.GetChild(i).Find("card_cd" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).gameObject.SetActive(false);
+						kpNPC.transform.GetChild(i).Find("card_skill" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<tk2dSprite>().SetSprite("other_skill2");
+						kpNPC.transform.GetChild(i).Find("card_skill" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().enabled = true;
+						kpNPC.transform.GetChild(i).Find("card_skill" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().Play("loopskillanim1");
+						kpNPC.transform.GetChild(i).Find("card_cd" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).gameObject.SetActive(false);
 					}
 					else
 					{
-						gameObject.transform.GetChild(i).Find("card_skill" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().enabled = false;
-						gameObject.transform.GetChild(i).Find("card_skill" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<tk2dSprite>().SetSprite("other_skill1");
-						gameObject.transform.GetChild(i).Find("card_cd" + gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).gameObject.SetActive(true);
+						kpNPC.transform.GetChild(i).Find("card_skill" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<Animator>().enabled = false;
+						kpNPC.transform.GetChild(i).Find("card_skill" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).GetComponent<tk2dSprite>().SetSprite("other_skill1");
+						kpNPC.transform.GetChild(i).Find("card_cd" + kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().iCardOrder).gameObject.SetActive(true);
 					}
 				}
 			}
@@ -462,10 +458,10 @@ namespace AssemblyCSharp
 			base.transform.parent.FindChild("mykp_db" + id).animation.Play("card_Hurt_db");
 			base.transform.parent.FindChild("mykp_wk" + id).animation.Play("card_Hurt_wk");
 			GameObject.Find("mySlider").gameObject.animation.Play("Slideranim");
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/card_getfight/card_getfight_" + this.sAttribute));
-			gameObject.name = "getadd" + id;
-			gameObject.transform.parent = GameObject.Find("Anchor").transform;
-			gameObject.transform.position = base.transform.position;
+			GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/card_getfight/card_getfight_" + this.sAttribute));
+			hitEffect.name = "getadd" + id;
+			hitEffect.transform.parent = GameObject.Find("Anchor").transform;
+			hitEffect.transform.position = base.transform.position;
 		}
 
 		public void endcardanimated(Animated animated)
