@@ -370,8 +370,7 @@ namespace AssemblyCSharp
 					GameObject normal_cool = Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_pz/other_sx"))as GameObject;
 					normal_cool.name ="normal_cool"+name;
 					normal_cool.transform.parent = GameObject.Find("gw_dps"+name).transform;
-					Animated animated1 = normal_cool.GetComponent<Animated>();
-					animated1.CrashPlay(new Vector3(0,-70,40),mynormal_cool);
+					normal_cool.GetComponent<Animated>().CrashPlay(new Vector3(0,-70,40),mynormal_cool);
 				}else if(normal == new Vector3(0,0,1)){
 					GameObject sound = (GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/s_fight_head"));
 					MySoundManage.PlayAudioClip(sound.GetComponent<AudioSource> ().clip, new Vector3 (0, 0, 0), 1);
@@ -379,14 +378,12 @@ namespace AssemblyCSharp
 					GameObject normal_cool = Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_pz/other_zt"))as GameObject;
 					normal_cool.name ="normal_cool"+name;
 					normal_cool.transform.parent = GameObject.Find("gw_dps"+name).transform;
-					Animated animated1 = normal_cool.GetComponent<Animated>();
-					animated1.CrashPlay(new Vector3(0,-70,40),mynormal_cool);
+					normal_cool.GetComponent<Animated>().CrashPlay(new Vector3(0,-70,40),mynormal_cool);
 				}else if(PropertiesDifferentNum==1.2f){
 					GameObject normal_cool = Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/other_pz/other_jc"))as GameObject;
 					normal_cool.name ="normal_cool"+name;
 					normal_cool.transform.parent = GameObject.Find("gw_dps"+name).transform;
-					Animated animated1 = normal_cool.GetComponent<Animated>();
-					animated1.CrashPlay(new Vector3(0,-70,40),mynormal_cool);
+					normal_cool.GetComponent<Animated>().CrashPlay(new Vector3(0,-70,40),mynormal_cool);
 				}
 				
 				
@@ -660,8 +657,7 @@ namespace AssemblyCSharp
 			GameObject ds = GameObject.Find("gw_dps"+iKey);
 			if(ds!=null){
 				for (int i = 0; i < ds.transform.childCount; i++) {
-					GameObject test = ds.transform.GetChild (i).gameObject;
-					Destroy (test);
+					Destroy (ds.transform.GetChild (i).gameObject);
 				}
 			}
 			
@@ -750,8 +746,7 @@ namespace AssemblyCSharp
 				DropObj = (GameObject)Instantiate (ResOldBeanBasic.getAsset("fight_res/newfightanim/other_getcard")); //卡片飞走动画 
 				DropObj.name = "DropObj";
 				DropObj.transform.parent = gameObject.transform;
-				Animated animated1 = DropObj.GetComponent<Animated>();
-				animated1.CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
+				DropObj.GetComponent<Animated>().CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
 				//记录当前掉落卡片
 				fightcenter.GetComponent<MonsterFunction>().setTreasureNum_card(dropCardID);
 			}
@@ -762,8 +757,7 @@ namespace AssemblyCSharp
 				DropObj = (GameObject)Instantiate (ResOldBeanBasic.getAsset ("fight_res/newfightanim/other_getmoney")); //钱币飞走动画
 				DropObj.name = "DropObj";
 				DropObj.transform.parent = gameObject.transform;
-				Animated animated2 = DropObj.GetComponent<Animated>();
-				animated2.CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
+				DropObj.GetComponent<Animated>().CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
 				fightcenter.GetComponent<MonsterFunction>().setTreasureNum_money("");
 			}
 			if(drop_Speciaisback){//特殊掉落
@@ -774,8 +768,7 @@ namespace AssemblyCSharp
 				DropObj = (GameObject)Instantiate (ResOldBeanBasic.getAsset("fight_res/newfightanim/other_getcard")); //卡片飞走动画 
 				DropObj.name = "DropObj";
 				DropObj.transform.parent = gameObject.transform;
-				Animated animated1 = DropObj.GetComponent<Animated>();
-				animated1.CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
+				DropObj.GetComponent<Animated>().CrashPlay(new Vector3(0,0,0),drop_endmonsteranimated);
 				fightcenter.GetComponent<MonsterFunction>().setTreasureNum_card(SpeciadropCardID);
 			}
 			 
@@ -809,13 +802,13 @@ namespace AssemblyCSharp
 				combAlphaValue -= 0.02f;
 			}
 			if(gameObject.transform.FindChild ("gw_dps"+name)!=null){
-				GameObject object2 = gameObject.transform.FindChild ("gw_dps"+name).gameObject;
-				for (int i = 0; i < object2.transform.childCount; i++) {
-					if(object2.transform.GetChild(i).gameObject.name.Equals("combo_"+name)){
-						object2.GetComponentInChildren<tk2dSprite>().color = new Color(object2.GetComponentInChildren<tk2dSprite>().color.r,object2.GetComponentInChildren<tk2dSprite>().color.g,object2.GetComponentInChildren<tk2dSprite>().color.b,combAlphaValue);
+				GameObject dpsHolder = gameObject.transform.FindChild ("gw_dps"+name).gameObject;
+				for (int i = 0; i < dpsHolder.transform.childCount; i++) {
+					if(dpsHolder.transform.GetChild(i).gameObject.name.Equals("combo_"+name)){
+						dpsHolder.GetComponentInChildren<tk2dSprite>().color = new Color(dpsHolder.GetComponentInChildren<tk2dSprite>().color.r,dpsHolder.GetComponentInChildren<tk2dSprite>().color.g,dpsHolder.GetComponentInChildren<tk2dSprite>().color.b,combAlphaValue);
 					}
-					if(object2.transform.GetChild(i).gameObject.name.Equals("fightnumb_"+name)){
-						object2.GetComponentInChildren<tk2dTextMesh>().color = new Color(object2.GetComponentInChildren<tk2dTextMesh>().color.r,object2.GetComponentInChildren<tk2dTextMesh>().color.g,object2.GetComponentInChildren<tk2dTextMesh>().color.b,combAlphaValue);
+					if(dpsHolder.transform.GetChild(i).gameObject.name.Equals("fightnumb_"+name)){
+						dpsHolder.GetComponentInChildren<tk2dTextMesh>().color = new Color(dpsHolder.GetComponentInChildren<tk2dTextMesh>().color.r,dpsHolder.GetComponentInChildren<tk2dTextMesh>().color.g,dpsHolder.GetComponentInChildren<tk2dTextMesh>().color.b,combAlphaValue);
 					}
 				}
 			}
@@ -825,8 +818,7 @@ namespace AssemblyCSharp
 				//将伤害数删除
 				if(gameObject.transform.FindChild ("gw_dps"+name)!=null){
 					for (int i = 0; i < gameObject.transform.FindChild ("gw_dps"+name).childCount; i++) {
-						GameObject test = (gameObject.transform.FindChild ("gw_dps"+name).GetChild(i)).gameObject;
-						Destroy (test);
+						Destroy ((gameObject.transform.FindChild ("gw_dps"+name).GetChild(i)).gameObject);
 					}
 				}
 			}
@@ -1028,8 +1020,8 @@ namespace AssemblyCSharp
             {
                 // At CD 1 the idle warning animation plays rarely: a 1-in-(living monsters × 100)
                 // chance per frame.
-                int i = UnityEngine.Random.Range(0, (msf.listMonsterObj.Count - msf.diemonster) * 100);
-                if (i == 1)
+                int roll = UnityEngine.Random.Range(0, (msf.listMonsterObj.Count - msf.diemonster) * 100);
+                if (roll == 1)
                 {
                     gameObject.animation.Play("fightmonsterCDAnim");
                 }
@@ -1153,8 +1145,7 @@ namespace AssemblyCSharp
 		}
 		public void endmonsteranimated(Animated animated)
 		{
-			GameObject g = GameObject.Find("fightcenter");
-			g.GetComponent<MonsterFunction>().monsterfightCallback(true); 
+			GameObject.Find("fightcenter").GetComponent<MonsterFunction>().monsterfightCallback(true); 
 		}
 		public void drop_endmonsteranimated(Animated animated)
 		{
