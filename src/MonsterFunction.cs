@@ -144,14 +144,14 @@ namespace AssemblyCSharp
 				string [] sArray = smallSessionlist[i].Split('|');
 				string sm1 = sArray[0];
 				string sm2 = sArray[1];
-				// Random.Range with int bounds excludes the upper bound, so num is 0 or 1 and each
+				// Random.Range with int bounds excludes the upper bound, so pick is 0 or 1 and each
 				// session of a pair is picked with even odds.
-				int num = Random.Range(0,2);
-				if(0==num)
+				int pick = Random.Range(0,2);
+				if(0==pick)
 				{
 					loopsmallSessionID=sm1;
 				}
-				else if(1==num)
+				else if(1==pick)
 				{
 					loopsmallSessionID=sm2;
 				}
@@ -192,11 +192,11 @@ namespace AssemblyCSharp
 						{
 							int cardnum = Random.Range(0,CardIdArray.Length);
 							CardSysBean cardSysBean = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(CardIdArray[cardnum]);
-							// Random.Range(1,1000) gives 1..999, so num runs 0.001..0.999; a
+							// Random.Range(1,1000) gives 1..999, so roll runs 0.001..0.999; a
 							// probability of 0.3 passes for about 300 of 999 values, and any
 							// probability of 1 always passes.
-							float num = Random.Range(1,1000)*0.001f;						
-							if(num<=float.Parse(ProbabilityArray[0]))
+							float roll = Random.Range(1,1000)*0.001f;						
+							if(roll<=float.Parse(ProbabilityArray[0]))
 							{
 								SpeciaDrop.Add(cardSysBean);
 							}					
@@ -212,8 +212,8 @@ namespace AssemblyCSharp
 							CardSysBean cardSysBean = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(CardIdArray[i]);
 							for(int j=0;j<int.Parse(NumArray[i]);j++)
 							{
-								float num = Random.Range(1,1000)*0.001f;						
-								if(num<=float.Parse(ProbabilityArray[i]))
+								float roll = Random.Range(1,1000)*0.001f;						
+								if(roll<=float.Parse(ProbabilityArray[i]))
 								{
 									SpeciaDrop.Add(cardSysBean);
 								}
@@ -369,11 +369,11 @@ namespace AssemblyCSharp
 				MCallSkillDo.setPoint (new Vector3(176, 0,-252), 1);
 				MCallSkillDo.setPoint (new Vector3(264, 0,-252), 1);
 			
-				List<Bean> a=new List<Bean>();
+				List<Bean> monsterTable=new List<Bean>();
 				if(((SmallSessionBean)smallSessionBean).getKey().Equals("100101"))
 				{
-					a = ((SmallSessionBean)loopSmBean[iRoundNow]).OpmonsterBeantable;
-					foreach(MonsterBean mt in a)
+					monsterTable = ((SmallSessionBean)loopSmBean[iRoundNow]).OpmonsterBeantable;
+					foreach(MonsterBean mt in monsterTable)
 					{
 						// For session "100101" the wave comes from the looped session picked for
 						// this round, and only its round-3 entries are drawn, whatever round is
@@ -387,8 +387,8 @@ namespace AssemblyCSharp
 				}
 				else
 				{
-					a = ((SmallSessionBean)smallSessionBean).OpmonsterBeantable;
-					foreach(MonsterBean mt in a)
+					monsterTable = ((SmallSessionBean)smallSessionBean).OpmonsterBeantable;
+					foreach(MonsterBean mt in monsterTable)
 					{
 						// OpiSessionRound counts from 1 while iRoundNow counts from 0, so entries
 						// marked round 1 appear on round 0.
@@ -406,14 +406,14 @@ namespace AssemblyCSharp
 		 * */
 		public void draw(MonsterBean mt,MonsterType monsterType)
 		{
-			GameObject	 o = (GameObject)Instantiate(Resources.Load("fight_res/oldanim/monster"));
-			o.name="monster"+mt.getKey();
+			GameObject	 holder = (GameObject)Instantiate(Resources.Load("fight_res/oldanim/monster"));
+			holder.name="monster"+mt.getKey();
 			// The holder goes under "boss" and is named "monster"+key; the lookups by name below
 			// and the child scan in Update depend on this name and parent.
-			o.transform.parent=GameObject.Find("boss").transform;
-			o.transform.localPosition=new Vector3(mt.OpiRow,0,mt.OpiCow);
+			holder.transform.parent=GameObject.Find("boss").transform;
+			holder.transform.localPosition=new Vector3(mt.OpiRow,0,mt.OpiCow);
 
-			MCallSkillDo.setPoint (o.transform.localPosition, 1);
+			MCallSkillDo.setPoint (holder.transform.localPosition, 1);
 			
 			if(mt.OpsMonsterType.Equals("monster") || mt.OpsMonsterType.Equals("boss") || mt.OpsMonsterType.Equals("obstacle"))
 			{
@@ -426,10 +426,10 @@ namespace AssemblyCSharp
 				
 				// The atlas prefab is loaded only so its sprite collection and material can be
 				// copied onto the new sprite, then it is destroyed.
-				GameObject obj = (GameObject)Instantiate(Resources.Load("fight_res/monster/"+mt.OpsAtlasNameForTK2D));
-				gw.GetComponentInChildren<tk2dSprite>().Collection = obj.GetComponent<tk2dSprite>().Collection;
-				gw.GetComponentInChildren<Renderer>().material = obj.GetComponent<Renderer>().material;
-				Destroy(obj);
+				GameObject atlas = (GameObject)Instantiate(Resources.Load("fight_res/monster/"+mt.OpsAtlasNameForTK2D));
+				gw.GetComponentInChildren<tk2dSprite>().Collection = atlas.GetComponent<tk2dSprite>().Collection;
+				gw.GetComponentInChildren<Renderer>().material = atlas.GetComponent<Renderer>().material;
+				Destroy(atlas);
 				
 				gw.GetComponentInChildren<tk2dSprite>().SetSprite(mt.OpsResourceName);
 				gw.transform.localPosition=new Vector3(0f,0f,0f);
@@ -522,14 +522,14 @@ namespace AssemblyCSharp
 					{
 						// A boss takes the 3x3 block of cells around its centre; the eight cells
 						// around it are marked here as taken.
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,0,1), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,-1,1), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,1,1), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,-1,0), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,1,0), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,-1,-1), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,0,-1), 1);
-						MCallSkillDo.setPoint (SetBossPoint (o.transform.localPosition,1,-1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,0,1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,-1,1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,1,1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,-1,0), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,1,0), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,-1,-1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,0,-1), 1);
+						MCallSkillDo.setPoint (SetBossPoint (holder.transform.localPosition,1,-1), 1);
 						
 						gw.GetComponent<BoxCollider>().size=new Vector3(255,255,0.2f);
 						// Bosses use 2.9 times the monster offsets so the labels and badges drawn
