@@ -176,11 +176,7 @@ public class MCallSkillDo : BasicSkillDo
 		if (MCallSkillDo.pointinfo.ContainsKey(key))
 		{
 			// The previous state is read but not used by the rest of this method.
-			int state = int.Parse(string.Concat(new object[]
-			{
-				MCallSkillDo.pointinfo[MCallSkillDo.getVector3Key(v3)],
-				string.Empty
-			}));
+			int state = int.Parse(MCallSkillDo.pointinfo[MCallSkillDo.getVector3Key(v3)] + string.Empty);
 			// The entry is removed and added again because Hashtable.Add throws on an existing
 			// key; any state other than 1 resets the square to free.
 			MCallSkillDo.pointinfo.Remove(key);
@@ -266,14 +262,14 @@ public class MCallSkillDo : BasicSkillDo
 				// Picks a random start square and lets getSite probe forward from it to the first
 				// free one; pointinfo must already be built, since Count on a null table throws.
 				int ThisRandomMonster = UnityEngine.Random.Range(0, MCallSkillDo.pointinfo.Count);
-				object obj = MCallSkillDo.getSite(ThisRandomMonster);
-				if (obj == null)
+				object site = MCallSkillDo.getSite(ThisRandomMonster);
+				if (site == null)
 				{
 					// Stops early once the board is full, so fewer monsters than requested may
 					// appear.
 					break;
 				}
-				this.drawmonster(mb, memt, i, (Vector3)obj);
+				this.drawmonster(mb, memt, i, (Vector3)site);
 			}
 		}
 		else if (cs.opsType.Equals("fquanp"))
@@ -284,12 +280,12 @@ public class MCallSkillDo : BasicSkillDo
 				// The start index is drawn from the listed positions only, so placement never
 				// leaves that list.
 				int ThisRandomMonster = UnityEngine.Random.Range(0, al.Count);
-				object obj2 = MCallSkillDo.getSite(ThisRandomMonster, al);
-				if (obj2 == null)
+				object site = MCallSkillDo.getSite(ThisRandomMonster, al);
+				if (site == null)
 				{
 					break;
 				}
-				this.drawmonster(mb, memt, i, (Vector3)obj2);
+				this.drawmonster(mb, memt, i, (Vector3)site);
 			}
 		}
 		yield return null;
@@ -307,13 +303,13 @@ public class MCallSkillDo : BasicSkillDo
 		chibang.transform.localPosition = Vector3.zero;
 		if (mt.OpsMonsterType.Equals("monster"))
 		{
-			GameObject ddd = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/monster_objdb")) as GameObject;
-			ddd.name = "monster_objdb" + obj.name;
-			ddd.transform.parent = obj.transform;
+			GameObject obj_db = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/monster_objdb")) as GameObject;
+			obj_db.name = "monster_objdb" + obj.name;
+			obj_db.transform.parent = obj.transform;
 			// With zero multipliers, bagx and bagy do not move the base or frame; only the depth
 			// separates them.
-			ddd.transform.localPosition = new Vector3(0f * bagx, 0f * bagy, 0.01f);
-			ddd.GetComponent<tk2dSprite>().SetSprite(mt.OpsAttributeType);
+			obj_db.transform.localPosition = new Vector3(0f * bagx, 0f * bagy, 0.01f);
+			obj_db.GetComponent<tk2dSprite>().SetSprite(mt.OpsAttributeType);
 			GameObject wk = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/monster_objwk")) as GameObject;
 			wk.name = "monster_objwk" + obj.name;
 			wk.transform.parent = obj.transform;
@@ -329,13 +325,13 @@ public class MCallSkillDo : BasicSkillDo
 			boss_db.transform.localPosition = new Vector3(-20f, 0f, 0.01f);
 			boss_db.transform.localRotation = Quaternion.Euler(new Vector3(90f, 0f, 0f));
 		}
-		GameObject iDf = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/card_skill")) as GameObject;
-		iDf.name = "monster_db" + obj.name;
-		iDf.transform.parent = obj.transform;
-		iDf.transform.localPosition = new Vector3(33f * bagx, 33f * bagy, -0.01f);
-		iDf.transform.localScale = new Vector3(0.7f, 0.7f, 0f);
+		GameObject card_db = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/card_skill")) as GameObject;
+		card_db.name = "monster_db" + obj.name;
+		card_db.transform.parent = obj.transform;
+		card_db.transform.localPosition = new Vector3(33f * bagx, 33f * bagy, -0.01f);
+		card_db.transform.localScale = new Vector3(0.7f, 0.7f, 0f);
 		// The skill icon starts fully transparent.
-		iDf.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+		card_db.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		GameObject monster_cd = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/monster_cd_ui")) as GameObject;
 		monster_cd.name = "monster_cd" + obj.name;
 		monster_cd.transform.parent = obj.transform;
@@ -371,10 +367,9 @@ public class MCallSkillDo : BasicSkillDo
 
 	public override IEnumerator SkillOverDo()
 	{
-		GameObject fi = GameObject.Find("fightcenter");
 		// The fight centre is told the monster action has finished before the over-phase signal is
 		// set.
-		fi.GetComponent<MonsterFunction>().monsterfightCallback(true);
+		GameObject.Find("fightcenter").GetComponent<MonsterFunction>().monsterfightCallback(true);
 		SkillDo.skilloverover.Set();
 		yield return null;
 		yield break;
@@ -406,10 +401,9 @@ public class MCallSkillDo : BasicSkillDo
 	/// </summary>
 	public Vector3 SetBossPoint(Vector3 v, int i, int j)
 	{
-		int jj = 90;
-		int ii = 88;
-		Vector3 v2 = new Vector3(v.x + (float)(i * ii), 0f, v.z + (float)(j * jj));
-		return v2;
+		int length = 90;
+		int width = 88;
+		return new Vector3(v.x + (float)(i * width), 0f, v.z + (float)(j * length));
 	}
 
 	public void drawmonster(MonsterBean mt, MonsterType monsterType, int i, Vector3 callposition)
@@ -423,8 +417,7 @@ public class MCallSkillDo : BasicSkillDo
 		GameObject bcard = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/skill_call")) as GameObject;
 		bcard.name = "cardcallskill";
 		bcard.transform.parent = GameObject.Find("myeffects").transform;
-		Animated an = bcard.GetComponent<Animated>();
-		an.Play(new Vector3(monster.transform.position.x, 0f, monster.transform.position.z), new AnimatedCallBack(this.endcardanimated));
+		bcard.GetComponent<Animated>().Play(new Vector3(monster.transform.position.x, 0f, monster.transform.position.z), new AnimatedCallBack(this.endcardanimated));
 		if (mt.OpsMonsterType.Equals("monster") || mt.OpsMonsterType.Equals("boss") || mt.OpsMonsterType.Equals("obstacle"))
 		{
 			GameObject gw = UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("fight_res/oldanim/gw")) as GameObject;
