@@ -257,8 +257,7 @@ namespace AssemblyCSharp
 				}
 				break;
 			case "pop-x":
-				GameObject joy=GameObject.Find("Joy");
-				joy.GetComponent<MyStick>().bollendover=true;
+				GameObject.Find("Joy").GetComponent<MyStick>().bollendover=true;
 				// The back button's own handler is re-armed so that the button works again after
 				// this popup closes.
 				GameObject.Find("button_fh").GetComponent<ontouch>().fh_isback=true;
@@ -528,10 +527,9 @@ namespace AssemblyCSharp
 					Destroy(click_autio);
 					GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().Play();
 					
-					GameObject joyC=GameObject.Find("Joy");
 					// bollendover is set true here and false again at step 4. Together they
 					// control when the stick input counts during the tutorial.
-					joyC.GetComponent<MyStick>().bollendover=true;
+					GameObject.Find("Joy").GetComponent<MyStick>().bollendover=true;
 				}
 				break;
 			case "button_yd_3":
@@ -540,8 +538,7 @@ namespace AssemblyCSharp
 				
 				if(GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().isPlaying==false)
 				{
-					GameObject joyB=GameObject.Find("Joy");
-					joyB.GetComponent<MyStick>().bollendover=false;
+					GameObject.Find("Joy").GetComponent<MyStick>().bollendover=false;
 					for(int i=0;i<GameObject.Find("fight_yd").transform.childCount;i++)
 					{
 						GameObject child=GameObject.Find("fight_yd").transform.GetChild(i).gameObject;
@@ -576,8 +573,7 @@ namespace AssemblyCSharp
 			case "button_yd_5":
 				if(GameObject.Find("yd_Sound").gameObject.GetComponent<AudioSource>().isPlaying==false)
 				{
-					GameObject joyD=GameObject.Find("Joy");
-					joyD.GetComponent<MyStick>().bollendover=true;
+					GameObject.Find("Joy").GetComponent<MyStick>().bollendover=true;
 					for(int i=0;i<GameObject.Find("fight_yd").transform.childCount;i++)
 					{
 						GameObject child=GameObject.Find("fight_yd").transform.GetChild(i).gameObject;
@@ -746,9 +742,9 @@ namespace AssemblyCSharp
 			}else{
 				fightcenter.GetComponent<FightFunction>().fightbuttonboom_isback_M=false;
 			}
-			GameObject click_autio9=(GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_boom_s"));
-			MySoundManage.PlayAudioClip(click_autio9.GetComponent<AudioSource>().clip,new Vector3(0,0,0),1.0f);
-			Destroy(click_autio9);
+			GameObject boomSound=(GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/sound_boom_s"));
+			MySoundManage.PlayAudioClip(boomSound.GetComponent<AudioSource>().clip,new Vector3(0,0,0),1.0f);
+			Destroy(boomSound);
 			GameObject boom_touch=(GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/newfightanim/prop_everymonster_boom"));
 			boom_touch.name="effects";
 			boom_touch.transform.parent=GameObject.Find("myeffects").transform;
