@@ -170,8 +170,7 @@ namespace AssemblyCSharp
 					// previous slot, and slot 0 passes 5.
 					if(onecardisback){
 						if(onecardisback_f){
-							GameObject card=GameObject.Find ("fightcenter");
-							card.GetComponent<CardFunction>().addpath(nextcard,-1);
+							GameObject.Find ("fightcenter").GetComponent<CardFunction>().addpath(nextcard,-1);
 							nextcard++;
 							onecardisback=false;
 							isback=false;
@@ -183,14 +182,12 @@ namespace AssemblyCSharp
 							nextcard=0;
 						}
 						if(nextcard==0){
-							GameObject card=GameObject.Find ("fightcenter");
-							card.GetComponent<CardFunction>().addpath(nextcard,nextcard+5);
+							GameObject.Find ("fightcenter").GetComponent<CardFunction>().addpath(nextcard,nextcard+5);
 							nextcard++;
 							isback=false;
 						}
 						else{
-							GameObject card=GameObject.Find ("fightcenter");
-							card.GetComponent<CardFunction>().addpath(nextcard,nextcard-1);
+							GameObject.Find ("fightcenter").GetComponent<CardFunction>().addpath(nextcard,nextcard-1);
 							nextcard++;
 							isback=false;	
 						}
@@ -253,8 +250,7 @@ namespace AssemblyCSharp
 							}
 							co++;
 							if(bxg_isback){
-							GameObject card=GameObject.Find("fightcenter");
-							card.GetComponent<CardFunction>().isSkill=false;
+							GameObject.Find("fightcenter").GetComponent<CardFunction>().isSkill=false;
 							this.bollendover=false;
 							}
 						}
@@ -336,8 +332,7 @@ namespace AssemblyCSharp
 								this.bxg_isback=true;
 								for(int i_1=0;i_1<GameObject.Find("fight_yd").transform.childCount;i_1++)
 								{
-									GameObject yd_ = GameObject.Find ("fight_yd").transform.GetChild(i_1).gameObject;
-									Destroy (yd_);
+									Destroy (GameObject.Find ("fight_yd").transform.GetChild(i_1).gameObject);
 								}
 							}
 							this.joygo_isback=false;
@@ -397,11 +392,11 @@ namespace AssemblyCSharp
 							this.jt.transform.localRotation=Quaternion.Euler(new Vector3(0,0,90+Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f));
 							this.sights.transform.localRotation=this.jt.transform.localRotation;
 							//声音
-							var zzz=(int)(Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f);
+							var angle=(int)(Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f);
 							// The tick sound plays each time the whole-degree angle hits a new
 							// multiple of 5.
-							if(zzz%5==0&&zzz!=move){
-							this.move=zzz;
+							if(angle%5==0&&angle!=move){
+							this.move=angle;
 							GameObject music_=(GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/other_sound_joy_s"));
 							MySoundManage.PlayAudioClip(music_.GetComponent<AudioSource>().clip,new Vector3(0,0,0),1.0f);
 							Destroy (music_);
@@ -411,9 +406,9 @@ namespace AssemblyCSharp
 							this.jt.transform.localRotation=Quaternion.Euler(new Vector3(0,0,-90+Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f));
 							this.sights.transform.localRotation=this.jt.transform.localRotation;
 							//声音
-							var zz=(int)(Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f);
-							if(zz%5==0&&zz!=move){
-							this.move=zz;
+							var angle=(int)(Mathf.Atan(boll_z*180/(boll_x*300))*57.29578f);
+							if(angle%5==0&&angle!=move){
+							this.move=angle;
 							GameObject music_=(GameObject)Instantiate(ResOldBeanBasic.getAsset("fight_res/sound/fightSound/other_sound_joy_s"));
 							MySoundManage.PlayAudioClip(music_.GetComponent<AudioSource>().clip,new Vector3(0,0,0),1.0f);
 							Destroy (music_);
