@@ -77,11 +77,10 @@ namespace AssemblyCSharp
 								buttonlabel.GetComponent<fightloseClose>().UnActiveGameObject = gameObject.GetComponent<fightlose> ().Unrcbutton;
 								((UILabel)buttonlabel.transform.FindChild ("Label").GetComponent (typeof(UILabel))).text = "知道了";
 				            
-								int lth = loseShow.Length;
 								// Range with int bounds excludes the maximum, so every index is
 								// valid.
-								int num = UnityEngine.Random.Range (0, lth);
-								tips = "亲！" + loseShow [num];
+								int tipIndex = UnityEngine.Random.Range (0, loseShow.Length);
+								tips = "亲！" + loseShow [tipIndex];
 						}
 						((UILabel)gameObject.transform.FindChild ("tishi").GetComponent (typeof(UILabel))).text = tips;
 						((UILabel)gameObject.transform.FindChild ("title").GetComponent (typeof(UILabel))).text = "对抗" + smallSessionBean.OpsName + "战术建议";
