@@ -106,9 +106,9 @@ namespace AssemblyCSharp
 		public float GetAllScoreUp(){
 			if(!StringDeal.isNull(propbean.OpsScoreup)){
 				
-				var z=propbean.OpsScoreup.Split(',');
+				var fields=propbean.OpsScoreup.Split(',');
 				// A value such as "0.2,..." gives the multiplier 1.2, and an empty value gives 1.
-				return (1+float.Parse(z[0]));
+				return (1+float.Parse(fields[0]));
 			}
 				return 1f;
 			}
@@ -116,33 +116,33 @@ namespace AssemblyCSharp
 		public float GetComboScoreUp(){
 			if(!StringDeal.isNull(propbean.OpsComboscoreup)){
 				
-				var z=propbean.OpsComboscoreup.Split(',');
-				return (1+float.Parse(z[0]));
+				var fields=propbean.OpsComboscoreup.Split(',');
+				return (1+float.Parse(fields[0]));
 			}
 				return 1f;
 			}
 		public float GetRoundScoreUp(){
 			if(!StringDeal.isNull(propbean.OpsRoundscoreup)){
 				
-				var z=propbean.OpsRoundscoreup.Split(',');
-				return (1+float.Parse(z[0]));
+				var fields=propbean.OpsRoundscoreup.Split(',');
+				return (1+float.Parse(fields[0]));
 			}
 				return 1f;
 			}
 		public float GetMoneyUp(){
 			if(!StringDeal.isNull(propbean.OpsMoneyup)){
 				
-				var z=propbean.OpsMoneyup.Split(',');
-				return (1+float.Parse(z[0]));
+				var fields=propbean.OpsMoneyup.Split(',');
+				return (1+float.Parse(fields[0]));
 			}
 				return 1f;
 			}
 		public float GetPropertyUp(string p){
 			if(!StringDeal.isNull(propbean.OpsCardpropertyup)){
-				var z=propbean.OpsCardpropertyup.Split(',');
+				var fields=propbean.OpsCardpropertyup.Split(',');
 				// Needs a second field; a value with no comma throws an index error here.
-				if(this.PropertyIsBack(z[1],p)){
-					return (1+float.Parse(z[0]));
+				if(this.PropertyIsBack(fields[1],p)){
+					return (1+float.Parse(fields[0]));
 				}
 			}
 				return 1f;
@@ -157,9 +157,9 @@ namespace AssemblyCSharp
 		public float GetReplyUp(){
 			if(!StringDeal.isNull(propbean.OpsUrgencytreat)){
 							
-				var z=propbean.OpsUrgencytreat.Split(',');
+				var fields=propbean.OpsUrgencytreat.Split(',');
 				// This returns the amount as-is, not 1 plus it, so "30" gives 30.
-				return float.Parse(z[0]);
+				return float.Parse(fields[0]);
 			}
 			return 1f;
 		}
@@ -172,8 +172,8 @@ namespace AssemblyCSharp
 		public float GetRoundReplyUp(){
 			if(!StringDeal.isNull(propbean.OpsRoundtreat)){
 							
-				var z=propbean.OpsRoundtreat.Split(',');
-				return float.Parse(z[0]);
+				var fields=propbean.OpsRoundtreat.Split(',');
+				return float.Parse(fields[0]);
 			}
 			return 0f;
 		}
@@ -191,8 +191,8 @@ namespace AssemblyCSharp
 		public int GetMonsterRound(string p){
 			if(!StringDeal.isNull(propbean.OpsMonsterroundup)){
 							
-				var z=propbean.OpsMonsterroundup.Split(',');
-					return int.Parse(z[0]);
+				var fields=propbean.OpsMonsterroundup.Split(',');
+					return int.Parse(fields[0]);
 			}
 			return 0;
 		}
@@ -205,10 +205,10 @@ namespace AssemblyCSharp
 		public int GetCardRound(string p){
 			if(!StringDeal.isNull(propbean.OpsCardrounddown)){
 							
-				var z=propbean.OpsCardrounddown.Split(',');
+				var fields=propbean.OpsCardrounddown.Split(',');
 				// Any attribute other than "all" or p gives 0.
-				if(this.PropertyIsBack(z[1],p)){
-					return int.Parse(z[0]);
+				if(this.PropertyIsBack(fields[1],p)){
+					return int.Parse(fields[0]);
 				}
 					return 0;
 			}
@@ -217,9 +217,9 @@ namespace AssemblyCSharp
 		public int GetCardFightNum(string p){
 			if(!StringDeal.isNull(propbean.OpsCardfightnumup)){
 							
-				var z=propbean.OpsCardfightnumup.Split(',');
-				if(this.PropertyIsBack(z[1],p)){
-					return int.Parse(z[0]);
+				var fields=propbean.OpsCardfightnumup.Split(',');
+				if(this.PropertyIsBack(fields[1],p)){
+					return int.Parse(fields[0]);
 				}
 					return 0;
 			}
