@@ -223,28 +223,28 @@ namespace AssemblyCSharp
 								if (i < card.Count) {
 										gameObject.transform.parent.FindChild ("get_card").GetChild (i).active = true;
 										gameObject.transform.parent.FindChild ("get_card").GetChild (i).GetComponent<AutoAddCardPrefab> ().sCardSysID = card [i];
-										GameObject temp = gameObject.transform.parent.FindChild ("get_card").GetChild (i).gameObject;
+										GameObject cardSlot = gameObject.transform.parent.FindChild ("get_card").GetChild (i).gameObject;
 										
 										// Card parts start transparent so the slot animation can
 										// fade them in.
-										temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("l_xx").GetComponent<UILabel> ().color = new Color (1, 1, 1, 0);
-										temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("Label").GetComponent<UILabel> ().color = new Color (1, 1, 1, 0);
 
-										temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("Spritehead").FindChild ("headsprite(Clone)").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-										temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("Spriteback").FindChild ("headsprite(Clone)").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 										// The star overlay is only faded when it is present and
 										// active.
-										if (temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
-												FindChild ("Spritexx").gameObject != null && temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										if (cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+												FindChild ("Spritexx").gameObject != null && cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("Spritexx").gameObject.active) {
-												temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+												cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 														FindChild ("Spritexx").FindChild ("headsprite(Clone)").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 										}
-										temp.transform.FindChild ("playerimg(Clone)").gameObject.transform.
+										cardSlot.transform.FindChild ("playerimg(Clone)").gameObject.transform.
 												FindChild ("Spriteybk").FindChild ("headsprite(Clone)").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 						                       
 										gameObject.transform.parent.FindChild ("get_card").GetChild (i).gameObject.animation.Play ();
