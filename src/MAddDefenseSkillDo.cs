@@ -87,10 +87,9 @@ namespace AssemblyCSharp
 	    }
 	    
 	    public override IEnumerator SkillOverDo() {
-	        GameObject fi = GameObject.Find("fightcenter");
 			// Calling monsterfightCallback before skilloverover is set hands the turn back to the
 			// fight as the skill ends.
-			fi.GetComponent<MonsterFunction>().monsterfightCallback(true);
+			GameObject.Find("fightcenter").GetComponent<MonsterFunction>().monsterfightCallback(true);
 	        SkillDo.skilloverover.Set();
 	        yield return null;
 	    }
