@@ -94,10 +94,9 @@ namespace AssemblyCSharp
 
         public override IEnumerator SkillOverDo()
         {
-            GameObject fi = GameObject.Find("fightcenter");
             // Tells MonsterFunction on "fightcenter" that the monster's skill is done, before the
             // end phase is signalled.
-            fi.GetComponent<MonsterFunction>().monsterfightCallback(true);
+            GameObject.Find("fightcenter").GetComponent<MonsterFunction>().monsterfightCallback(true);
 
             SkillDo.skilloverover.Set();
             yield return null;
