@@ -93,10 +93,9 @@ namespace AssemblyCSharp
 
         public override IEnumerator SkillOverDo()
         {
-            GameObject fi = GameObject.Find("fightcenter");
             // Tells MonsterFunction that the monster skill is finished, before skilloverover is
             // set.
-            fi.GetComponent<MonsterFunction>().monsterfightCallback(true);
+            GameObject.Find("fightcenter").GetComponent<MonsterFunction>().monsterfightCallback(true);
 
             SkillDo.skilloverover.Set();
             yield return null;
