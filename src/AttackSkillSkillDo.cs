@@ -54,24 +54,23 @@ namespace AssemblyCSharp
 			Animated animated = light.GetComponent<Animated> ();
 			animated.CrashPlay (Vector3.zero, endmonsteranimated);
 
-			GameObject light1 = (GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset (
+			GameObject attributeEffect = (GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset (
 				"fight_res/newfightanim/skill_fight_m/Skill_FightXff_" + sAttribute + "/" + sMstar));
-			light1.name = "Skill_FightXff";
-			light1.transform.parent = caller.transform;
-			light1.transform.localPosition = new Vector3 (
+			attributeEffect.name = "Skill_FightXff";
+			attributeEffect.transform.parent = caller.transform;
+			attributeEffect.transform.localPosition = new Vector3 (
 				0f,
 				-45f,
 				0f);
 			caller.animation.Play ("mymonsterfight");
-			GameObject obj1 = GameObject.Find ("fightcenter");
 			// Damage is applied right away, before the 0.6 s effect wait.
-			obj1.GetComponent<CardFunction> ().Hurt ((FightMonster)caller);
+			GameObject.Find ("fightcenter").GetComponent<CardFunction> ().Hurt ((FightMonster)caller);
 
 			yield return null;
 			yield return caller.StartCoroutine (WaitAndPrint (0.6f));  //等待gif播放
 
 
-			GameObject.Destroy (light1);  // 销毁
+			GameObject.Destroy (attributeEffect);  // 销毁
 			#endregion
 
 			SkillDo.skillfightover.Set ();
@@ -84,8 +83,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public void endmonsteranimated (Animated animated)
 		{
-			GameObject obj = GameObject.Find ("fightcenter");
-			obj.GetComponent<MonsterFunction> ().monsterfightCallback (true);
+			GameObject.Find ("fightcenter").GetComponent<MonsterFunction> ().monsterfightCallback (true);
 		}
 
 		public override System.Collections.IEnumerator SkillOverDo ()
