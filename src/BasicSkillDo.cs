@@ -76,8 +76,8 @@ namespace AssemblyCSharp
 				"fight_res/sound/skillsound/" + skillSysBean.OpsSkillNameSound + "_s"));
 			MySoundManage.PlayAudioClip (sound.GetComponent<AudioSource> ().clip, new Vector3 (0, 0, 0), 1f);
 			GameObject.Destroy (sound);
-			GameObject obj = GameObject.Find ("converge");
-			obj.GetComponent<ConvergeManage> ().PlayConverge (
+			GameObject converge = GameObject.Find ("converge");
+			converge.GetComponent<ConvergeManage> ().PlayConverge (
 				caller,
 				sAttribute,
 				skillSysBean.OpsSkillNameSound,
@@ -87,8 +87,8 @@ namespace AssemblyCSharp
 			yield return null;
 			// Holds the converge display for 2 s before tearing it down.
 			yield return caller.StartCoroutine (WaitAndPrint (2f));
-			obj.GetComponent<ConvergeManage> ().unDrawBigSkill ();
-			obj.GetComponent<ConvergeManage> ().endover ();
+			converge.GetComponent<ConvergeManage> ().unDrawBigSkill ();
+			converge.GetComponent<ConvergeManage> ().endover ();
 			GameObject.Find ("other").transform.FindChild ("other_skilldb").renderer.enabled = true;
 			// Restarts the caller's cooldown from its last-skill round count.
 			caller.GetComponent<FightCard> ().iCD = caller.GetComponent<FightCard> ().iLastSkillRound;
