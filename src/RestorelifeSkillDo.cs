@@ -13,7 +13,7 @@ namespace AssemblyCSharp
         /// Count of matching cards for the current cast. It lives on the registered instance, so it
         /// must be zeroed after each use.
         /// </summary>
-        int mm;
+        int matchCount;
         public RestorelifeSkillDo()
             : base()
         {
@@ -49,7 +49,7 @@ namespace AssemblyCSharp
                         kpNPC.transform.GetChild(i).gameObject.transform.position.z),
                         new AnimatedCallBack(endcardanimated));
                     // Counts each matching card. Three matches pass 3 to setMyHP below.
-                    mm++;
+                    matchCount++;
                 }
             }
 
@@ -57,9 +57,9 @@ namespace AssemblyCSharp
             cardDefense.GetComponent<CardFunction>().jn_num = 0f;
             // The heal is applied once after the loop, using Para1, the match count and the
             // caster's iHP. The caster must carry a FightCard.
-            cardDefense.GetComponent<CardFunction>().setMyHP(float.Parse(td.getValue("Para1") + string.Empty), mm, caller.GetComponent<FightCard>().iHP);
+            cardDefense.GetComponent<CardFunction>().setMyHP(float.Parse(td.getValue("Para1") + string.Empty), matchCount, caller.GetComponent<FightCard>().iHP);
             // Cleared so the next cast of this shared instance does not add to the previous count.
-            mm = 0;
+            matchCount = 0;
 
             SkillDo.skillfightover.Set();
             yield return null;
