@@ -76,14 +76,13 @@ namespace AssemblyCSharp
 				public static List<Vector3>positionAnalyzer (string sPosition)
 				{		
 						List<Vector3> vectorList = new List<Vector3> ();
-						string str = sPosition;
-						string[] vectorStr = str.Split ('|');
+						string[] vectorStr = sPosition.Split ('|');
 						for (int i = 0; i < vectorStr.Length; i++) {
 								
-								string[] temp = vectorStr [i].Split (',');
-								if (temp.Length == 2) {
-										int tempX = Convert.ToInt32 (temp [0]);
-										int tempY = Convert.ToInt32 (temp [1]);
+								string[] parts = vectorStr [i].Split (',');
+								if (parts.Length == 2) {
+										int tempX = Convert.ToInt32 (parts [0]);
+										int tempY = Convert.ToInt32 (parts [1]);
 										vectorList.Add (MCallSkillDo.Arr [tempX, tempY]);
 								}
 
