@@ -266,54 +266,54 @@ namespace AssemblyCSharp
 				}else
 				{
 
-					GameObject i1=(GameObject)Instantiate(prefabobj);
+					GameObject tile=(GameObject)Instantiate(prefabobj);
 
-					i1.GetComponent<UIDragCamera>().draggableCamera=listcamera;
-					GameObject i2=i1.transform.FindChild("card_item_btn").gameObject;
+					tile.GetComponent<UIDragCamera>().draggableCamera=listcamera;
+					GameObject tileBtn=tile.transform.FindChild("card_item_btn").gameObject;
 
-					i2.transform.FindChild("player").GetComponent<AutoAddCardPrefab>().sCardSysID=((CardBean)lb[i]).OpsCardID;
+					tileBtn.transform.FindChild("player").GetComponent<AutoAddCardPrefab>().sCardSysID=((CardBean)lb[i]).OpsCardID;
 
-					i1.name="item"+T.getOrderStr(i);
-					i1.transform.parent=table.transform;
-					i1.transform.localScale=new Vector3(1,1,1);
-					i1.transform.localRotation = Quaternion.Euler(Vector3.zero);
+					tile.name="item"+T.getOrderStr(i);
+					tile.transform.parent=table.transform;
+					tile.transform.localScale=new Vector3(1,1,1);
+					tile.transform.localRotation = Quaternion.Euler(Vector3.zero);
 					// allChooseID is delimited with "|", for example "|12|40|". Wrapping the key
 					// in "|" keeps key 2 from matching inside 12.
 					if(!StringDeal.isNull(allChooseID)&&allChooseID.IndexOf("|"+lb[i].getKey()+"|")>=0)
 					{
-						i2.transform.FindChild("Sprite (cs_chark)").gameObject.SetActive(true);
+						tileBtn.transform.FindChild("Sprite (cs_chark)").gameObject.SetActive(true);
 					}
 					if(isusing)
 					{
 
 						// Fielded cards use a separate set of active and inactive objects, and the
 						// extra child icons named in cardchild are switched on for them.
-						i2.GetComponent<clickbutton>().ActiveGameObject=UsingActiveObj;
-						i2.GetComponent<clickbutton>().UnActiveGameObject=UsingUnActiveObj;
-						i2.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
-						i2.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
+						tileBtn.GetComponent<clickbutton>().ActiveGameObject=UsingActiveObj;
+						tileBtn.GetComponent<clickbutton>().UnActiveGameObject=UsingUnActiveObj;
+						tileBtn.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
+						tileBtn.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
 
 						if(cardchild!=null)
 						{
 							for(int j=0;j<cardchild.Length;j++)
 							{
-								i2.transform.FindChild(cardchild[j]).gameObject.SetActive(true);
+								tileBtn.transform.FindChild(cardchild[j]).gameObject.SetActive(true);
 							}
 						}
 						
 					}else
 					{
-						i2.GetComponent<clickbutton>().ActiveGameObject=ActiveObj;
-						i2.GetComponent<clickbutton>().UnActiveGameObject=UnActiveObj;
-						i2.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
-						i2.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
+						tileBtn.GetComponent<clickbutton>().ActiveGameObject=ActiveObj;
+						tileBtn.GetComponent<clickbutton>().UnActiveGameObject=UnActiveObj;
+						tileBtn.GetComponent<clickbutton>().ActiveAnim=ActiveAnim;
+						tileBtn.GetComponent<clickbutton>().UnActiveAnim=UnActiveAnim;
 						
 						if(cardchild!=null)
 						{
 							for(int j=0;j<cardchild.Length;j++)
 							{
 								
-								i2.transform.FindChild(cardchild[j]).gameObject.SetActive(false);
+								tileBtn.transform.FindChild(cardchild[j]).gameObject.SetActive(false);
 							}
 						}
 					}
@@ -322,28 +322,28 @@ namespace AssemblyCSharp
 					// int.Parse throws if the level is not numeric. The "0" fallback from
 					// getCardLevel still parses.
 					int opilevel=int.Parse(getCardLevel(lb[i]));
-					i2.transform.FindChild("l_lv").GetComponent<UILabel>().text="等级："+opilevel;
-					i2.transform.FindChild("l_attack").GetComponent<UILabel>().text="攻击："+ getCardAttack(lb[i]);
-					i2.transform.FindChild("l_defence").GetComponent<UILabel>().text="防御："+ getCardDefense(lb[i]);
-					i2.transform.FindChild("l_hp").GetComponent<UILabel>().text="血值："+getCardHP(lb[i]);
-					i2.transform.FindChild("l_name").GetComponent<UILabel>().text=getCardName(lb[i])+"";
+					tileBtn.transform.FindChild("l_lv").GetComponent<UILabel>().text="等级："+opilevel;
+					tileBtn.transform.FindChild("l_attack").GetComponent<UILabel>().text="攻击："+ getCardAttack(lb[i]);
+					tileBtn.transform.FindChild("l_defence").GetComponent<UILabel>().text="防御："+ getCardDefense(lb[i]);
+					tileBtn.transform.FindChild("l_hp").GetComponent<UILabel>().text="血值："+getCardHP(lb[i]);
+					tileBtn.transform.FindChild("l_name").GetComponent<UILabel>().text=getCardName(lb[i])+"";
 					
-					i2.GetComponent<UIDragCamera>().draggableCamera=listcamera;
-					i2.GetComponent<clickbutton>().sParaKey=new string[]{"sChooseCardID","sCardUserID","cardsysID","xqcardfightID"};
-					i2.GetComponent<clickbutton>().ParaValue=new string[]{lb[i].getKey(),lb[i].getKey(),
+					tileBtn.GetComponent<UIDragCamera>().draggableCamera=listcamera;
+					tileBtn.GetComponent<clickbutton>().sParaKey=new string[]{"sChooseCardID","sCardUserID","cardsysID","xqcardfightID"};
+					tileBtn.GetComponent<clickbutton>().ParaValue=new string[]{lb[i].getKey(),lb[i].getKey(),
 						((CardBean)cardManager.getBeanWithOutNet(lb[i].getKey())).OpsCardID,((CardBean)cardManager.getBeanWithOutNet(lb[i].getKey())).OpsCardID};
 					
-					i2.GetComponent<CardItemInfo>().sCardKey=lb[i].getKey();
+					tileBtn.GetComponent<CardItemInfo>().sCardKey=lb[i].getKey();
 
 					if(!StringDeal.isNull(sChooseCard)){
 						if(sChooseCard.Equals(lb[i].getKey()))
 						{
-							i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(true);
+							tileBtn.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(true);
 							
 						}else
-							i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
+							tileBtn.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
 					}else
-						i2.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
+						tileBtn.transform.FindChild("Sprite (duixiang)").gameObject.SetActive(false);
 					CardSysBean cardsysB=(CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)lb[i]).OpsCardID);
 					//储存球员上阵的key值
 					if(cpledge_concent!=null){
@@ -355,10 +355,10 @@ namespace AssemblyCSharp
 						{
 
 							string[] sParaKey=new string[cpledge_concent.sParaKey.Length+
-							                             i2.GetComponent<clickbutton>().sParaKey.Length];
+							                             tileBtn.GetComponent<clickbutton>().sParaKey.Length];
 							
 							string[] ParaValue=new string[cpledge_concent.sParaKey.Length+
-							                              i2.GetComponent<clickbutton>().sParaKey.Length];
+							                              tileBtn.GetComponent<clickbutton>().sParaKey.Length];
 							for(int z=0;z<cpledge_concent.sParaKey.Length;z++)
 							{
 								if("sChooseCardID".Equals(cpledge_concent.sParaKey[z])||
@@ -371,17 +371,17 @@ namespace AssemblyCSharp
 								sParaKey[z]=cpledge_concent.sParaKey[z];
 								ParaValue[z]=cpledge_concent.ParaValue[z];
 							}
-							string[] clicksParaKey=i2.GetComponent<clickbutton>().sParaKey;
-							string[] clicksParaValue=i2.GetComponent<clickbutton>().ParaValue;
+							string[] clicksParaKey=tileBtn.GetComponent<clickbutton>().sParaKey;
+							string[] clicksParaValue=tileBtn.GetComponent<clickbutton>().ParaValue;
 							for(int j=0;j<clicksParaKey.Length;j++)
 							{
 								sParaKey[j+cpledge_concent.sParaKey.Length]=clicksParaKey[j];
 								ParaValue[j+cpledge_concent.sParaKey.Length]=clicksParaValue[j];
 							}
-							i2.GetComponent<clickbutton>().sParaKey=sParaKey;
-							i2.GetComponent<clickbutton>().ParaValue=ParaValue;
+							tileBtn.GetComponent<clickbutton>().sParaKey=sParaKey;
+							tileBtn.GetComponent<clickbutton>().ParaValue=ParaValue;
 						}
-						i2.GetComponent<clickbutton>().addClickCard(new ClickCardDelegate ( cpledge_concent.ClickCardChoose));
+						tileBtn.GetComponent<clickbutton>().addClickCard(new ClickCardDelegate ( cpledge_concent.ClickCardChoose));
 						// A fielded card is made unclickable and shows a "using" popup instead.
 						// The exception is when ActiveObj contains an object named "pop", which
 						// then handles the click.
@@ -399,12 +399,12 @@ namespace AssemblyCSharp
 							}
 							if(!isHaveNextAni)
 							{
-								i2.GetComponent<clickbutton>().canClick=false;
-								i2.GetComponent<UiSoundEffect>().click_isback=false;
+								tileBtn.GetComponent<clickbutton>().canClick=false;
+								tileBtn.GetComponent<UiSoundEffect>().click_isback=false;
 								
-								i2.GetComponent<clickbutton>().popName="using";
-								i2.GetComponent<clickbutton>().popDetial="球星已上位";
-								UIButtonScale buttonscale=i2.GetComponent<UIButtonScale>();
+								tileBtn.GetComponent<clickbutton>().popName="using";
+								tileBtn.GetComponent<clickbutton>().popDetial="球星已上位";
+								UIButtonScale buttonscale=tileBtn.GetComponent<UIButtonScale>();
 								if(buttonscale!=null)
 								{
 									buttonscale.enabled=false;
@@ -412,26 +412,26 @@ namespace AssemblyCSharp
 								}
 							}else
 							{
-								i2.GetComponent<clickbutton>().canClick=true;
-								i2.GetComponent<UiSoundEffect>().click_isback=true;
+								tileBtn.GetComponent<clickbutton>().canClick=true;
+								tileBtn.GetComponent<UiSoundEffect>().click_isback=true;
 								
 							}
 						}else
 						{
-							i2.GetComponent<clickbutton>().canClick=true;
-							i2.GetComponent<UiSoundEffect>().click_isback=true;
+							tileBtn.GetComponent<clickbutton>().canClick=true;
+							tileBtn.GetComponent<UiSoundEffect>().click_isback=true;
 						}
 					}
-					i2.SetActive(true);
+					tileBtn.SetActive(true);
 				}
 				
 			}
 			
 			// The material chooser totals up the tiles that are ticked, so it is refreshed after
 			// every redraw.
-			GameObject o=GameObject.Find("material-choose");
-			if(o!=null){
-				o.GetComponent<CardMeterialChoose>().updateInfo();
+			GameObject materialChoose=GameObject.Find("material-choose");
+			if(materialChoose!=null){
+				materialChoose.GetComponent<CardMeterialChoose>().updateInfo();
 			}
 
 			// The list scroll is only unlocked when there are more cards than fit in maxLines.
