@@ -64,56 +64,56 @@ namespace AssemblyCSharp
         {
             string opsCardID = cardBean.OpsCardID;
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(opsCardID);
-            int num = bean.OpiAttack;
-            int num2 = bean.OpiUpAttack;
+            int attack = bean.OpiAttack;
+            int upAttack = bean.OpiUpAttack;
             int opiLevel = cardBean.OpiLevel;
             // Stat = base + per-level gain × level; for example, attack 100 with up-attack 5 at
             // level 3 gives 115. The same formula applies to DEF and HP below.
-            return (num + (num2 * opiLevel));
+            return (attack + (upAttack * opiLevel));
         }
 
         public int getCardAtt(CardSysBean cardSysBean, int iLevel)
         {
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(cardSysBean.OpsCardID);
-            int num = bean.OpiAttack;
-            int num2 = bean.OpiUpAttack;
-            return (num + (num2 * iLevel));
+            int attack = bean.OpiAttack;
+            int upAttack = bean.OpiUpAttack;
+            return (attack + (upAttack * iLevel));
         }
 
         public int getCardDef(CardBean cardBean)
         {
             string opsCardID = cardBean.OpsCardID;
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(opsCardID);
-            int num = bean.OpiDefence;
-            int num2 = bean.OpiUpDefence;
+            int defence = bean.OpiDefence;
+            int upDefence = bean.OpiUpDefence;
             int opiLevel = cardBean.OpiLevel;
-            return (num + (num2 * opiLevel));
+            return (defence + (upDefence * opiLevel));
         }
 
         public int getCardDef(CardSysBean cardSysBean, int iLevel)
         {
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(cardSysBean.OpsCardID);
-            int num = bean.OpiDefence;
-            int num2 = bean.OpiUpDefence;
-            return (num + (num2 * iLevel));
+            int defence = bean.OpiDefence;
+            int upDefence = bean.OpiUpDefence;
+            return (defence + (upDefence * iLevel));
         }
 
         public int getCardHP(CardBean cardBean)
         {
             string opsCardID = cardBean.OpsCardID;
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(opsCardID);
-            int num = bean.OpiHP;
-            int num2 = bean.OpiUpHP;
+            int hp = bean.OpiHP;
+            int upHP = bean.OpiUpHP;
             int opiLevel = cardBean.OpiLevel;
-            return (num + (num2 * opiLevel));
+            return (hp + (upHP * opiLevel));
         }
 
         public int getCardHP(CardSysBean cardSysBean, int iLevel)
         {
             CardAttributeBean bean = (CardAttributeBean) ((CardAttributeManager) BeanManager.getManagerInstance("CardAttributeManager")).getBean(cardSysBean.OpsCardID);
-            int num = bean.OpiHP;
-            int num2 = bean.OpiUpHP;
-            return (num + (num2 * iLevel));
+            int hp = bean.OpiHP;
+            int upHP = bean.OpiUpHP;
+            return (hp + (upHP * iLevel));
         }
 
         public int getCardLevel(CardBean cardBean) => 
@@ -198,8 +198,7 @@ namespace AssemblyCSharp
         {
             ConfigureBean bean = (ConfigureBean) BeanManager.getManagerInstance(typeof(ConfigureManager)).getBeanWithOutNet("basicconf");
             string opcarddelmoney = bean.Opcarddelmoney;
-            char[] chArray1 = new char[] { ',' };
-            string[] strArray = opcarddelmoney.Split(chArray1);
+            string[] strArray = opcarddelmoney.Split(new char[] { ',' });
             // The price list is comma separated and indexed by star, so star 1 reads the first
             // value. Stars outside the list throw.
             return int.Parse(strArray[iStar - 1]);
@@ -224,8 +223,7 @@ namespace AssemblyCSharp
                     cardUpLevelScore[i] = int.Parse(strArray[i]);
                 }
                 string opMERGE_CARD_ADD_SCORE = bean.OpMERGE_CARD_ADD_SCORE;
-                char[] chArray2 = new char[] { ',' };
-                strArray = opMERGE_CARD_ADD_SCORE.Split(chArray2);
+                strArray = opMERGE_CARD_ADD_SCORE.Split(new char[] { ',' });
                 MERGE_CARD_ADD_SCORE = new int[strArray.Length];
                 for (int j = 0; j < strArray.Length; j++)
                 {
@@ -245,13 +243,13 @@ namespace AssemblyCSharp
         public int getUpLevelScore(int iLevel, int iStar)
         {
             int[] cardUpLevelScore = CardBasic.cardUpLevelScore;
-            int num = -1;
+            int score = -1;
             // Returns -1 for the last level and above; iLevel 0 would read index -1.
             if (iLevel < cardUpLevelScore.Length)
             {
-                num = cardUpLevelScore[iLevel] - cardUpLevelScore[iLevel - 1];
+                score = cardUpLevelScore[iLevel] - cardUpLevelScore[iLevel - 1];
             }
-            return num;
+            return score;
         }
 
         /// <summary>
@@ -272,29 +270,28 @@ namespace AssemblyCSharp
                 return 0;
             }
             CardSysBean bean = (CardSysBean) BeanManager.getManagerInstance("CardSysManager").getBean(cardBean.OpsCardID);
-            CardSysBean bean3 = (CardSysBean) BeanManager.getManagerInstance("CardSysManager").getBean(bean.OpiOriginalCardID);
+            CardSysBean originalBean = (CardSysBean) BeanManager.getManagerInstance("CardSysManager").getBean(bean.OpiOriginalCardID);
             string opsCardAttType = bean.OpsCardAttType;
             // A card whose attribute type contains "score" gives a fixed score, the digits after
             // "score"; for example, "score40" gives 40.
             if (opsCardAttType.IndexOf("score") > -1)
             {
                 opsCardAttType = opsCardAttType.Substring(opsCardAttType.IndexOf("score") + 5);
-                int num = int.Parse(opsCardAttType);
-                return num;
+                return int.Parse(opsCardAttType);
             }
             // The star-effect bean is checked only for existence; a missing one gives 0.
-            Bean bean5 = BeanManager.getManagerInstance("CardStarEffManager").getBeanWithOutNet(((CardSysBean) beanWithOutNet).OpiStar + string.Empty);
-            if (bean5 == null)
+            Bean starEffBean = BeanManager.getManagerInstance("CardStarEffManager").getBeanWithOutNet(((CardSysBean) beanWithOutNet).OpiStar + string.Empty);
+            if (starEffBean == null)
             {
                 return 0;
             }
             string opsCardPrice = cardBean.OpsCardPrice;
-            string opcardPrice = bean3.OpcardPrice;
-            float num2 = CompoundBasic.getInstance().PriceToFloat(opsCardPrice);
-            float num3 = CompoundBasic.getInstance().PriceToFloat(opcardPrice);
+            string opcardPrice = originalBean.OpcardPrice;
+            float ownPrice = CompoundBasic.getInstance().PriceToFloat(opsCardPrice);
+            float originalPrice = CompoundBasic.getInstance().PriceToFloat(opcardPrice);
             // Score = own score + (whole price ratio to the original card) × merge bonus for the
             // original's star. For example, 5 + 2×20 = 45.
-            return (cardBean.OpiScore + (((int) (num2 / num3)) * MERGE_CARD_ADD_SCORE[bean3.OpiStar - 1]));
+            return (cardBean.OpiScore + (((int) (ownPrice / originalPrice)) * MERGE_CARD_ADD_SCORE[originalBean.OpiStar - 1]));
         }
 
         /// <summary>
@@ -303,22 +300,22 @@ namespace AssemblyCSharp
         /// </summary>
         public int upLevels(CardBean cardBean, int supplyScore)
         {
-            int num = 1;
+            int level = 1;
             if (cardBean == null)
             {
                 UnityEngine.Debug.Log("cardBean is null");
             }
             CardSysBean bean = (CardSysBean) BeanManager.getManagerInstance("CardSysManager").getBean(cardBean.OpsCardID);
             int cardMaxLevel = CardSysBasic.getInstance().getCardMaxLevel(bean);
-            // num is 1-based: the level stops rising at the first threshold that the total score
+            // level is 1-based: the level stops rising at the first threshold that the total score
             // has not reached.
-            while ((num <= cardMaxLevel) && (num < cardUpLevelScore.Length))
+            while ((level <= cardMaxLevel) && (level < cardUpLevelScore.Length))
             {
-                if (cardUpLevelScore[num - 1] > (supplyScore + cardBean.OpiScore))
+                if (cardUpLevelScore[level - 1] > (supplyScore + cardBean.OpiScore))
                 {
-                    return Math.Max(num - 1, 1);
+                    return Math.Max(level - 1, 1);
                 }
-                num++;
+                level++;
             }
             return cardMaxLevel;
         }
