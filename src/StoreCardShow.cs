@@ -140,21 +140,21 @@ namespace AssemblyCSharp
 			
 			// A missing beanList counts as empty, because GoodsTree leaves it null until a bean is
 			// stored under that tag.
-			int   num  = list.beanList == null ? 0 : list.beanList.Count;
+			int   count  = list.beanList == null ? 0 : list.beanList.Count;
 			GoodsBean  bean  =null;
 			BuyCardLogic  uisb =null;
-			MyDebug.Log("friend", "friend list count:"+num);
-			for(int i=0;i<num;i++)
+			MyDebug.Log("friend", "friend list count:"+count);
+			for(int i=0;i<count;i++)
 			{
 				bean = (GoodsBean)list.beanList[i];
-				GameObject  obj  = (GameObject)UnityEngine.Object.Instantiate(this.prefabobj);
-				obj.name =  "item"+T.getOrderStr(i+1);
-				obj.transform.parent =  this.gameObject.transform;
+				GameObject  row  = (GameObject)UnityEngine.Object.Instantiate(this.prefabobj);
+				row.name =  "item"+T.getOrderStr(i+1);
+				row.transform.parent =  this.gameObject.transform;
 				
-				obj.transform.FindChild("l_price").GetComponent<UILabel>().text = "[3f0000]" + bean.opiGoldPrice + "[-]";
+				row.transform.FindChild("l_price").GetComponent<UILabel>().text = "[3f0000]" + bean.opiGoldPrice + "[-]";
 				
-				obj.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				obj.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				row.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				row.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
 				
 				// A temporary level-1 card is used only to compute the stats shown in the list.
 				CardBean cardbean = new CardBean("temp");
@@ -163,31 +163,31 @@ namespace AssemblyCSharp
 				int hp = CardBasic.getInstance().getCardHP(cardbean);
 				int attack = CardBasic.getInstance().getCardAtt(cardbean);
 				int defence = CardBasic.getInstance().getCardDef(cardbean);
-				obj.transform.FindChild("l_attack").GetComponent<UILabel>().text = "攻击：" + attack;
-				obj.transform.FindChild("l_defence").GetComponent<UILabel>().text = "防御：" + defence;
-				obj.transform.FindChild("l_hp").GetComponent<UILabel>().text = "HP：" + hp;
+				row.transform.FindChild("l_attack").GetComponent<UILabel>().text = "攻击：" + attack;
+				row.transform.FindChild("l_defence").GetComponent<UILabel>().text = "防御：" + defence;
+				row.transform.FindChild("l_hp").GetComponent<UILabel>().text = "HP：" + hp;
 				
 				// The card's system data is looked up by the goods' foreign key, and its name is
 				// read without a null check.
 				CardSysBean cardSysbean = (CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(bean.opsForeignID);
 				
-				obj.transform.FindChild("l_name").GetComponent<UILabel>().text = "" + cardSysbean.OpsCardName;
+				row.transform.FindChild("l_name").GetComponent<UILabel>().text = "" + cardSysbean.OpsCardName;
 				
-				obj.transform.FindChild("headpanel").FindChild("Sprite (head_xlv)").GetComponent<UISprite>().spriteName =CardSysBasic.getInstance().getCardSprite(cardSysbean);
-				obj.transform.FindChild("headpanel").FindChild("Sprite (frame_loc)").GetComponent<UISprite>().spriteName = CardSysBasic.getInstance().getCardLoc(cardSysbean);
-				obj.transform.FindChild("l_xx").GetComponent<UILabel>().text = cardSysbean.OpiStar.ToString();
+				row.transform.FindChild("headpanel").FindChild("Sprite (head_xlv)").GetComponent<UISprite>().spriteName =CardSysBasic.getInstance().getCardSprite(cardSysbean);
+				row.transform.FindChild("headpanel").FindChild("Sprite (frame_loc)").GetComponent<UISprite>().spriteName = CardSysBasic.getInstance().getCardLoc(cardSysbean);
+				row.transform.FindChild("l_xx").GetComponent<UILabel>().text = cardSysbean.OpiStar.ToString();
 				
-				obj.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);
-				obj.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+				row.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);
+				row.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 				
 				
 				
-				obj.SetActive(true);
+				row.SetActive(true);
 				
 				
 				// The buy button needs the goods ID and the same index so it can find this goods
 				// again at click time.
-				uisb = obj.transform.FindChild("Button_del").GetComponent<BuyCardLogic>();
+				uisb = row.transform.FindChild("Button_del").GetComponent<BuyCardLogic>();
 				uisb.sGoodsID = bean.opsGoodsID;
 				uisb.sIndex = this.index;
 				uisb.UnActiveGameObject =  this.UnActiveGameObject;
@@ -196,7 +196,7 @@ namespace AssemblyCSharp
 			
 			
 			// Scrolling is only unlocked when there are more rows than fit on the screen.
-			if(num>this.maxLines)
+			if(count>this.maxLines)
 			{
 				listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(false);
 			}
@@ -206,7 +206,7 @@ namespace AssemblyCSharp
 			}
 			
 			// The list camera is hidden when the list is empty.
-			if(num == 0)
+			if(count == 0)
 			{
 				listcamera.gameObject.SetActive(false);
 			}
