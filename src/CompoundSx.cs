@@ -63,29 +63,29 @@ namespace AssemblyCSharp
         float v = 200f;
         public override string dosthbeforeenter()
         {
-            num_sj = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).MyValueOld;
-            num_sj2 = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueAll;
-            num1 = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueStartNum;
-            num2 = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueOverNum;
-            num = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueGoNum;
-            numall = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueAll;
+            num_sj = transform.parent.GetComponent<CompoundManage>().MyValueOld;
+            num_sj2 = transform.parent.GetComponent<CompoundManage>().valueAll;
+            num1 = transform.parent.GetComponent<CompoundManage>().valueStartNum;
+            num2 = transform.parent.GetComponent<CompoundManage>().valueOverNum;
+            num = transform.parent.GetComponent<CompoundManage>().valueGoNum;
+            numall = transform.parent.GetComponent<CompoundManage>().valueAll;
             ms_numall = float.Parse(num_sj);
-            int mmtry;
-            int aabb = ((CompoundManage)this.transform.parent.GetComponent<CompoundManage>()).starnum;
-            mmtry = CompoundBasic.getInstance().StarAllPrice(aabb);
-            int svccb;
+            int allPrice;
+            int starnum = this.transform.parent.GetComponent<CompoundManage>().starnum;
+            allPrice = CompoundBasic.getInstance().StarAllPrice(starnum);
+            int priceGap;
             if (num > 0)
             {
-                svccb = mmtry - (int)float.Parse(num_sj);
+                priceGap = allPrice - (int)float.Parse(num_sj);
             }
             else
             {
 
-                svccb = (int)float.Parse(numall) - (int)float.Parse(num_sj);
+                priceGap = (int)float.Parse(numall) - (int)float.Parse(num_sj);
             }
             
 
-            StarPriceStep = svccb /200f;
+            StarPriceStep = priceGap /200f;
 
           
             return "";
@@ -110,7 +110,7 @@ namespace AssemblyCSharp
         {
             ts_isback = true;
             num--;
-            StarPriceStep = CompoundBasic.getInstance().StarAllPrice((((CompoundManage)this.transform.parent.GetComponent<CompoundManage>()).starnum + (((CompoundManage)this.transform.parent.GetComponent<CompoundManage>()).valueGoNum - num))) / 200f;
+            StarPriceStep = CompoundBasic.getInstance().StarAllPrice((this.transform.parent.GetComponent<CompoundManage>().starnum + (this.transform.parent.GetComponent<CompoundManage>().valueGoNum - num))) / 200f;
             value.GetComponent<UISlider>().sliderValue = 0;
             isback = true;
         }
@@ -143,7 +143,7 @@ namespace AssemblyCSharp
         public void SxOver()
         {
             spr_sjts.SetActive(false);
-            ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).CompoundOver();
+            transform.parent.GetComponent<CompoundManage>().CompoundOver();
 
         }
         void Update()
@@ -187,12 +187,12 @@ namespace AssemblyCSharp
                 if (isback)
                 {
                     i++;
-                    value.GetComponent<UISlider>().sliderValue = num1 + (float)i / (float)v;
+                    value.GetComponent<UISlider>().sliderValue = num1 + (float)i / v;
                     if ((int)(((i / (v)) + num1) * 100) % 2 == 0)
                     {
                         label_b.GetComponent<UILabel>().text = (int)(((i / (v)) + num1) * 100) + "%";
                     }
-                    if ((i + num1*v) /(float) (v) >= 1)
+                    if ((i + num1*v) /(v) >= 1)
                     {
                         num1 = 0;
                         i = 0;
