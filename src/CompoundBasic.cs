@@ -56,8 +56,7 @@ namespace AssemblyCSharp
 			//查找所有该卡片的所有举
 			for (int i = 0; i<_value.Count; i++) {
 				CardBean cardBtmp = (CardBean)_value [i];
-				string ss = cardBtmp.OpsCardID;
-				CardSysBean cardsysBtmp = (CardSysBean)cardSysManager.getBeanWithOutNet (ss);
+				CardSysBean cardsysBtmp = (CardSysBean)cardSysManager.getBeanWithOutNet (cardBtmp.OpsCardID);
 				if (cardsysBtmp.OpiOriginalCardID.Equals (cardSys.OpiOriginalCardID)) {
 					cardBean = cardBtmp;
 					cardsysBean = cardsysBtmp;
@@ -218,19 +217,19 @@ namespace AssemblyCSharp
 		 */
 		public string addPrice (string price1, string price2)
 		{
-			float num1 = 0;
-			float num2 = 0;
+			float priceNum1 = 0;
+			float priceNum2 = 0;
 			if (price1.IndexOf ("万") >= 0) {
-				num1 = float.Parse (price1.Replace ("万", ""));
+				priceNum1 = float.Parse (price1.Replace ("万", ""));
 			} else if (price1.IndexOf ("亿") >= 0) {
-				num1 = float.Parse (price1.Replace ("亿", "")) * 10000;
+				priceNum1 = float.Parse (price1.Replace ("亿", "")) * 10000;
 			}
 			if (price2.IndexOf ("万") >= 0) {
-				num2 = float.Parse (price2.Replace ("万", ""));
+				priceNum2 = float.Parse (price2.Replace ("万", ""));
 			} else if (price2.IndexOf ("亿") >= 0) {
-				num2 = float.Parse (price2.Replace ("亿", "")) * 10000;
+				priceNum2 = float.Parse (price2.Replace ("亿", "")) * 10000;
 			}
-			float numAll = num1 + num2;
+			float numAll = priceNum1 + priceNum2;
 			if (numAll >= 10000) {
 				return (numAll / 10000) + "亿";
 			}
@@ -244,19 +243,19 @@ namespace AssemblyCSharp
 		 */
 		public string desPrice (string price1, string price2)
 		{
-			float num1 = 0;
-			float num2 = 0;
+			float priceNum1 = 0;
+			float priceNum2 = 0;
 			if (price1.IndexOf ("万") >= 0) {
-				num1 = float.Parse (price1.Replace ("万", ""));
+				priceNum1 = float.Parse (price1.Replace ("万", ""));
 			} else if (price1.IndexOf ("亿") >= 0) {
-				num1 = float.Parse (price1.Replace ("亿", "")) * 10000;
+				priceNum1 = float.Parse (price1.Replace ("亿", "")) * 10000;
 			}
 			if (price2.IndexOf ("万") >= 0) {
-				num2 = float.Parse (price2.Replace ("万", ""));
+				priceNum2 = float.Parse (price2.Replace ("万", ""));
 			} else if (price2.IndexOf ("亿") >= 0) {
-				num2 = float.Parse (price2.Replace ("亿", "")) * 10000;
+				priceNum2 = float.Parse (price2.Replace ("亿", "")) * 10000;
 			}
-			float numAll = num1 - num2;
+			float numAll = priceNum1 - priceNum2;
 			if (numAll >= 10000) {
 				return (numAll / 10000) + "亿";
 			}
@@ -270,19 +269,19 @@ namespace AssemblyCSharp
 		 */
 		public int PricetoStar (string price1, CardSysBean syscardBean)
 		{
-			float Num = 0;
+			float priceNum = 0;
 			//获取配置信息
 			string sPriceStringConf = ((ConfigureBean)BeanManager.getManagerInstance ("ConfigureManager").getBeanWithOutNet ("basicconf")).OpCardUpPrice;	;
 			string[] sPriceConf = sPriceStringConf.Split (',');
 			int iMaxStar = 6;
 			if (price1.IndexOf ("万") >= 0) {
-				Num = float.Parse (price1.Replace ("万", ""));
+				priceNum = float.Parse (price1.Replace ("万", ""));
 			} else if (price1.IndexOf ("亿") >= 0) {
-				Num = float.Parse (price1.Replace ("亿", "")) * 10000;
+				priceNum = float.Parse (price1.Replace ("亿", "")) * 10000;
 			}
 			//计算当前该显示几个星的父星星对应值
 			for (int i = 0; i<sPriceConf.Length; i++) {
-				if (Num < int.Parse (sPriceConf [i])) {
+				if (priceNum < int.Parse (sPriceConf [i])) {
 					iMaxStar = i + 1;
 					break;
 				}
@@ -336,8 +335,7 @@ namespace AssemblyCSharp
 			//查找所有该卡片的所有举
 			for (int i = 0; i<value.Count; i++) {
 				CardBean cardBtmp = (CardBean)value [i];
-				string ss = cardBtmp.OpsCardID;
-				CardSysBean cardsysBtmp = (CardSysBean)cardSysManager.getBeanWithOutNet (ss);
+				CardSysBean cardsysBtmp = (CardSysBean)cardSysManager.getBeanWithOutNet (cardBtmp.OpsCardID);
 				if (cardsysBtmp.OpiOriginalCardID.Equals (cardSys.OpiOriginalCardID)) {
 					return true;
 				}
