@@ -89,12 +89,12 @@ namespace AssemblyCSharp
 			// Destroy only takes effect at the end of the frame, so childCount and the indexes
 			// stay stable while this loop runs.
 			for(int i=0;i<obj.transform.transform.childCount;i++){
-				GameObject o1 = obj.transform.transform.GetChild(i).gameObject;
+				GameObject child = obj.transform.transform.GetChild(i).gameObject;
 				// Children named "0" to "4" are kept on exit and every other row is destroyed.
-				if(o1.name.Equals("0") || o1.name.Equals("1") || o1.name.Equals("2") || o1.name.Equals("3") || o1.name.Equals("4")){
+				if(child.name.Equals("0") || child.name.Equals("1") || child.name.Equals("2") || child.name.Equals("3") || child.name.Equals("4")){
 					continue;
 				}
-				Destroy(o1);
+				Destroy(child);
 			}
 		}
     
@@ -122,7 +122,7 @@ namespace AssemblyCSharp
 			for(var i = initNUms+1;i < l.Count;i++){
 				GameObject oprefab = (GameObject)Instantiate(prefabobj);
 				oprefab.GetComponent<UIDragCamera>().draggableCamera = listcamera;
-				GameObject o = oprefab.transform.FindChild("list-syscard-btn").gameObject;
+				GameObject rowBtn = oprefab.transform.FindChild("list-syscard-btn").gameObject;
 				CardEvent cardEvent = gameObject.GetComponent<CardEvent>();
 				// The row name comes from T.getOrderStr(i), so the UITable sort follows the list
 				// index.
@@ -135,49 +135,49 @@ namespace AssemblyCSharp
 				// name. Unowned cards show only "No." plus the list index and lose the press-scale
 				// effect.
 				if(cardIdentifyBasic.isOwnedCard((CardSysBean)l[i])){
-					o.transform.FindChild("player").FindChild("Sprite (tub_kap_bei)").gameObject.SetActive(false);
-					o.GetComponent<clickbutton>().UnActiveGameObject = GetComponent<CardEventXq>().UnActiveGameObject;
-					o.GetComponent<clickbutton>().ActiveGameObject = GetComponent<CardEventXq>().ActiveGameObject;
-					o.transform.FindChild("Label").GetComponent<UILabel>().text = ""+((CardSysBean)l[i]).OpsCardName;
+					rowBtn.transform.FindChild("player").FindChild("Sprite (tub_kap_bei)").gameObject.SetActive(false);
+					rowBtn.GetComponent<clickbutton>().UnActiveGameObject = GetComponent<CardEventXq>().UnActiveGameObject;
+					rowBtn.GetComponent<clickbutton>().ActiveGameObject = GetComponent<CardEventXq>().ActiveGameObject;
+					rowBtn.transform.FindChild("Label").GetComponent<UILabel>().text = ""+((CardSysBean)l[i]).OpsCardName;
 				}else{
-					o.transform.FindChild("Label").GetComponent<UILabel>().text = "No." + i;
-					UIButtonScale buttonScale = o.transform.GetComponent<UIButtonScale>();
+					rowBtn.transform.FindChild("Label").GetComponent<UILabel>().text = "No." + i;
+					UIButtonScale buttonScale = rowBtn.transform.GetComponent<UIButtonScale>();
 					if(buttonScale!=null){
 						buttonScale.enabled=false;
 					}
 				}
 				
-				o.GetComponent<clickbutton>().enterinto = "tv";
-				o.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardSprite((CardSysBean)l[i]);
-				o.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.GetComponent<clickbutton>().enterinto = "tv";
+				rowBtn.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardSprite((CardSysBean)l[i]);
+				rowBtn.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().InitSprite();
 				
-				o.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardLoc((CardSysBean)l[i]);
-				o.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardLoc((CardSysBean)l[i]);
+				rowBtn.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().InitSprite();
 				
-				o.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardWK((CardSysBean)l[i]);;
-				o.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().InitSprite();
-				o.GetComponent<UIDragCamera>().draggableCamera = listcamera;
+				rowBtn.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardWK((CardSysBean)l[i]);;
+				rowBtn.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.GetComponent<UIDragCamera>().draggableCamera = listcamera;
 				
-				o.GetComponent<clickbutton>().sParaKey = new string[]{"cardsysID","cardLevel"};
+				rowBtn.GetComponent<clickbutton>().sParaKey = new string[]{"cardsysID","cardLevel"};
 				// Every row passes its card key with a fixed level of "1".
-				o.GetComponent<clickbutton>().ParaValue = new string[]{l[i].getKey(),"1"};
+				rowBtn.GetComponent<clickbutton>().ParaValue = new string[]{l[i].getKey(),"1"};
 				
 				if(cardEvent!=null){
 					if(cardEvent.sParaKey != null && cardEvent.sParaKey.Length>0){
-						string[] skparaKey = new string[cardEvent.sParaKey.Length + o.GetComponent<clickbutton>().sParaKey.Length];
-						string[] skparaValue = new string[cardEvent.sParaKey.Length + o.GetComponent<clickbutton>().sParaKey.Length];
+						string[] skparaKey = new string[cardEvent.sParaKey.Length + rowBtn.GetComponent<clickbutton>().sParaKey.Length];
+						string[] skparaValue = new string[cardEvent.sParaKey.Length + rowBtn.GetComponent<clickbutton>().sParaKey.Length];
 						for(int j = 0;j < cardEvent.sParaKey.Length;j++){
 							skparaKey[j] = cardEvent.sParaKey[j];
 							skparaValue[j] = cardEvent.ParaValue[j];
 						}
-						string[] skey =o.GetComponent<clickbutton>().sParaKey;
-						string[]svalue = o.GetComponent<clickbutton>().ParaValue;
+						string[] skey =rowBtn.GetComponent<clickbutton>().sParaKey;
+						string[]svalue = rowBtn.GetComponent<clickbutton>().ParaValue;
 						for(int j = 0;j < skey.Length;j++){
 							skparaKey[j + cardEvent.sParaKey.Length] = skey[j];
 							skparaValue[j + cardEvent.sParaKey.Length] = svalue[j];
 						}
 					}
-					o.GetComponent<clickbutton>().addClickCard(cardEvent.ClickCardChoose);
+					rowBtn.GetComponent<clickbutton>().addClickCard(cardEvent.ClickCardChoose);
 				}
 				
 				// The head lock is set only when there are more cards than maxLines, so a short
@@ -220,7 +220,7 @@ namespace AssemblyCSharp
 
 				GameObject oprefab = (GameObject)Instantiate(prefabobj);
 				oprefab.GetComponent<UIDragCamera>().draggableCamera = listcamera;
-				GameObject o = oprefab.transform.FindChild("list-syscard-btn").gameObject;
+				GameObject rowBtn = oprefab.transform.FindChild("list-syscard-btn").gameObject;
 				CardEvent cardEvent = gameObject.GetComponent<CardEvent>();
 				oprefab.name=T.getOrderStr(i);
 				oprefab.transform.parent = table.transform;
@@ -229,49 +229,49 @@ namespace AssemblyCSharp
 				
 				cardIdentifyBasic = CardIdentifyBasic.getInstance();
 				if(cardIdentifyBasic.isOwnedCard((CardSysBean)l[i])){
-					o.transform.FindChild("player").FindChild("Sprite (tub_kap_bei)").gameObject.SetActive(false);
-					o.GetComponent<clickbutton>().UnActiveGameObject = GetComponent<CardEventXq>().UnActiveGameObject;
-					o.GetComponent<clickbutton>().ActiveGameObject = GetComponent<CardEventXq>().ActiveGameObject;
-					o.transform.FindChild("Label").GetComponent<UILabel>().text = ""+((CardSysBean)l[i]).OpsCardName;
+					rowBtn.transform.FindChild("player").FindChild("Sprite (tub_kap_bei)").gameObject.SetActive(false);
+					rowBtn.GetComponent<clickbutton>().UnActiveGameObject = GetComponent<CardEventXq>().UnActiveGameObject;
+					rowBtn.GetComponent<clickbutton>().ActiveGameObject = GetComponent<CardEventXq>().ActiveGameObject;
+					rowBtn.transform.FindChild("Label").GetComponent<UILabel>().text = ""+((CardSysBean)l[i]).OpsCardName;
 				}else{
-					o.transform.FindChild("Label").GetComponent<UILabel>().text = "No." + i;
-					UIButtonScale buttonScale = o.transform.GetComponent<UIButtonScale>();
+					rowBtn.transform.FindChild("Label").GetComponent<UILabel>().text = "No." + i;
+					UIButtonScale buttonScale = rowBtn.transform.GetComponent<UIButtonScale>();
 					if(buttonScale!=null){
 						buttonScale.enabled=false;
 					}
 				}
 				
-				o.GetComponent<clickbutton>().enterinto = "tv";
-				o.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardSprite((CardSysBean)l[i]);
-				o.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.GetComponent<clickbutton>().enterinto = "tv";
+				rowBtn.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardSprite((CardSysBean)l[i]);
+				rowBtn.transform.FindChild("player").FindChild("Background").GetComponent<InitHeadSprite>().InitSprite();
 				
-				o.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardLoc((CardSysBean)l[i]);
-				o.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardLoc((CardSysBean)l[i]);
+				rowBtn.transform.FindChild("player").FindChild("Sprite (frame_loc)").GetComponent<InitHeadSprite>().InitSprite();
 				
-				o.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardWK((CardSysBean)l[i]);;
-				o.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().InitSprite();
+				rowBtn.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().spritename = CardSysBasic.getInstance().getCardWK((CardSysBean)l[i]);;
+				rowBtn.transform.FindChild("player").FindChild("ybk").GetComponent<InitHeadSprite>().InitSprite();
 				
-				o.GetComponent<UIDragCamera>().draggableCamera = listcamera;
+				rowBtn.GetComponent<UIDragCamera>().draggableCamera = listcamera;
 				
-				o.GetComponent<clickbutton>().sParaKey = new string[]{"cardsysID","cardLevel"};
-				o.GetComponent<clickbutton>().ParaValue = new string[]{l[i].getKey(),"1"};
+				rowBtn.GetComponent<clickbutton>().sParaKey = new string[]{"cardsysID","cardLevel"};
+				rowBtn.GetComponent<clickbutton>().ParaValue = new string[]{l[i].getKey(),"1"};
 				
 				if(cardEvent!=null){
 					if(cardEvent.sParaKey != null && cardEvent.sParaKey.Length>0){
-						string[] skparaKey = new string[cardEvent.sParaKey.Length + o.GetComponent<clickbutton>().sParaKey.Length];
-						string[] skparaValue = new string[cardEvent.sParaKey.Length + o.GetComponent<clickbutton>().sParaKey.Length];
+						string[] skparaKey = new string[cardEvent.sParaKey.Length + rowBtn.GetComponent<clickbutton>().sParaKey.Length];
+						string[] skparaValue = new string[cardEvent.sParaKey.Length + rowBtn.GetComponent<clickbutton>().sParaKey.Length];
 						for(int j = 0;j < cardEvent.sParaKey.Length;j++){
 							skparaKey[j] = cardEvent.sParaKey[j];
 							skparaValue[j] = cardEvent.ParaValue[j];
 						}
-						string[] skey =o.GetComponent<clickbutton>().sParaKey;
-						string[]svalue = o.GetComponent<clickbutton>().ParaValue;
+						string[] skey =rowBtn.GetComponent<clickbutton>().sParaKey;
+						string[]svalue = rowBtn.GetComponent<clickbutton>().ParaValue;
 						for(int j = 0;j < skey.Length;j++){
 							skparaKey[j + cardEvent.sParaKey.Length] = skey[j];
 							skparaValue[j + cardEvent.sParaKey.Length] = svalue[j];
 						}
 					}
-					o.GetComponent<clickbutton>().addClickCard(cardEvent.ClickCardChoose);
+					rowBtn.GetComponent<clickbutton>().addClickCard(cardEvent.ClickCardChoose);
 				}
 				
 				if(l.Count > maxLines){
