@@ -230,8 +230,8 @@ namespace AssemblyCSharp
         /// <param name="cardid">Cardid.</param>
         /// <param name="obj">Object.</param>
         public void drawmincard(string cardid,GameObject obj){
-            Bean b = BeanManager.getManagerInstance("CardManager").getBean(cardid);
-            obj.GetComponent<AutoAddCardPrefab>().sCardSysID = ((CardBean)b).OpsCardID;
+            Bean cardBean = BeanManager.getManagerInstance("CardManager").getBean(cardid);
+            obj.GetComponent<AutoAddCardPrefab>().sCardSysID = ((CardBean)cardBean).OpsCardID;
         }
         //我本卡牌的经验
         public int getSupplyScore(){
