@@ -31,8 +31,8 @@ namespace AssemblyCSharp
             isEndAnima = false;
             star_isback = true;
             label_isback = true;
-            stargonum = ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).starnum + ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).valueGoNum;
-            ((CompoundManage)gameObject.transform.parent.GetComponent<CompoundManage>()).UpDataCardStar(stargonum + "");
+            stargonum = transform.parent.GetComponent<CompoundManage>().starnum + transform.parent.GetComponent<CompoundManage>().valueGoNum;
+            gameObject.transform.parent.GetComponent<CompoundManage>().UpDataCardStar(stargonum + "");
         }
 
         public void OverStatus()
@@ -44,7 +44,7 @@ namespace AssemblyCSharp
         {
             compound_db.SetActive(false);
             Label_sxcg.SetActive(false);
-            ((CompoundManage)transform.parent.GetComponent<CompoundManage>()).CompoundOver();
+            transform.parent.GetComponent<CompoundManage>().CompoundOver();
         }
 
 
