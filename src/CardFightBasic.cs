@@ -61,8 +61,8 @@ namespace AssemblyCSharp
 			}
 			for (int i = 0; i<cardBean.Length; i++) {
 				if (cardBean [i] != null) {
-					CardFight b = (CardFight)cardBean [i];
-					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (b.OpsCardId);
+					CardFight slot = (CardFight)cardBean [i];
+					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (slot.OpsCardId);
 					if (bean != null) {
 						att = att + CardBasic.getInstance ().getCardHP ((CardBean)bean);
 					}
@@ -77,26 +77,26 @@ namespace AssemblyCSharp
 		public float getAllCardDef (Bean[] cardBean)
 		{
 			float att = 0;
-			int i1 = 0;
+			int count = 0;
 			if (cardBean == null) {
 				Debug.LogError ("error:cardBean is null");
 				return 0;
 			}
 			for (int i = 0; i<cardBean.Length; i++) {
 				if (cardBean [i] != null) {
-					CardFight b = (CardFight)cardBean [i];
-					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (b.OpsCardId);
+					CardFight slot = (CardFight)cardBean [i];
+					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (slot.OpsCardId);
 					if (bean != null) {
-						i1 = i1 + 1;
+						count = count + 1;
 						att = att + CardBasic.getInstance ().getCardDef ((CardBean)bean);
 					}
 				}
 			}
 			// Guards the division when no slot resolves, for example an empty or all-null line-up.
-			if (i1 == 0) {
+			if (count == 0) {
 				return 0;
 			}
-			return att / i1;
+			return att / count;
 		}
 		/// <summary>
 		/// Sums attack only for cards whose template attribute type equals sAttribute exactly, so
@@ -111,16 +111,16 @@ namespace AssemblyCSharp
 			}
 			for (int i = 0; i<cardBean.Length; i++) {
 				if (cardBean [i] != null) {
-					CardFight b = (CardFight)cardBean [i];
-					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (b.OpsCardId);
+					CardFight slot = (CardFight)cardBean [i];
+					Bean bean = BeanManager.getManagerInstance ("CardManager").getBean (slot.OpsCardId);
 					if (bean != null) {
-						Bean bean1 = BeanManager.getManagerInstance ("CardSysManager").getBean (((CardBean)bean).OpsCardID);
+						Bean sysBean = BeanManager.getManagerInstance ("CardSysManager").getBean (((CardBean)bean).OpsCardID);
 						// Owned cards whose template is missing are skipped rather than stopping
 						// the sum.
-						if (bean1 == null) {
+						if (sysBean == null) {
 							continue;
 						}
-						if (((CardSysBean)bean1).OpsCardAttType.Equals (sAttribute)) {
+						if (((CardSysBean)sysBean).OpsCardAttType.Equals (sAttribute)) {
 							att = att + CardBasic.getInstance ().getCardAtt ((CardBean)bean);
 						}
 					}
