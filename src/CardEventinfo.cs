@@ -39,8 +39,7 @@ namespace AssemblyCSharp
         {
             for (int i = 0; i < obj.transform.transform.childCount; i++)
             {
-                GameObject obj2 = obj.transform.transform.GetChild(i).gameObject;
-                Destroy(obj2);
+                Destroy(obj.transform.transform.GetChild(i).gameObject);
             }
         }
         public override void ClickCardChoose(GameObject gameObject)
