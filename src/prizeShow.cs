@@ -18,22 +18,22 @@ namespace AssemblyCSharp
 		/// </summary>
 		private void OnEnable()
 		{
-			string text = (string)this.buttonPara.getPara("times");
-			LuckyDrawBean bean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(text);
-			text = bean.opiTimes.ToString();
-			string text2 = bean.opiGolds.ToString();
+			string times = (string)this.buttonPara.getPara("times");
+			LuckyDrawBean bean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(times);
+			times = bean.opiTimes.ToString();
+			string golds = bean.opiGolds.ToString();
 			UserBean userBean = (UserBean)BeanManager.getManagerInstance("UserBeanManager").getBean(GlobalGame.sUID);
 			if (this.l_golds != null)
 			{
-				this.l_golds.text = text2;
+				this.l_golds.text = golds;
 			}
 			if (this.l_times)
 			{
-				this.l_times.text = text;
+				this.l_times.text = times;
 			}
 			if (this.l_timesCopy != null)
 			{
-				this.l_timesCopy.text = text;
+				this.l_timesCopy.text = times;
 			}
 			// The player's total gold is shown only when the user bean is found.
 			if (this.l_totalGold != null && userBean != null)
