@@ -73,16 +73,16 @@ namespace AssemblyCSharp
 			{
 				"="
 			};
-			bool flag = false;
+			bool exists = false;
 			using (mySqliteReader mySqliteReader = dBManager.SelectWhere(dBparameter))
 			{
 				if (mySqliteReader.Read())
 				{
-					flag = true;
+					exists = true;
 				}
 				mySqliteReader.Dispose();
 			}
-			if (flag)
+			if (exists)
 			{
 				dBparameter.selectcols = new string[]
 				{
@@ -131,10 +131,10 @@ namespace AssemblyCSharp
 		public override Bean initBeanBySDR(mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
 		{
 			// Rows with an empty sKey give null and are skipped.
-			string @string = sqReader.getStr("sKey");
-			if (!StringDeal.isNull(@string))
+			string sKey = sqReader.getStr("sKey");
+			if (!StringDeal.isNull(sKey))
 			{
-				return new LuckyDrawBean(@string)
+				return new LuckyDrawBean(sKey)
 				{
 					opiTimes = sqReader.getInt("iTimes"),
 					opiGolds = sqReader.getInt("iGolds")
