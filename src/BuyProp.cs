@@ -65,13 +65,13 @@ namespace AssemblyCSharp
              for (IEnumerator ieB = iB.GetEnumerator(); ieB.MoveNext(); )
              {
                  PropUserBean propUserBean = (PropUserBean)ieB.Current;
-                 Bean bean2 = M_propSysBeanManager.getBeanWithOutNet(propUserBean.OpPropKey);
-                 if (bean2 == null)
+                 Bean propSysBean = M_propSysBeanManager.getBeanWithOutNet(propUserBean.OpPropKey);
+                 if (propSysBean == null)
                  {
                      continue;
                  }
                  this.propKeyTable.Add(propUserBean.OpPropKey, propUserBean);
-                 if ("luck".Equals(((PropSysBean)bean2).OpsType))
+                 if ("luck".Equals(((PropSysBean)propSysBean).OpsType))
                  {
                      if (propUserBean.OpiNums > 0)
                      {
@@ -117,13 +117,13 @@ namespace AssemblyCSharp
             for (IEnumerator ieB = iB.GetEnumerator(); ieB.MoveNext(); )
             {
                 PropUserBean propUserBean = (PropUserBean)ieB.Current;
-                Bean bean2 = M_propSysBeanManager.getBeanWithOutNet(propUserBean.OpPropKey);
-                if (bean2 == null)
+                Bean propSysBean = M_propSysBeanManager.getBeanWithOutNet(propUserBean.OpPropKey);
+                if (propSysBean == null)
                 {
                     continue;
                 }
                 this.propKeyTable.Add(propUserBean.OpPropKey, propUserBean);
-                if ("luck".Equals(((PropSysBean)bean2).OpsType))
+                if ("luck".Equals(((PropSysBean)propSysBean).OpsType))
                 {
                     if (propUserBean.OpiNums > 0)
                     {
