@@ -17,11 +17,11 @@ namespace AssemblyCSharp
 		private void OnEnable()
 		{
 			MyDebug.Log("prize", "judge prize enter");
-			string text = (string)this.buttonPara.getPara("times");
-			LuckyDrawBean bean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(text);
-			string s = bean.opiGolds.ToString();
+			string times = (string)this.buttonPara.getPara("times");
+			LuckyDrawBean bean = (LuckyDrawBean)BeanManager.getManagerInstance("LuckyDrawManager").getBean(times);
+			string golds = bean.opiGolds.ToString();
 			UserBean userBean = (UserBean)BeanManager.getManagerInstance("UserBeanManager").getBean(GlobalGame.sUID);
-			if (userBean.OpiGold >= System.Convert.ToInt32(s))
+			if (userBean.OpiGold >= System.Convert.ToInt32(golds))
 			{
 				this.ActiveGameObject = this.prizeObj;
 			}
