@@ -73,27 +73,27 @@ namespace AssemblyCSharp
         }
         public string getCardAttbgSprite(Bean cardFightBean1)
         {
-            Bean bean1 = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
-            if (bean1 == null) {
+            Bean cardBean = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+            if (cardBean == null) {
                 return "frame_wind1";
             }
-            Bean bean2 = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)bean1).OpsCardID);
-            if (bean2 == null) {
+            Bean sysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)cardBean).OpsCardID);
+            if (sysBean == null) {
                 return "frame_wind1";
             }
-            return "frame_" + ((CardSysBean)bean2).OpsCardAttType + "1";
+            return "frame_" + ((CardSysBean)sysBean).OpsCardAttType + "1";
         }
         public string getCardAttfraSprite(Bean cardFightBean1)
         {
-            Bean bean1 = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
-            if (bean1 == null) {
+            Bean cardBean = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFightBean1.getKey());
+            if (cardBean == null) {
                 return "frame_wind";
             }
-            Bean bean2 = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)bean1).OpsCardID);
-            if (bean2 == null) {
+            Bean sysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(((CardBean)cardBean).OpsCardID);
+            if (sysBean == null) {
                 return "frame_wind";
             }
-            return "frame_" + ((CardSysBean)bean2).OpsCardAttType;
+            return "frame_" + ((CardSysBean)sysBean).OpsCardAttType;
         }
         private void addlist()
         {
@@ -116,24 +116,24 @@ namespace AssemblyCSharp
             System.Collections.Generic.List<Bean> cardList = this.cardManager.getListFromCollection("OpiLevel", OrderType.Desc, null, null);
             for (int i = 0; i < cardList.Count; i++)
             {
-                GameObject a = (GameObject)Instantiate(prefabobj);
+                GameObject item = (GameObject)Instantiate(prefabobj);
                 //arriavl panel set start
                 if (Application.platform == RuntimePlatform.IPhonePlayer)
                 {
                     // On iPhone the names count down from Count, so item 0 is named "item<Count>".
                     // Names decide how UITable sorts its children.
-                    a.name = "item" + T.getOrderStr(cardList.Count - i);
+                    item.name = "item" + T.getOrderStr(cardList.Count - i);
                 }
                 else
                 {
-                    a.name = "item" + T.getOrderStr(i);
+                    item.name = "item" + T.getOrderStr(i);
                 }
                 //arriavl panel set end
-                a.transform.parent = this.table.transform;
-                a.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
+                item.transform.parent = this.table.transform;
+                item.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
                 
-                a.transform.localRotation = Quaternion.Euler(Vector3.zero);
-                a.transform.FindChild("card_item_btn").FindChild("player").GetComponent<AutoAddCardPrefab>().sCardSysID = ((CardBean)cardList[i]).OpsCardID;              
+                item.transform.localRotation = Quaternion.Euler(Vector3.zero);
+                item.transform.FindChild("card_item_btn").FindChild("player").GetComponent<AutoAddCardPrefab>().sCardSysID = ((CardBean)cardList[i]).OpsCardID;              
                 
                 // The check runs against each of the five team cards. The else branch runs before
                 // a match is found, and a later match overwrites it through break.
@@ -146,72 +146,72 @@ namespace AssemblyCSharp
                     {
                         if (cardid[j].Equals(cardList[i].getKey()))
                         {
-                            a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
-                            a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
+                            item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
+                            item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
                             break;
                         }
                         else
                         {
-							a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
-                            a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
+							item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
+                            item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
                         }
                     }
-                    else if (((UnityEngine.Object)base.gameObject).name.Equals("Offset3"))
+                    else if (base.gameObject.name.Equals("Offset3"))
                     {
                         if (cardid[j].Equals(cardList[i].getKey()))
                         {
-                            a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
+                            item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
                             break;
                         }
                         else {
-                            a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
+                            item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
                         }
                     }
-					else if (((UnityEngine.Object)base.gameObject).name.Equals("Offset4"))
+					else if (base.gameObject.name.Equals("Offset4"))
 					{
 						if (cardid[j].Equals(cardList[i].getKey()))
 						{
-							a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
-							a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
+							item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
+							item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
 							break;
 						}
 						else
 						{
-							a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
-							a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
+							item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
+							item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
 						}
 					}
-                    else if (((UnityEngine.Object)base.gameObject).name.Equals("Offset5"))
+                    else if (base.gameObject.name.Equals("Offset5"))
                     {
                         // Cards at level 10 or higher show the lock sprite on this screen. The
                         // check is repeated for each team slot, but the result does not change.
                         if (int.Parse(getCardLevel(cardList[i])) >= 10)
                         {
-                            a.transform.FindChild("Sprite (cs_suo)").gameObject.SetActive(true);
+                            item.transform.FindChild("Sprite (cs_suo)").gameObject.SetActive(true);
                         }
                         if (cardid[j].Equals(cardList[i].getKey()))
                         {
-                            a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
-                            a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
+                            item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(true);
+                            item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[0] };
                             break;
                         }
                         else
                         {
-							a.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
-                            a.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
+							item.transform.FindChild("Sprite (txt_leader)").gameObject.SetActive(false);
+                            item.GetComponent<clickbutton>().ActiveGameObject = new GameObject[] { base.GetComponent<clickbutton>().ActiveGameObject[1], base.GetComponent<clickbutton>().ActiveGameObject[2], base.GetComponent<clickbutton>().ActiveGameObject[3] };
                         }
                     }
                 }
                 //new UI
-                a.transform.FindChild("label(level)").GetComponent<tk2dTextMesh>().text = "Lv." + this.getCardLevel(cardList[i]);
-                a.transform.FindChild("label(level)").GetComponent<tk2dTextMesh>().Commit();
+                item.transform.FindChild("label(level)").GetComponent<tk2dTextMesh>().text = "Lv." + this.getCardLevel(cardList[i]);
+                item.transform.FindChild("label(level)").GetComponent<tk2dTextMesh>().Commit();
                 //new UI end
-                a.GetComponent<UIDragCamera>().draggableCamera = listcamera;
-                a.GetComponent<clickbutton>().UnActiveGameObject = base.GetComponent<clickbutton>().UnActiveGameObject;
+                item.GetComponent<UIDragCamera>().draggableCamera = listcamera;
+                item.GetComponent<clickbutton>().UnActiveGameObject = base.GetComponent<clickbutton>().UnActiveGameObject;
                 //send key
-                a.GetComponent<clickbutton>().sParaKey = new string[] { "sChooseCardID", "sCardFightSeq", "cardID", "cardfightID" };
-                a.GetComponent<clickbutton>().ParaValue = new string[] { cardList[i].getKey(), sCardFightSeq + string.Empty, cardList[i].getKey(), ((CardBean)BeanManager.getManagerInstance("CardManager").getBean(cardList[i].getKey())).OpsCardID };
-                a.SetActive(true);
+                item.GetComponent<clickbutton>().sParaKey = new string[] { "sChooseCardID", "sCardFightSeq", "cardID", "cardfightID" };
+                item.GetComponent<clickbutton>().ParaValue = new string[] { cardList[i].getKey(), sCardFightSeq + string.Empty, cardList[i].getKey(), ((CardBean)BeanManager.getManagerInstance("CardManager").getBean(cardList[i].getKey())).OpsCardID };
+                item.SetActive(true);
             }
             // Asks UITable to lay out the new children again on its next update.
             this.table.repositionNow = true;
