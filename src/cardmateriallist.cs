@@ -47,27 +47,27 @@ namespace AssemblyCSharp
         /// </summary>
         public string getCardAttbgSprite(Bean cardFightBean1)
         {
-            Bean bean1 = BeanManager.getManagerInstance("CardManager").getBean(cardFightBean1.getKey());
-            if (bean1 == null) {
+            Bean cardBean = BeanManager.getManagerInstance("CardManager").getBean(cardFightBean1.getKey());
+            if (cardBean == null) {
                 return "frame_wind1";
             }
-            Bean bean2 = BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)bean1).OpsCardID);
-            if (bean2 == null) {
+            Bean sysBean = BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)cardBean).OpsCardID);
+            if (sysBean == null) {
                 return "frame_wind1";
             }
-            return "frame_" + ((CardSysBean)bean2).OpsCardAttType + "1";
+            return "frame_" + ((CardSysBean)sysBean).OpsCardAttType + "1";
         }
         public string getCardAttfraSprite(Bean cardFightBean1)
         {
-            Bean bean1 = BeanManager.getManagerInstance("CardManager").getBean(cardFightBean1.getKey());
-            if (bean1 == null) {
+            Bean cardBean = BeanManager.getManagerInstance("CardManager").getBean(cardFightBean1.getKey());
+            if (cardBean == null) {
                 return "frame_wind";
             }
-            Bean bean2 = BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)bean1).OpsCardID);
-            if (bean2 == null) {
+            Bean sysBean = BeanManager.getManagerInstance("CardSysManager").getBean(((CardBean)cardBean).OpsCardID);
+            if (sysBean == null) {
                 return "frame_wind";
             }
-            return "frame_" + ((CardSysBean)bean2).OpsCardAttType;
+            return "frame_" + ((CardSysBean)sysBean).OpsCardAttType;
         }
     }
 }
