@@ -75,7 +75,7 @@ namespace AssemblyCSharp
 		BigSessionManager bsm= (BigSessionManager)BeanManager.getManagerInstance(typeof(BigSessionManager));
 		List<Bean> lscdl= cdlm.getListFromCollection(string.Empty, OrderType.Asc, null,null);
 		List<Bean> lssd= sdm.getListFromCollection(string.Empty, OrderType.Asc, null,null);
-		Hashtable ssm1=new Hashtable();
+		Hashtable sessionTable=new Hashtable();
 			for(int i=0;i<lscdl.Count;i++)		
 			{
 				CardDropLevelBean cdlb=(CardDropLevelBean)lscdl[i] ;
@@ -89,16 +89,16 @@ namespace AssemblyCSharp
 				SessionDropBean sdb= (SessionDropBean)lssd[j];
 				if(sdb.OpiSpecialDrop.Equals(cdlb.getKey())){
 				// The Hashtable dedupes sessions that appear under several drop levels.
-				if(!ssm1.ContainsKey(sdb.getKey())){
-					ssm1.Add(sdb.getKey(),sdb);}
+				if(!sessionTable.ContainsKey(sdb.getKey())){
+					sessionTable.Add(sdb.getKey(),sdb);}
 				}
 			}}}
 			// With no matching session, the result is just the fixed prefix followed by the fixed
 			// suffix.
 			string result="可从摇一摇、球星招募";
-			if(ssm1.Count>0){
+			if(sessionTable.Count>0){
 			// Hashtable order is not defined, so the listed sessions may appear in any order.
-			foreach(object sKey in ssm1.Keys){
+			foreach(object sKey in sessionTable.Keys){
 				SmallSessionBean ssb= (SmallSessionBean)ssm.getBeanWithOutNet(sKey+string.Empty) ;
 				// Assumes every matched session has small and big session beans; a missing one
 				// throws.
@@ -350,12 +350,12 @@ namespace AssemblyCSharp
 			if (StringDeal.isNull (skillId)) {
 				return string.Empty;
 			}
-			Bean bean2 = BeanManager.getManagerInstance ("SkillSysManager").getBean (skillId);
-			if (bean2 == null) {
+			Bean skillBean = BeanManager.getManagerInstance ("SkillSysManager").getBean (skillId);
+			if (skillBean == null) {
 				return string.Empty;
 			}
 			
-			return ((SkillSysBean)bean2).OpsSkillIntro;
+			return ((SkillSysBean)skillBean).OpsSkillIntro;
 		}
 	
 	
@@ -378,13 +378,13 @@ namespace AssemblyCSharp
 			int iStar = ((CardSysBean)bean).OpiStar;
 			int iLevel1 = cardBean.OpiLevel + 1;
 			// Lookup key is built as "star|level+1", for example star 2 at level 3 gives "2|4".
-			Bean bean1 = BeanManager.getManagerInstance ("CardScoreManager").getBean (iStar + "|" + iLevel1);
-			if (bean1 == null) {
+			Bean scoreBean = BeanManager.getManagerInstance ("CardScoreManager").getBean (iStar + "|" + iLevel1);
+			if (scoreBean == null) {
 				return 10000000;
 			}
 			
 			// For example, a need of 500 with a score of 320 returns 180.
-			return ((CardScore)bean1).OpiNeedScore - cardBean.OpiScore;
+			return ((CardScore)scoreBean).OpiNeedScore - cardBean.OpiScore;
 		}
 	}
 }
