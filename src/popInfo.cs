@@ -59,12 +59,12 @@ namespace AssemblyCSharp {
 			if (cardID != string.Empty) {
 				mybean = BeanManager.getManagerInstance ("CardManager").getBean (cardID);
 			} else if (cardsysID != string.Empty) {
-				CardBean c = new CardBean ("friend");
-				c.OpsCardID = cardsysID;
+				CardBean friendCard = new CardBean ("friend");
+				friendCard.OpsCardID = cardsysID;
 				// cardLevel must be a valid integer string when cardID is empty, or
 				// Convert.ToInt32 throws.
-				c.OpiLevel=System.Convert.ToInt32(cardLevel);
-				mybean = c;
+				friendCard.OpiLevel=System.Convert.ToInt32(cardLevel);
+				mybean = friendCard;
 			}
 
 			// Caculate must run first: DrawLabel only writes the fields it fills.
@@ -206,15 +206,15 @@ namespace AssemblyCSharp {
 				base.gameObject.transform.FindChild("jingyantiao").FindChild("shenjiajy").GetComponent<UILabel>().text = ((CardBean)mybean).OpsCardPrice;
 			}
 			// 升星所需价格，得出下次升星价格
-			int twoWeis = CompoundBasic.getInstance().getTopPrice(acard.OpiStar);
-			int twoWeis2 = CompoundBasic.getInstance().getTopPrice(acard.OpiStar - 1);
+			int topPrice = CompoundBasic.getInstance().getTopPrice(acard.OpiStar);
+			int prevTopPrice = CompoundBasic.getInstance().getTopPrice(acard.OpiStar - 1);
 			// Price span of the current star tier: top price at this star minus top price at the
 			// star below, both in units of 万.
-			int twoWeis3 = twoWeis - twoWeis2;
-			string spiritNext = CompoundBasic.getInstance().desPrice(twoWeis + "万"
+			int tierSpan = topPrice - prevTopPrice;
+			string spiritNext = CompoundBasic.getInstance().desPrice(topPrice + "万"
 				, ((CardBean)mybean).OpsCardPrice);
 			string spiritCurrent = CompoundBasic.getInstance().desPrice(((CardBean)mybean).OpsCardPrice
-				, twoWeis2 + "万");
+				, prevTopPrice + "万");
 			//显示文本，数字，精灵条等的进度处理
 			float fItem =0;
 			// Progress is measured in 万; a 亿 result is converted at 1 亿 = 10000 万, so "1.2亿"
@@ -236,7 +236,7 @@ namespace AssemblyCSharp {
 					base.gameObject.transform.FindChild("shengxjy").GetComponent<UILabel>().text = "差" + spiritNext
 						+ "升星(获同名球星涨身价)";
 					base.gameObject.transform.FindChild("jingyantiao").GetComponent<UISlider>().sliderValue
-						=fItem/(twoWeis3);
+						=fItem/(tierSpan);
 				}
 			
 			}
