@@ -80,11 +80,11 @@ public class DrowChouCard : MyButtonBasicProcess {
 					Bean cardsysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(sCardId);
 					// Slots are named Button-next-1, -2 and so on; empty ids are skipped without
 					// using a slot.
-					GameObject tmp = ((Transform)gameObject.transform.FindChild("card_more").FindChild("Button-next-" + (iCardSite+1))).gameObject;
+					GameObject tmp = gameObject.transform.FindChild("card_more").FindChild("Button-next-" + (iCardSite+1)).gameObject;
 					tmp.GetComponent<AutoAddCardPrefab>().sCardSysID = sCardId;
 					tmp.GetComponent<AlphaUpData>().cardanim_isabck = true;
-					Transform tmpTransformLevel = (Transform)tmp.transform.FindChild("Label_level" + (iCardSite+1));
-					Transform tmpTransformName = (Transform)tmp.transform.FindChild("Label_name" + (iCardSite+1));
+					Transform tmpTransformLevel = tmp.transform.FindChild("Label_level" + (iCardSite+1));
+					Transform tmpTransformName = tmp.transform.FindChild("Label_name" + (iCardSite+1));
 					tmpTransformLevel.GetComponent<UILabel>().text = "Lv 1";
 					tmpTransformName.GetComponent<UILabel>().text = ((CardSysBean)cardsysBean).OpsCardName;
 					tmp.SetActive(true);
@@ -97,33 +97,33 @@ public class DrowChouCard : MyButtonBasicProcess {
 			break;
 		case "boss":
 			card_boss.SetActive(true);
-			Bean cardsysBean1 = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardid.Replace(",",""));
-			GameObject _tmp = ((Transform)gameObject.transform.FindChild("card_boss")).gameObject;
+			Bean bossSysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardid.Replace(",",""));
+			GameObject _tmp = gameObject.transform.FindChild("card_boss").gameObject;
 			// The prefab path and sprite name both come from the card's boss picture.
-			tj = (GameObject) Instantiate(Resources.Load("fight_res/monster/"+((CardSysBean)cardsysBean1).OpsBossPic));
-			tj.GetComponent<tk2dSprite>().SetSprite(((CardSysBean)cardsysBean1).OpsBossPic);
+			tj = (GameObject) Instantiate(Resources.Load("fight_res/monster/"+((CardSysBean)bossSysBean).OpsBossPic));
+			tj.GetComponent<tk2dSprite>().SetSprite(((CardSysBean)bossSysBean).OpsBossPic);
 			tj.transform.parent = _tmp.transform;
 			tj.transform.localPosition = Vector3.zero;
 			tj.transform.localScale = Vector3.one;
-			Transform _tmpTransformLevel = (Transform)_tmp.transform.FindChild("Label_level");
-			Transform _tmpTransformName = (Transform)_tmp.transform.FindChild("Label_name");
-			Transform _tmpTransformStar = (Transform)_tmp.transform.FindChild("Label_star");
-			Transform _tmpTransformMaxStar = (Transform)_tmp.transform.FindChild("Label_maxstar_str");
-			_tmpTransformLevel.GetComponent<UILabel>().text = "位置：" + CardSysBasic.getInstance().getCardSite((CardSysBean)cardsysBean1);
-			_tmpTransformName.GetComponent<UILabel>().text = ((CardSysBean)cardsysBean1).OpsCardName;
-			_tmpTransformStar.GetComponent<UILabel>().text = "[fff000]" + ((CardSysBean)cardsysBean1).OpiStar + "[-]";
-			_tmpTransformMaxStar.GetComponent<UILabel>().text = "(Max:" + ((CardSysBean)cardsysBean1).OpiMaxStar + "星)";
+			Transform _tmpTransformLevel = _tmp.transform.FindChild("Label_level");
+			Transform _tmpTransformName = _tmp.transform.FindChild("Label_name");
+			Transform _tmpTransformStar = _tmp.transform.FindChild("Label_star");
+			Transform _tmpTransformMaxStar = _tmp.transform.FindChild("Label_maxstar_str");
+			_tmpTransformLevel.GetComponent<UILabel>().text = "位置：" + CardSysBasic.getInstance().getCardSite((CardSysBean)bossSysBean);
+			_tmpTransformName.GetComponent<UILabel>().text = ((CardSysBean)bossSysBean).OpsCardName;
+			_tmpTransformStar.GetComponent<UILabel>().text = "[fff000]" + ((CardSysBean)bossSysBean).OpiStar + "[-]";
+			_tmpTransformMaxStar.GetComponent<UILabel>().text = "(Max:" + ((CardSysBean)bossSysBean).OpiMaxStar + "星)";
 			Invoke("RunCompound",1f);
 			break;
 		case "one":
 			card_one.SetActive(true);
-			Bean cardsysBean12 = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardid.Replace(",",""));
-			GameObject tmp1 = ((Transform)gameObject.transform.FindChild("card_one")).gameObject;
-			((Transform)tmp1.transform.FindChild("mycard")).GetComponent<AutoAddCardPrefab>().sCardSysID = cardid.Replace(",","");
-			((Transform)tmp1.transform.FindChild("Label_level")).GetComponent<UILabel>().text = "Lv 1";
-			((Transform)tmp1.transform.FindChild("Label_name")).GetComponent<UILabel>().text = ((CardSysBean)cardsysBean12).OpsCardName;
-			((Transform)tmp1.transform.FindChild("Label_star")).GetComponent<UILabel>().text = "[fff000]" + ((CardSysBean)cardsysBean12).OpiStar + "[-]";
-			((Transform)tmp1.transform.FindChild("Label_maxstar_str")).GetComponent<UILabel>().text = "(Max:" + ((CardSysBean)cardsysBean12).OpiMaxStar + "星)";
+			Bean oneSysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardid.Replace(",",""));
+			GameObject oneObj = gameObject.transform.FindChild("card_one").gameObject;
+			oneObj.transform.FindChild("mycard").GetComponent<AutoAddCardPrefab>().sCardSysID = cardid.Replace(",","");
+			oneObj.transform.FindChild("Label_level").GetComponent<UILabel>().text = "Lv 1";
+			oneObj.transform.FindChild("Label_name").GetComponent<UILabel>().text = ((CardSysBean)oneSysBean).OpsCardName;
+			oneObj.transform.FindChild("Label_star").GetComponent<UILabel>().text = "[fff000]" + ((CardSysBean)oneSysBean).OpiStar + "[-]";
+			oneObj.transform.FindChild("Label_maxstar_str").GetComponent<UILabel>().text = "(Max:" + ((CardSysBean)oneSysBean).OpiMaxStar + "星)";
 			Invoke("RunCompound",1f);
 			break;
 		}
