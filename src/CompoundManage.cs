@@ -89,26 +89,26 @@ namespace AssemblyCSharp
         public void drawmycard()
         {
 
-            Bean bbean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardID);
-            label_name.GetComponent<UILabel>().text = ((CardSysBean)bbean).OpsCardName;
+            Bean cardSysBean = BeanManager.getManagerInstance("CardSysManager").getBeanWithOutNet(cardID);
+            label_name.GetComponent<UILabel>().text = ((CardSysBean)cardSysBean).OpsCardName;
            
             if (MaxOrMin == 0)
             {
                 //最小卡牌
                 cardmin.SetActive(true);
-                cardmin.GetComponent<AutoAddCardPrefab>().sCardSysID = bbean.getKey() ;
+                cardmin.GetComponent<AutoAddCardPrefab>().sCardSysID = cardSysBean.getKey() ;
                 cardminanim.GetComponent<AutoAddCardPrefab>().sCardSysID = animcardID;
             }
             else if (MaxOrMin == 1)
             {
                 //最大卡牌
                 cardmax.SetActive(true);
-                boss=(GameObject)(Instantiate(Resources.Load("fight_res/monster/" + ((CardSysBean)bbean).OpsBossPic)));
-                boss.name = ((CardSysBean)bbean).OpsBossPic;
+                boss=(GameObject)(Instantiate(Resources.Load("fight_res/monster/" + ((CardSysBean)cardSysBean).OpsBossPic)));
+                boss.name = ((CardSysBean)cardSysBean).OpsBossPic;
                 boss.transform.parent = cardmax.transform.FindChild("boss").transform;
                 boss.transform.localPosition = new Vector3(0, 0, -10);
                 boss.transform.localScale = Vector3.one;
-                boss.GetComponent<tk2dSprite>().SetSprite(((CardSysBean)bbean).OpsBossPic);
+                boss.GetComponent<tk2dSprite>().SetSprite(((CardSysBean)cardSysBean).OpsBossPic);
                 cardmaxanim.GetComponent<AutoAddCardPrefab>().sCardSysID = animcardID;
             }
         }
@@ -141,10 +141,7 @@ namespace AssemblyCSharp
         {
             for (int i = 0; i < cardmax.transform.FindChild("boss").childCount; i++)
             {
-                GameObject mb = cardmax.transform.FindChild("boss").GetChild(i).gameObject;
-            
-                
-                Destroy(mb);
+                Destroy(cardmax.transform.FindChild("boss").GetChild(i).gameObject);
             }
             star.SetActive(false);
             for (int j = 0; j < 6; j++)
