@@ -238,16 +238,16 @@ namespace AssemblyCSharp
 									btbutton.ParaValue [i] = "|" + cardid + "|";
 								}
 						}
-					GameObject gobutton1 = theParent.transform.FindChild ("btn-back").gameObject;
-					btbutton = gobutton1.GetComponent<examplebutton> ();
-					int b = 0;
+					GameObject gobackbutton = theParent.transform.FindChild ("btn-back").gameObject;
+					btbutton = gobackbutton.GetComponent<examplebutton> ();
+					int j = 0;
 					if (btbutton.sParaKey != null)
-						for (b = 0; b < btbutton.sParaKey.Length; b++) {
-						if (!StringDeal.isNull (btbutton.sParaKey [b]))
-							if (btbutton.sParaKey [b].StartsWith ("chooseCardID")) {
-									btbutton.ParaValue [b] = string.Empty;
-								} else if (btbutton.sParaKey [b].Equals ("sCardSelfID")) {
-									btbutton.ParaValue [b] = "|" + cardid + "|";
+						for (j = 0; j < btbutton.sParaKey.Length; j++) {
+						if (!StringDeal.isNull (btbutton.sParaKey [j]))
+							if (btbutton.sParaKey [j].StartsWith ("chooseCardID")) {
+									btbutton.ParaValue [j] = string.Empty;
+								} else if (btbutton.sParaKey [j].Equals ("sCardSelfID")) {
+									btbutton.ParaValue [j] = "|" + cardid + "|";
 								}
 						}
 				}
@@ -313,8 +313,7 @@ namespace AssemblyCSharp
 			// Destroy is deferred until the end of the frame, so childCount stays stable during
 			// the loop.
 			for (int i = 0; i < obj.transform.transform.childCount; i++) {
-				GameObject childob = obj.transform.transform.GetChild (i).gameObject;
-				Destroy (childob);
+				Destroy (obj.transform.transform.GetChild (i).gameObject);
 			}
 		}
 
