@@ -17,12 +17,12 @@ namespace AssemblyCSharp
 		{
 			string goodsName =  (string)buttonPara.getPara("sGoodsName");
 			
-			string temp1 =  (string)buttonPara.getPara("sGoodsIndex");
+			string goodsIndex =  (string)buttonPara.getPara("sGoodsIndex");
 			
 			
 			// Looks up by display name within the given index path, so names must be unique in
 			// that node.
-			GoodsBean goodsbean = (GoodsBean)((GoodsManager)BeanManager.getManagerInstance("GoodsManager")).getBeanByName(goodsName,temp1);
+			GoodsBean goodsbean = (GoodsBean)((GoodsManager)BeanManager.getManagerInstance("GoodsManager")).getBeanByName(goodsName,goodsIndex);
 			UserBean userbean = (UserBean)BeanManager.getManagerInstance("UserBeanManager").getBean(GlobalGame.sUID);
 			
 			if(l_price != null && goodsbean != null)
