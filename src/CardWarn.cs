@@ -76,9 +76,9 @@ namespace AssemblyCSharp
 			// Without a card bean the portrait sprites keep their previous values.
 			if(mybean!=null)
 			{
-			((gameObject.transform.FindChild("Button-kap") as Transform).FindChild("Sprite (head_dfbb)").GetComponent<UISprite>()).spriteName=getCardSprite(mybean);
-			(((gameObject.transform.FindChild("Button-kap") as Transform).FindChild("Background") as Transform).GetComponent<UISprite>()).spriteName=CardSysBasic.getInstance().getCardLoc((CardBean)mybean);
-			(((gameObject.transform.FindChild("Button-kap") as Transform).FindChild("Sprite (frame_wind)") as Transform).GetComponent<UISprite>()).spriteName=CardSysBasic.getInstance().getCardWK((CardBean)mybean);
+			(gameObject.transform.FindChild("Button-kap").FindChild("Sprite (head_dfbb)").GetComponent<UISprite>()).spriteName=getCardSprite(mybean);
+			(gameObject.transform.FindChild("Button-kap").FindChild("Background").GetComponent<UISprite>()).spriteName=CardSysBasic.getInstance().getCardLoc((CardBean)mybean);
+			(gameObject.transform.FindChild("Button-kap").FindChild("Sprite (frame_wind)").GetComponent<UISprite>()).spriteName=CardSysBasic.getInstance().getCardWK((CardBean)mybean);
 			}
 
 			(gameObject.transform.FindChild ("btn-qd").GetComponent<examplebutton> ()).sParaKey = new string[]{"cardID"};
