@@ -82,9 +82,9 @@ namespace AssemblyCSharp
 			List<Bean> tempBeans = mybeanlist;
 			// Assumes at least five fight entries and that every slot holds a card.
 			for (int i = 0 ; i < 5; i++){
-				CardFight beanss = (CardFight)BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet(
+				CardFight cardFight = (CardFight)BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet(
 					(i+1)+"|"+GlobalGame.sUID+"|1");
-				Bean card = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(beanss.OpsCardId);
+				Bean card = BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(cardFight.OpsCardId);
 				beans[i]=card;
 			}
 			// Cards in use are removed; tempBeans is the same list as mybeanlist.
