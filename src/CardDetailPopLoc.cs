@@ -14,9 +14,9 @@ public class CardDetailPopLoc : MonoBehaviour {
         if(pop==null)
             return; 
 		// Only pop is checked for null. An unassigned viewCamera throws here.
-		Vector3 vvv = viewCamera.transform.localPosition;
-		Vector3 vvv2 = pop.transform.localPosition;
-		Vector3 upper = new Vector3(vvv2.x,vvv.y+40,vvv2.z);
+		Vector3 cameraPos = viewCamera.transform.localPosition;
+		Vector3 popPos = pop.transform.localPosition;
+		Vector3 upper = new Vector3(popPos.x,cameraPos.y+40,popPos.z);
 		pop.transform.localPosition = upper;
 	}
 }
