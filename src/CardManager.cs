@@ -39,13 +39,13 @@ namespace AssemblyCSharp
 		public override void putBeanDb (object obean)
 		{
 			DBManager2 db = new DBManager2 ();
-			CardBean w = (CardBean)obean;
+			CardBean cardBean = (CardBean)obean;
 	
 	            DBparameter dbpara = new DBparameter();
 	            dbpara.tableName = sTableName;
 	            dbpara.cols = new string[] { "*" };
 	            dbpara.selectcols = new string[] {"sId" };
-	            dbpara.selectcolsvalues = new string[] { "'" + w.getKey() + "'"};
+	            dbpara.selectcolsvalues = new string[] { "'" + cardBean.getKey() + "'"};
 	            dbpara.selectcolOP = new string[] { "="};
 	            bool bdata = false;
 				using (mySqliteReader msr = db.SelectWhere(dbpara)){
@@ -62,7 +62,7 @@ namespace AssemblyCSharp
 	            if (bdata)
 	            {
 	                dbpara.selectcols = new string[] { "sId"};
-	                dbpara.selectcolsvalues = new string[] {"'" + w.getKey() + "'"};
+	                dbpara.selectcolsvalues = new string[] {"'" + cardBean.getKey() + "'"};
 	                dbpara.selectcolOP = new string[] { "=" };
 	                dbpara.cols = new string[] { "sId",
 										"iLevel",
@@ -71,11 +71,11 @@ namespace AssemblyCSharp
 	                                    "iScore"
 									    };
 					dbpara.colsvalues=new string[]{
-											 "'"+w.getKey()+"'",
-										    w.OpiLevel+string.Empty,
-										    "'"+w.OpsCardID+"'",
-										    "'"+w.OpsOwnUID+"'",
-											w.OpiScore+string.Empty
+											 "'"+cardBean.getKey()+"'",
+										    cardBean.OpiLevel+string.Empty,
+										    "'"+cardBean.OpsCardID+"'",
+										    "'"+cardBean.OpsOwnUID+"'",
+											cardBean.OpiScore+string.Empty
 										    
 										   };
 					// Update sets Opdotype while insert sets dotype, so the two branches use
@@ -89,11 +89,11 @@ namespace AssemblyCSharp
 										"sCardID",
 										"sOwnUID","iScore"
 									    };
-					dbpara.colsvalues=new string[]{"'"+w.getKey()+"'",
-										    w.OpiLevel+string.Empty,
-										    "'"+w.OpsCardID+"'",
-										    "'"+w.OpsOwnUID+"'",
-											w.OpiScore+string.Empty
+					dbpara.colsvalues=new string[]{"'"+cardBean.getKey()+"'",
+										    cardBean.OpiLevel+string.Empty,
+										    "'"+cardBean.OpsCardID+"'",
+										    "'"+cardBean.OpsOwnUID+"'",
+											cardBean.OpiScore+string.Empty
 										    
 										   };
 					dbpara.dotype= DO_TYPE.Insert;
