@@ -44,13 +44,13 @@ public class CardMeterialChoose : FunctionBasic {
 			for(int i=0;i<childCount;i++)
 			{
 
-				GameObject oo=listmaterialchoose.transform.GetChild(i).gameObject;
-				oo=oo.transform.FindChild("card_item_btn").gameObject;
+				GameObject itemObj=listmaterialchoose.transform.GetChild(i).gameObject;
+				itemObj=itemObj.transform.FindChild("card_item_btn").gameObject;
 
 				//如果被选中的
-				if(oo.transform.FindChild("Sprite (cs_chark)").gameObject.activeSelf){
+				if(itemObj.transform.FindChild("Sprite (cs_chark)").gameObject.activeSelf){
 
-					string sCardKey=oo.GetComponent<CardItemInfo>().sCardKey;
+					string sCardKey=itemObj.GetComponent<CardItemInfo>().sCardKey;
 					Bean child=bm.getBeanWithOutNet(sCardKey);
 					if(child==null)
 						continue;
