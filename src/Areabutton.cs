@@ -34,16 +34,16 @@ namespace AssemblyCSharp
         public override void dealIOData(ButtonPara buttonPara, IOData iodata)
         {
             IOData data = iodata;
-            ServerLogicReturn o = (ServerLogicReturn) data.getO();
-            if (o != null)
+            ServerLogicReturn logicReturn = (ServerLogicReturn) data.getO();
+            if (logicReturn != null)
             {
-                if ("success".Equals(o.getsResult()))
+                if ("success".Equals(logicReturn.getsResult()))
                 {
-                    string sUID = string.Concat(new object[] { data.getbuttonPara().getPara("sUID") });
-                    string str2 = string.Concat(new object[] { data.getbuttonPara().getPara("isNeedRegedit") });
+                    string sUID = data.getbuttonPara().getPara("sUID") + string.Empty;
+                    string sNeedRegedit = data.getbuttonPara().getPara("isNeedRegedit") + string.Empty;
                     // When registration is needed, the bar is set straight to full and no login or
                     // scene preload is done.
-                    if ("true".Equals(str2))
+                    if ("true".Equals(sNeedRegedit))
                     {
                         if (this.isHasLoading)
                         {
@@ -57,8 +57,7 @@ namespace AssemblyCSharp
                         // in setMyLoading, a total of 1.0.
                         if (this.isHasLoading)
                         {
-                            LoadingSlider local1 = this.loadingSlider;
-                            local1.OpiProcess += 0.5f;
+                            this.loadingSlider.OpiProcess += 0.5f;
                         }
                         this.setGlobalInfo(sUID);
                         if (!this.DoLogin())
@@ -70,8 +69,7 @@ namespace AssemblyCSharp
                         }
                         if (this.isHasLoading)
                         {
-                            LoadingSlider local2 = this.loadingSlider;
-                            local2.OpiProcess += 0.3f;
+                            this.loadingSlider.OpiProcess += 0.3f;
                         }
                         this.AfterLogin(null);
                         // The scene name must be set before isNeedStartPrePare, because the
@@ -84,7 +82,7 @@ namespace AssemblyCSharp
                 }
                 else
                 {
-                    string tips = string.Concat(new object[] { data.getbuttonPara().getPara("returnInfo") });
+                    string tips = data.getbuttonPara().getPara("returnInfo") + string.Empty;
                     // Without returnInfo the failure is only logged; with it, the text is shown as
                     // a registration tip.
                     if (StringDeal.isNull(tips))
@@ -121,9 +119,9 @@ namespace AssemblyCSharp
                 Type t = typeof(LoginIMP);
                 T.excuteAllIMPMethod(t, "DosthBeforeLogin", null, null, null);
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                exception1.ToString();
+                exception.ToString();
                 return false;
             }
             return true;
@@ -157,10 +155,9 @@ namespace AssemblyCSharp
             Bean bean = BeanManager.getManagerInstance(typeof(AreaBeanManager)).getBeanWithOutNet(this.sAreaKey);
             if (bean != null)
             {
-                AreaBean bean2 = (AreaBean) bean;
-                string opsServerLinkIP = bean2.opsServerLinkIP;
-                NetConf.sIp = opsServerLinkIP;
-                NetConf.iPort = bean2.opiLinkPort;
+                AreaBean areaBean = (AreaBean) bean;
+                NetConf.sIp = areaBean.opsServerLinkIP;
+                NetConf.iPort = areaBean.opiLinkPort;
                 // The old main socket is closed before the new one opens, so replies come only
                 // from the chosen area's server.
                 NetManager.getInstance().closeSocket("mainsocket");
@@ -188,8 +185,7 @@ namespace AssemblyCSharp
         {
             if (this.isHasLoading)
             {
-                LoadingSlider local1 = this.loadingSlider;
-                local1.OpiProcess += 0.2f;
+                this.loadingSlider.OpiProcess += 0.2f;
             }
         }
 
@@ -205,8 +201,8 @@ namespace AssemblyCSharp
         /// </summary>
         public void SliderOver()
         {
-            int num = BeanManager.getManagerInstance(typeof(UserBeanManager)).size();
-            if (num <= 0)
+            int iUserCount = BeanManager.getManagerInstance(typeof(UserBeanManager)).size();
+            if (iUserCount <= 0)
             {
                 if (this.loadingSlider != null)
                 {
