@@ -31,14 +31,14 @@ namespace AssemblyCSharp
                 sParaKey = new string[count + 2];
                 ParaValue = new string[count + 2];
                 IEnumerator enumerator = paraTable.Keys.GetEnumerator();
-                int num = 0;
+                int iIndex = 0;
                 while (enumerator.MoveNext())
                 {
-                    string text = enumerator.Current + string.Empty;
-                    string text2 = paraTable[text] + string.Empty;
-                    sParaKey[num] = text;
-                    ParaValue[num] = text2;
-                    num++;
+                    string sKey = enumerator.Current + string.Empty;
+                    string sValue = paraTable[sKey] + string.Empty;
+                    sParaKey[iIndex] = sKey;
+                    ParaValue[iIndex] = sValue;
+                    iIndex++;
                 }
                 // A copy of lastSesObjects, so the write below leaves the inspector array as it is.
                 ActiveGameObject = (GameObject[])lastSesObjects.Clone();
@@ -47,23 +47,23 @@ namespace AssemblyCSharp
                     if (BeanManager.getManagerInstance(typeof(YDBeanManager)).size() > 0)
                     {
                         YDBeanManager yDBeanManager = (YDBeanManager)BeanManager.getManagerInstance(typeof(YDBeanManager));
-                        string text3 = string.Empty;
-                        bool flag = false;
-                        IEnumerator enumerator2 = yDBeanManager.keys().GetEnumerator();
-                        while (enumerator2.MoveNext())
+                        string sYDKey = string.Empty;
+                        bool bFound = false;
+                        IEnumerator keyEnumerator = yDBeanManager.keys().GetEnumerator();
+                        while (keyEnumerator.MoveNext())
                         {
-                            text3 = enumerator2.Current + string.Empty;
-                            if (!StringDeal.isNull(text3))
+                            sYDKey = keyEnumerator.Current + string.Empty;
+                            if (!StringDeal.isNull(sYDKey))
                             {
-                                YDBean yDBean = (YDBean)yDBeanManager.getBeanWithOutNet(text3);
+                                YDBean yDBean = (YDBean)yDBeanManager.getBeanWithOutNet(sYDKey);
                                 string opsYDStartpage = yDBean.OpsYDStartpage;
-                                Transform transform = ProcessManager.YDobj.transform.FindChild(opsYDStartpage);
-                                if (transform != null)
+                                Transform startPage = ProcessManager.YDobj.transform.FindChild(opsYDStartpage);
+                                if (startPage != null)
                                 {
                                     // Replaces the last configured object with the first YDobj
                                     // child that a YDBean names.
-                                    ActiveGameObject[ActiveGameObject.Length - 1] = transform.gameObject;
-                                    flag = true;
+                                    ActiveGameObject[ActiveGameObject.Length - 1] = startPage.gameObject;
+                                    bFound = true;
                                     break;
                                 }
                             }
@@ -95,8 +95,7 @@ namespace AssemblyCSharp
             // The key is the logic route sent to the server and also the name of the window lock.
             this.key = "FriendLogic|addFriend";
             // LockWindow decides if the send goes ahead; when it returns false nothing is sent.
-            bool flag = LockWindow(key);
-            if (flag)
+            if (LockWindow(key))
             {
                 string opsFriendID = GlobalGame.fightfriend.opsFriendID;
                 // Writes into the slot that dosthbeforeenter reserved; calling this first would
