@@ -46,14 +46,14 @@ namespace AssemblyCSharp
                 sParaKey = new string[count + 1];
                 ParaValue = new string[count + 1];
                 IEnumerator enumerator = paraTable.Keys.GetEnumerator();
-                int num = 0;
+                int iIndex = 0;
                 while (enumerator.MoveNext())
                 {
-                    string text = enumerator.Current + string.Empty;
-                    string text2 = paraTable[text] + string.Empty;
-                    sParaKey[num] = text;
-                    ParaValue[num] = text2;
-                    num++;
+                    string sKey = enumerator.Current + string.Empty;
+                    string sValue = paraTable[sKey] + string.Empty;
+                    sParaKey[iIndex] = sKey;
+                    ParaValue[iIndex] = sValue;
+                    iIndex++;
                 }
                 // A copy of lastSesObjects, so writing its last slot below leaves lastSesObjects as
                 // it is.
@@ -64,25 +64,25 @@ namespace AssemblyCSharp
                     if (BeanManager.getManagerInstance(typeof(YDBeanManager)).size() > 0)
                     {
                         YDBeanManager yDBeanManager = (YDBeanManager)BeanManager.getManagerInstance(typeof(YDBeanManager));
-                        string text3 = string.Empty;
-                        bool flag = false;
-                        IEnumerator enumerator2 = yDBeanManager.keys().GetEnumerator();
-                        while (enumerator2.MoveNext())
+                        string sYDKey = string.Empty;
+                        bool bFound = false;
+                        IEnumerator keyEnumerator = yDBeanManager.keys().GetEnumerator();
+                        while (keyEnumerator.MoveNext())
                         {
-                            text3 = enumerator2.Current + string.Empty;
-                            if (!StringDeal.isNull(text3))
+                            sYDKey = keyEnumerator.Current + string.Empty;
+                            if (!StringDeal.isNull(sYDKey))
                             {
-                                YDBean yDBean = (YDBean)yDBeanManager.getBeanWithOutNet(text3);
+                                YDBean yDBean = (YDBean)yDBeanManager.getBeanWithOutNet(sYDKey);
                                 string opsYDStartpage = yDBean.OpsYDStartpage;
                                 // The first bean whose OpsYDStartpage names a direct child of
                                 // YDobj wins; the loop stops there.
-                                Transform transform = ProcessManager.YDobj.transform.FindChild(opsYDStartpage);
-                                if (transform != null)
+                                Transform startPage = ProcessManager.YDobj.transform.FindChild(opsYDStartpage);
+                                if (startPage != null)
                                 {
                                     // Overwrites the last configured object; an empty
                                     // lastSesObjects would throw here.
-                                    ActiveGameObject[ActiveGameObject.Length - 1] = transform.gameObject;
-                                    flag = true;
+                                    ActiveGameObject[ActiveGameObject.Length - 1] = startPage.gameObject;
+                                    bFound = true;
                                     break;
                                 }
                             }
