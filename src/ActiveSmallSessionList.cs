@@ -69,10 +69,10 @@ namespace AssemblyCSharp
 			//小场景箱子销毁
 			try
 			{
-				int num=gameObject.transform.childCount;
-				if(num>0)
+				int childCount=gameObject.transform.childCount;
+				if(childCount>0)
 				{
-					for(int i=0;i<num;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						UnityEngine.Object.Destroy(this.gameObject.transform.GetChild(i).gameObject);
 					}
@@ -123,10 +123,10 @@ namespace AssemblyCSharp
 			//小场景箱子销毁
 			try
 			{
-				int num=gameObject.transform.childCount;
-				if(num>0)
+				int childCount=gameObject.transform.childCount;
+				if(childCount>0)
 				{
-					for(int i=0;i<num;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						UnityEngine.Object.Destroy(this.gameObject.transform.GetChild(i).gameObject);
 					}
@@ -161,10 +161,10 @@ namespace AssemblyCSharp
 				SmallSessionManager tManager=(SmallSessionManager)BeanManager.getManagerInstance(typeof(SmallSessionManager));
 				try
 				{
-					int num=gameObject.transform.childCount;
-					if(num>0)
+					int childCount=gameObject.transform.childCount;
+					if(childCount>0)
 					{
-						for(int i=0;i<num;i++)
+						for(int i=0;i<childCount;i++)
 						{
 							Transform child=gameObject.transform.GetChild(i);
 							
@@ -254,10 +254,10 @@ namespace AssemblyCSharp
 			SmallSessionManager tManager=(SmallSessionManager)BeanManager.getManagerInstance(typeof(SmallSessionManager));
 			try
 			{
-				int num=gameObject.transform.childCount;
-				if(num>0)
+				int childCount=gameObject.transform.childCount;
+				if(childCount>0)
 				{
-					for(int i=0;i<num;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						Transform child=gameObject.transform.GetChild(i);
 						
@@ -299,7 +299,7 @@ namespace AssemblyCSharp
 			// A null table from the bean throws here, before the old rows are destroyed.
 			List<Bean> tList = bigSessionBean.Opsmallsessiontable;
 			
-			int num=tList.Count;
+			int sessionCount=tList.Count;
 			int nRealNum=0;
 			
 			examplebutton localexamplebutton = null;
@@ -308,10 +308,10 @@ namespace AssemblyCSharp
 			//小场景箱子销毁
 			try
 			{
-				int num2=gameObject.transform.childCount;
-				if(num2>0)
+				int childCount=gameObject.transform.childCount;
+				if(childCount>0)
 				{
-					for(int i=0;i<num2;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						UnityEngine.Object.Destroy(this.gameObject.transform.GetChild(i).gameObject);
 					}
@@ -324,13 +324,13 @@ namespace AssemblyCSharp
 
 			
 			//箱子开始初始化
-			for(int i=0;i<num;i++)
+			for(int i=0;i<sessionCount;i++)
 			{
 				GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefabobj);
 				
 				// Same naming scheme as the big list: "1item" for open rows sorts them ahead of
 				// the "item" names of closed rows in the UITable.
-				go.name="item"+(num-i);
+				go.name="item"+(sessionCount-i);
 				
 				go.transform.parent=this.gameObject.transform;
 				go.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera=listcamera;
@@ -350,7 +350,7 @@ namespace AssemblyCSharp
 				
 				if(SmallSessionBasic.getInstance().isOpen((SmallSessionBean)tList[i]))
 				{
-					go.name="1item"+(num-i);//带1的总是在前面,而不带1的总是在后面
+					go.name="1item"+(sessionCount-i);//带1的总是在前面,而不带1的总是在后面
 					
 					trans.FindChild("Label_info").GetComponent<UILabel>().text=((SmallSessionBean)tList[i]).OpsDes;
 					
@@ -418,7 +418,7 @@ namespace AssemblyCSharp
 			// here; zero hides the list camera.
 			if(nRealNum==0)
 			{
-				nRealNum=num;
+				nRealNum=sessionCount;
 			}
 			
 			if(nRealNum>maxNum)
