@@ -40,14 +40,14 @@ namespace AssemblyCSharp {
 					//big session name
 					(gameObject.transform.FindChild("info").transform.FindChild("Label_name").GetComponent<UILabel>()).text=string.Empty+bigsessionbean.OpsName;
 					(gameObject.transform.FindChild("info").transform.FindChild("Label_name1").GetComponent<UILabel>()).text=string.Empty+smallsessionbean.OpsName+"";
-					Bean[] a=new Bean[5];
+					Bean[] fightcards=new Bean[5];
 					//first five cards
-					for(int i=0;i<a.Length;i++){
+					for(int i=0;i<fightcards.Length;i++){
 						// The key is slot|uid|1 for slots 1 to 5. Every slot must exist, or the
 						// cast and field access below fail.
-						a[i]=BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet((i+1)+"|"+GlobalGame.sUID+"|1");
+						fightcards[i]=BeanManager.getManagerInstance("CardFightManager").getBeanWithOutNet((i+1)+"|"+GlobalGame.sUID+"|1");
 						string objname="Button-k" +  (i+1);
-						CardBean cardbean=(CardBean)BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(((CardFight)a[i]).OpsCardId);
+						CardBean cardbean=(CardBean)BeanManager.getManagerInstance("CardManager").getBeanWithOutNet(((CardFight)fightcards[i]).OpsCardId);
 						CardSysBean cardsysbean=(CardSysBean)BeanManager.getManagerInstance("CardSysManager").getBean(cardbean.OpsCardID);
 						(gameObject.transform.FindChild("info").transform.FindChild(objname).GetComponent<AutoAddCardPrefab>()).sCardSysID=cardbean.OpsCardID;
 						(gameObject.transform.FindChild("info").transform.FindChild(objname).transform.FindChild("Label_name").GetComponent<UILabel>()).text=string.Empty+cardsysbean.OpsCardName;
@@ -61,17 +61,17 @@ namespace AssemblyCSharp {
 					
 					// Totals are truncated to int before comparison. Green means the team meets
 					// the recommended value, red means it falls short.
-					if((int)CardFightBasic.getInstance().getAllCardHp(a)>=smallsessionbean.OpiRecAtt){
-						(gameObject.transform.FindChild("info").transform.FindChild("Label-hp").GetComponent<UILabel>()).text="[00ff00]"+(int)CardFightBasic.getInstance().getAllCardHp(a)+""; //绿色
+					if((int)CardFightBasic.getInstance().getAllCardHp(fightcards)>=smallsessionbean.OpiRecAtt){
+						(gameObject.transform.FindChild("info").transform.FindChild("Label-hp").GetComponent<UILabel>()).text="[00ff00]"+(int)CardFightBasic.getInstance().getAllCardHp(fightcards)+""; //绿色
 					}					
 					else{
-						(gameObject.transform.FindChild("info").transform.FindChild("Label-hp").GetComponent<UILabel>()).text="[FF0000]"+(int)CardFightBasic.getInstance().getAllCardHp(a)+""; //红色
+						(gameObject.transform.FindChild("info").transform.FindChild("Label-hp").GetComponent<UILabel>()).text="[FF0000]"+(int)CardFightBasic.getInstance().getAllCardHp(fightcards)+""; //红色
 					}
-					if((int)CardFightBasic.getInstance().getAllCardDef(a)>=smallsessionbean.OpiRecDef){
-						(gameObject.transform.FindChild("info").transform.FindChild("Label-defence").GetComponent<UILabel>()).text="[00ff00]"+(int)CardFightBasic.getInstance().getAllCardDef(a)+"";
+					if((int)CardFightBasic.getInstance().getAllCardDef(fightcards)>=smallsessionbean.OpiRecDef){
+						(gameObject.transform.FindChild("info").transform.FindChild("Label-defence").GetComponent<UILabel>()).text="[00ff00]"+(int)CardFightBasic.getInstance().getAllCardDef(fightcards)+"";
 					}
 					else{
-						(gameObject.transform.FindChild("info").transform.FindChild("Label-defence").GetComponent<UILabel>()).text="[FF0000]"+(int)CardFightBasic.getInstance().getAllCardDef(a)+"";
+						(gameObject.transform.FindChild("info").transform.FindChild("Label-defence").GetComponent<UILabel>()).text="[FF0000]"+(int)CardFightBasic.getInstance().getAllCardDef(fightcards)+"";
 					}
 					(gameObject.transform.FindChild("info").transform.FindChild("Label-descri").GetComponent<UILabel>()).text=string.Empty+smallsessionbean.OpsDes+"";
 					(gameObject.transform.FindChild("info").transform.FindChild("Label-hp_com").GetComponent<UILabel>()).text=""+smallsessionbean.OpiRecAtt+"";
