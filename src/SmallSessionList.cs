@@ -52,17 +52,17 @@ namespace AssemblyCSharp
 			base.Start();
 			BeanManager.RegistUpdateInfo("AssemblyCSharp.UserSessionManager", new updateInfo(this.fresh));
 			BeanManager.RegistUpdateInfo("AssemblyCSharp.SessionScoreManager", new updateInfo(this.fresh));
-			ResOldBean prepareAsset = ResOldBeanBasic.getInstance().getprepareAsset(this.sRowPrefabName, new setMyObj(this.setmyobj), 0);
-			this.prefabobj = prepareAsset.mainasset;
+			ResOldBean rowAsset = ResOldBeanBasic.getInstance().getprepareAsset(this.sRowPrefabName, new setMyObj(this.setmyobj), 0);
+			this.prefabobj = rowAsset.mainasset;
 			if (this.prefabobj == null)
 			{
-				base.StartCoroutine(ResOldBeanBasic.getInstance().getRes(prepareAsset, new setMyObj(this.setmyobj), 0));
+				base.StartCoroutine(ResOldBeanBasic.getInstance().getRes(rowAsset, new setMyObj(this.setmyobj), 0));
 			}
-			ResOldBean prepareAsset2 = ResOldBeanBasic.getInstance().getprepareAsset("ui_res/ui/ListAnim", new setMyObj(this.setmyobj), 1);
-			this.prefabobjlistanim = prepareAsset2.mainasset;
+			ResOldBean listAnimAsset = ResOldBeanBasic.getInstance().getprepareAsset("ui_res/ui/ListAnim", new setMyObj(this.setmyobj), 1);
+			this.prefabobjlistanim = listAnimAsset.mainasset;
 			if (this.prefabobjlistanim == null)
 			{
-				base.StartCoroutine(ResOldBeanBasic.getInstance().getRes(prepareAsset2, new setMyObj(this.setmyobj), 1));
+				base.StartCoroutine(ResOldBeanBasic.getInstance().getRes(listAnimAsset, new setMyObj(this.setmyobj), 1));
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public void setmyobj(UnityEngine.Object o, object i)
 		{
-			if (int.Parse(string.Concat(i)) == 1)
+			if (int.Parse(i + string.Empty) == 1)
 			{
 				this.prefabobjlistanim = o;
 			}
@@ -89,8 +89,8 @@ namespace AssemblyCSharp
 		public override string dosthbeforeenter()
 		{
 			this.isInit = false;
-			this.sBigSessionID = string.Concat(this.buttonPara.getPara("sBigSessionID"));
-			this.sSessionType = string.Concat(this.buttonPara.getPara("sSessionType"));
+			this.sBigSessionID = this.buttonPara.getPara("sBigSessionID") + string.Empty;
+			this.sSessionType = this.buttonPara.getPara("sSessionType") + string.Empty;
 			BeanManager.RegistUpdateInfo("AssemblyCSharp.UserSessionManager", new updateInfo(this.fresh));
 			BeanManager.RegistUpdateInfo("AssemblyCSharp.SessionScoreManager", new updateInfo(this.fresh));
 			return string.Empty;
@@ -113,9 +113,9 @@ namespace AssemblyCSharp
 					}
 				}
 			}
-			catch (System.Exception arg)
+			catch (System.Exception exception)
 			{
-				UnityEngine.Debug.LogWarning("e=" + arg);
+				UnityEngine.Debug.LogWarning("e=" + exception);
 			}
 		}
 
@@ -169,9 +169,9 @@ namespace AssemblyCSharp
 					}
 				}
 			}
-			catch (System.Exception arg)
+			catch (System.Exception exception)
 			{
-				UnityEngine.Debug.LogWarning("e=" + arg);
+				UnityEngine.Debug.LogWarning("e=" + exception);
 			}
 			this.userSession = BeanManager.getManagerInstance("UserSessionManager").getBeanWithOutNet(GlobalGame.sUID);
 			this.bigSessionBean = (BigSessionBean)BeanManager.getManagerInstance("BigSessionManager").getBean(this.sBigSessionID);
@@ -189,7 +189,7 @@ namespace AssemblyCSharp
 		{
 			List<Bean> opsmallsessiontable = bigSessionBean.Opsmallsessiontable;
 			int count = opsmallsessiontable.Count;
-			int num = 0;
+			int rowCount = 0;
 			try
 			{
 				int childCount = base.gameObject.transform.childCount;
@@ -201,17 +201,17 @@ namespace AssemblyCSharp
 					}
 				}
 			}
-			catch (System.Exception arg)
+			catch (System.Exception exception)
 			{
-				UnityEngine.Debug.LogWarning("e=" + arg);
+				UnityEngine.Debug.LogWarning("e=" + exception);
 			}
-			examplebutton examplebutton = null;
+			examplebutton rowButton = null;
 			for (int j = 0; j < count; j++)
 			{
-				UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.prefabobj);
-				gameObject.name = "item" + (count - j);
-				gameObject.transform.parent = base.gameObject.transform;
-				gameObject.transform.FindChild("Button").FindChild("Label_name").GetComponent<UILabel>().text = ((SmallSessionBean)opsmallsessiontable[j]).OpsName;
+				UnityEngine.GameObject rowObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.prefabobj);
+				rowObject.name = "item" + (count - j);
+				rowObject.transform.parent = base.gameObject.transform;
+				rowObject.transform.FindChild("Button").FindChild("Label_name").GetComponent<UILabel>().text = ((SmallSessionBean)opsmallsessiontable[j]).OpsName;
 				SessionScoreBean bean = ((SessionScoreManager)BeanManager.getManagerInstance("SessionScoreManager")).getBean(((SmallSessionBean)opsmallsessiontable[j]).OpsBigSessionID, opsmallsessiontable[j].getKey());
 				// Star j is lit when j <= OpiSessionStar. With 2 stars, stars 1 and 2 are lit and
 				// star 3 is dim. With no score or 0 stars, both the lit and the empty star sprites
@@ -220,14 +220,14 @@ namespace AssemblyCSharp
 				{
 					for (int k = 1; k <= 3; k++)
 					{
-						string name = "Sprite (xiaoxingxing" + k + ")";
+						string starName = "Sprite (xiaoxingxing" + k + ")";
 						if (k <= bean.OpiSessionStar)
 						{
-							gameObject.transform.FindChild("Button").FindChild(name).GetComponent<UISprite>().spriteName = "tub_xiaoxx";
+							rowObject.transform.FindChild("Button").FindChild(starName).GetComponent<UISprite>().spriteName = "tub_xiaoxx";
 						}
 						else
 						{
-							gameObject.transform.FindChild("Button").FindChild(name).GetComponent<UISprite>().spriteName = "tub_xiaoxx_1";
+							rowObject.transform.FindChild("Button").FindChild(starName).GetComponent<UISprite>().spriteName = "tub_xiaoxx_1";
 						}
 					}
 				}
@@ -235,43 +235,43 @@ namespace AssemblyCSharp
 				{
 					for (int l = 1; l <= 3; l++)
 					{
-						string name2 = "Sprite (xiaoxingxing" + l + ")";
-						string name3 = "Sprite (kongxingxing" + l + ")";
-						gameObject.transform.FindChild("Button").FindChild(name2).gameObject.SetActive(false);
-						gameObject.transform.FindChild("Button").FindChild(name3).gameObject.SetActive(false);
+						string starName = "Sprite (xiaoxingxing" + l + ")";
+						string emptyStarName = "Sprite (kongxingxing" + l + ")";
+						rowObject.transform.FindChild("Button").FindChild(starName).gameObject.SetActive(false);
+						rowObject.transform.FindChild("Button").FindChild(emptyStarName).gameObject.SetActive(false);
 					}
 				}
-				gameObject.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				gameObject.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				gameObject.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);
-				gameObject.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
-				gameObject.SetActive(true);
-				examplebutton = gameObject.transform.FindChild("Button").GetComponent<examplebutton>();
-				examplebutton.sParaKey = new string[]
+				rowObject.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObject.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObject.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);
+				rowObject.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
+				rowObject.SetActive(true);
+				rowButton = rowObject.transform.FindChild("Button").GetComponent<examplebutton>();
+				rowButton.sParaKey = new string[]
 				{
 					"sSmallSessionID",
 					"sBigSessionID",
 					"sSessionType"
 				};
-				examplebutton.ParaValue = new string[]
+				rowButton.ParaValue = new string[]
 				{
 					opsmallsessiontable[j].getKey(),
 					this.sBigSessionID,
 					this.sSessionType
 				};
-				examplebutton.UnActiveGameObject = this.UnActiveGameObject;
-				examplebutton.ActiveGameObject = this.ActiveGameObject;
-				examplebutton.ActiveAnim = this.ActiveAnim;
-				examplebutton.UnActiveAnim = this.UnActiveAnim;
+				rowButton.UnActiveGameObject = this.UnActiveGameObject;
+				rowButton.ActiveGameObject = this.ActiveGameObject;
+				rowButton.ActiveAnim = this.ActiveAnim;
+				rowButton.UnActiveAnim = this.UnActiveAnim;
 				// Progress gating applies only when the chapter type is not "active". Active
-				// chapters show every row and leave num at 0.
+				// chapters show every row and leave rowCount at 0.
 				if (!bigSessionBean.OpsSessionType.Equals("active"))
 				{
 					// If the player's current chapter is numerically past this one, the whole
 					// chapter is cleared, so each row is only counted.
 					if (this.userSession != null && !StringDeal.isNull(((UserSession)this.userSession).OpsBigSessionID) && int.Parse(((UserSession)this.userSession).OpsBigSessionID) > int.Parse(this.sBigSessionID))
 					{
-						num++;
+						rowCount++;
 						continue;
 					}
 					// The first row whose key is at or beyond the player's small session, or any
@@ -280,34 +280,34 @@ namespace AssemblyCSharp
 					// so int.Parse only sees set IDs. A non-numeric ID still throws.
 					if (this.userSession == null || StringDeal.isNull(this.userSession.getKey()) || StringDeal.isNull(((UserSession)this.userSession).OpsSmallSessionID) || "0".Equals(((UserSession)this.userSession).OpsSmallSessionID) || int.Parse(((UserSession)this.userSession).OpsSmallSessionID) <= int.Parse(opsmallsessiontable[j].getKey()))
 					{
-						UnityEngine.GameObject gameObject2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.prefabobjlistanim);
-						gameObject2.name = "olistanimnew";
-						gameObject2.transform.parent = gameObject.transform;
-						gameObject2.transform.localPosition = new UnityEngine.Vector3(0f, 0f, -2f);
-						gameObject2.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
+						UnityEngine.GameObject listAnim = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.prefabobjlistanim);
+						listAnim.name = "olistanimnew";
+						listAnim.transform.parent = rowObject.transform;
+						listAnim.transform.localPosition = new UnityEngine.Vector3(0f, 0f, -2f);
+						listAnim.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
 						if (this.sSessionType == "normal")
 						{
-							gameObject.transform.FindChild("Button").transform.FindChild("Background").GetComponent<UISprite>().spriteName = "dib_ricss_1";
+							rowObject.transform.FindChild("Button").transform.FindChild("Background").GetComponent<UISprite>().spriteName = "dib_ricss_1";
 						}
 						else
 						{
-							gameObject.transform.FindChild("Button").transform.FindChild("Background").GetComponent<UISprite>().spriteName = "dib_huodss_1";
+							rowObject.transform.FindChild("Button").transform.FindChild("Background").GetComponent<UISprite>().spriteName = "dib_huodss_1";
 						}
-						num++;
+						rowCount++;
 						break;
 					}
-					num++;
+					rowCount++;
 				}
 			}
-			// num is 0 here only for active chapters or an empty table. An active chapter then
+			// rowCount is 0 here only for active chapters or an empty table. An active chapter then
 			// counts all rows. An empty table stays 0 and hides the list camera.
-			if (num == 0)
+			if (rowCount == 0)
 			{
-				num = count;
+				rowCount = count;
 			}
 			// The head stays locked only while all rows fit. With maxNum 4 and 6 rows, dragging is
 			// unlocked.
-			if (num > this.maxNum)
+			if (rowCount > this.maxNum)
 			{
 				this.listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(false);
 			}
@@ -315,7 +315,7 @@ namespace AssemblyCSharp
 			{
 				this.listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(true);
 			}
-			if (num == 0)
+			if (rowCount == 0)
 			{
 				this.listcamera.gameObject.SetActive(false);
 			}
