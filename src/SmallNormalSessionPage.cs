@@ -178,28 +178,28 @@ public class SmallNormalSessionPage : SendServerEventProcess
 	/// </summary>
 	private void FreshStar()
 	{
-		List<Bean> b=bigSessionBean.Opsmallsessiontable;
-		int size=b.Count;
+		List<Bean> smallSessionList=bigSessionBean.Opsmallsessiontable;
+		int size=smallSessionList.Count;
 		Transform begintran = base.transform.FindChild("xinxi");
 		examplebutton exbutton = null;
 		for(int x=0;x<size;x++)
 		{
 			//if endless session dont fresh star
-			if(UserEndlessSessionBasic.getInstance ().isEndLessSmallSession(b[x].getKey()))
+			if(UserEndlessSessionBasic.getInstance ().isEndLessSmallSession(smallSessionList[x].getKey()))
 				continue;
 
-			begintran.FindChild ("btn"+(x+1)).FindChild ("dd").FindChild ("Labeldd").GetComponent<UILabel>().text = ((SmallSessionBean)b[x]).OpsName;
-			begintran.FindChild ("btn"+(x+1)).FindChild ("zz").FindChild ("Labelzz").GetComponent<UILabel>().text = ((SmallSessionBean)b[x]).OpsName;
+			begintran.FindChild ("btn"+(x+1)).FindChild ("dd").FindChild ("Labeldd").GetComponent<UILabel>().text = ((SmallSessionBean)smallSessionList[x]).OpsName;
+			begintran.FindChild ("btn"+(x+1)).FindChild ("zz").FindChild ("Labelzz").GetComponent<UILabel>().text = ((SmallSessionBean)smallSessionList[x]).OpsName;
 
 			exbutton = begintran.FindChild ("btn"+(x+1)).GetComponent<examplebutton>();
 			exbutton.sParaKey = new string[3]{"sSmallSessionID","sBigSessionID","sSessionType"};
-			exbutton.ParaValue =new string[3]{b[x].getKey(),sBigSessionID,sSessionType};
+			exbutton.ParaValue =new string[3]{smallSessionList[x].getKey(),sBigSessionID,sSessionType};
 			exbutton.UnActiveGameObject=UnActiveGameObject;
 			exbutton.ActiveGameObject = ActiveGameObject;
 			exbutton.ActiveAnim=ActiveAnim;
 			exbutton.UnActiveAnim=UnActiveAnim;
 
-			SessionScoreBean ssBean=((SessionScoreManager)BeanManager.getManagerInstance(typeof(SessionScoreManager).Name)).getBean(((SmallSessionBean)b[x]).OpsBigSessionID,b[x].getKey());
+			SessionScoreBean ssBean=((SessionScoreManager)BeanManager.getManagerInstance(typeof(SessionScoreManager).Name)).getBean(((SmallSessionBean)smallSessionList[x]).OpsBigSessionID,smallSessionList[x].getKey());
 			if(ssBean!=null)
 			{
 				// There are three star sprites, 0 to 2. Sprite i is filled when i is less than the
@@ -241,29 +241,29 @@ public class SmallNormalSessionPage : SendServerEventProcess
 				//create new
 				else{
 					Vector3 posi=this.gameObject.transform.FindChild ("zSuoAndXian").FindChild ("suo"+(x+1)).position;
-					GameObject ob=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-head"));
-					ob.transform.parent=normalTransform.FindChild ("btn"+(x+1));
-					ob.name="map-f-head";
-					ob.transform.position=posi;
+					GameObject headObj=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-head"));
+					headObj.transform.parent=normalTransform.FindChild ("btn"+(x+1));
+					headObj.name="map-f-head";
+					headObj.transform.position=posi;
 					// The head is placed at the stage's lock position and then moved 50 local
 					// units left. Local z is set to 0.
-					ob.transform.localPosition=new Vector3(ob.transform.localPosition.x-50f,ob.transform.localPosition.y,0f);
-					ob.transform.localScale = Vector3.one;
-					ob.transform.FindChild ("list-qqfriend-map").FindChild("Button").FindChild("l_name").gameObject.SetActive(false);
-					GameObject ob2=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-list"));
-					ob2.transform.parent=normalTransform.FindChild ("btn"+(x+1));
-					ob2.name="map-f-list";
-					ob2.transform.position=this.gameObject.transform.position;
+					headObj.transform.localPosition=new Vector3(headObj.transform.localPosition.x-50f,headObj.transform.localPosition.y,0f);
+					headObj.transform.localScale = Vector3.one;
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild("Button").FindChild("l_name").gameObject.SetActive(false);
+					GameObject listObj=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-list"));
+					listObj.transform.parent=normalTransform.FindChild ("btn"+(x+1));
+					listObj.name="map-f-list";
+					listObj.transform.position=this.gameObject.transform.position;
 					// The friend list is placed at this page's position, with local z -5.
-					ob2.transform.localPosition=new Vector3(ob2.transform.localPosition.x,ob2.transform.localPosition.y,-5.0f);
-					ob2.transform.localScale = Vector3.one;
-					ob2.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().sSmallSessionID=smallSessionList[x].getKey();
-					ob2.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().ActiveGameObject = smallMapActive;
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().iiActiveGameObject=new GameObject[2]{ob2,ob2.transform.FindChild("friend-list").gameObject};
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[0]=beanlist[0].getKey();
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[1]=smallSessionList[x].getKey();
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().str = "sSmallSessionID";
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ActiveGameObject=smallMapActive;
+					listObj.transform.localPosition=new Vector3(listObj.transform.localPosition.x,listObj.transform.localPosition.y,-5.0f);
+					listObj.transform.localScale = Vector3.one;
+					listObj.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().sSmallSessionID=smallSessionList[x].getKey();
+					listObj.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().ActiveGameObject = smallMapActive;
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().iiActiveGameObject=new GameObject[2]{listObj,listObj.transform.FindChild("friend-list").gameObject};
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[0]=beanlist[0].getKey();
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[1]=smallSessionList[x].getKey();
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().str = "sSmallSessionID";
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ActiveGameObject=smallMapActive;
 
 					Texture2D mytexture=new Texture2D(100,100);
 					if(GlobalGame.QQSpriteTable.ContainsKey(((SessionFightUser)beanlist[0]).OpsSubno))
@@ -284,16 +284,16 @@ public class SmallNormalSessionPage : SendServerEventProcess
 								
 								// The scale makes up for the texture's size against a base of 100;
 								// e.g. a 50-pixel-wide image gives x scale 45*(100/50) = 90.
-								ob.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").localScale=new Vector3(targetWidth*(100f/mytexture.width),targetHeight*(100f/mytexture.height),targetZ);
-								ob.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite=mSprite;
+								headObj.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").localScale=new Vector3(targetWidth*(100f/mytexture.width),targetHeight*(100f/mytexture.height),targetZ);
+								headObj.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite=mSprite;
 							}
 						}
 					}
 					// The prefab's own UIPanel is removed, so the head no longer has a panel of
 					// its own.
-					if(ob.GetComponent<UIPanel>()!=null)
+					if(headObj.GetComponent<UIPanel>()!=null)
 					{
-						GameObject.Destroy(ob.GetComponent<UIPanel>());
+						GameObject.Destroy(headObj.GetComponent<UIPanel>());
 					}
 				}
 			}
@@ -341,21 +341,21 @@ public class SmallNormalSessionPage : SendServerEventProcess
 				{
 					//create new
 					Vector3 posi=this.gameObject.transform.FindChild ("zSuoAndXian").FindChild ("suo"+(x+1)).position;
-					GameObject ob=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-head"));
-					ob.transform.parent=begintran.transform.FindChild ("btn"+(x+1));
-					ob.name="map-f-head";
-					ob.transform.position=posi;
-					ob.transform.localPosition=new Vector3(ob.transform.localPosition.x-50f,ob.transform.localPosition.y,0f);
-					ob.transform.localScale = Vector3.one;
-					ob.transform.FindChild ("list-qqfriend-map").FindChild("Button").FindChild("l_name").gameObject.SetActive(false);
-					GameObject ob2=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-list"));
-					ob2.transform.parent=begintran.transform.FindChild ("btn"+(x+1));
-					ob2.name="map-f-list";
-					ob2.transform.position=this.gameObject.transform.position;
-					ob2.transform.localPosition=new Vector3(ob2.transform.localPosition.x,ob2.transform.localPosition.y,-5.0f);
-					ob2.transform.localScale = Vector3.one;
-					ob2.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().sSmallSessionID=smallSessionList[x].getKey();
-					ob2.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().ActiveGameObject = smallMapActive;
+					GameObject headObj=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-head"));
+					headObj.transform.parent=begintran.transform.FindChild ("btn"+(x+1));
+					headObj.name="map-f-head";
+					headObj.transform.position=posi;
+					headObj.transform.localPosition=new Vector3(headObj.transform.localPosition.x-50f,headObj.transform.localPosition.y,0f);
+					headObj.transform.localScale = Vector3.one;
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild("Button").FindChild("l_name").gameObject.SetActive(false);
+					GameObject listObj=(GameObject)GameObject.Instantiate (ResOldBeanBasic.getAsset("ui_res/ui/map-f-list"));
+					listObj.transform.parent=begintran.transform.FindChild ("btn"+(x+1));
+					listObj.name="map-f-list";
+					listObj.transform.position=this.gameObject.transform.position;
+					listObj.transform.localPosition=new Vector3(listObj.transform.localPosition.x,listObj.transform.localPosition.y,-5.0f);
+					listObj.transform.localScale = Vector3.one;
+					listObj.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().sSmallSessionID=smallSessionList[x].getKey();
+					listObj.transform.FindChild ("friend-list").FindChild("UIGrid").GetComponent<QQFriendMapListShow>().ActiveGameObject = smallMapActive;
 
 					Texture2D mytexture=new Texture2D(100,100);
 					if(GlobalGame.QQSpriteTable.ContainsKey(((SessionFightUser)beanlist[0]).OpsSubno))
@@ -371,20 +371,20 @@ public class SmallNormalSessionPage : SendServerEventProcess
 								float targetWidth=45f;
 								float targetHeight=45f;
 								float targetZ = 1f;
-								ob.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").localScale=new Vector3(targetWidth*(100f/mytexture.width),targetHeight*(100f/mytexture.height),targetZ);
-								ob.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite=mSprite;
+								headObj.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").localScale=new Vector3(targetWidth*(100f/mytexture.width),targetHeight*(100f/mytexture.height),targetZ);
+								headObj.transform.FindChild("list-qqfriend-map").FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite=mSprite;
 							}
 						}
 					}
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().isback = false;
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().iiActiveGameObject=new GameObject[2]{ob2,ob2.transform.FindChild("friend-list").gameObject};
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[0]=beanlist[0].getKey();
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[1]=smallSessionList[x].getKey();
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().str = "sSmallSessionID";
-					ob.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ActiveGameObject=smallMapActive;
-					if(ob.GetComponent<UIPanel>()!=null)
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().isback = false;
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().iiActiveGameObject=new GameObject[2]{listObj,listObj.transform.FindChild("friend-list").gameObject};
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[0]=beanlist[0].getKey();
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ParaValue[1]=smallSessionList[x].getKey();
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().str = "sSmallSessionID";
+					headObj.transform.FindChild ("list-qqfriend-map").FindChild ("Button").GetComponent<MapQQfriendButton>().ActiveGameObject=smallMapActive;
+					if(headObj.GetComponent<UIPanel>()!=null)
 					{
-						GameObject.Destroy(ob.GetComponent<UIPanel>());
+						GameObject.Destroy(headObj.GetComponent<UIPanel>());
 					}
 				}
 				
@@ -456,7 +456,7 @@ public class SmallNormalSessionPage : SendServerEventProcess
 		string bigsessionId=userSession.OpsBigSessionID;
 		string smallsessionId = userSession.OpsSmallSessionID;
 		BigSessionBean bigSessionBean=(BigSessionBean)BeanManager.getManagerInstance(typeof(BigSessionManager).Name).getBean(this.sBigSessionID);
-		List<Bean> b=bigSessionBean.Opsmallsessiontable;
+		List<Bean> smallSessionList=bigSessionBean.Opsmallsessiontable;
 
 
 		SessionScoreManager ssmanager=(SessionScoreManager)BeanManager.getManagerInstance(typeof(SessionScoreManager));
@@ -467,7 +467,7 @@ public class SmallNormalSessionPage : SendServerEventProcess
 
 		// Only the first fight on the chapter's last stage leaves the line animation out and sets
 		// this page to show showGirl with the chapter ID.
-		if(b[b.Count-1].getKey().Equals(sSmallSessionID) && thisEndBean !=null && thisEndBean.OpiFightTimes==1)
+		if(smallSessionList[smallSessionList.Count-1].getKey().Equals(sSmallSessionID) && thisEndBean !=null && thisEndBean.OpiFightTimes==1)
 		{
 			this.sParaKey=new string[]{"sBigSessionID"};
 			ParaValue=new string[]{bigsessionId};
@@ -475,11 +475,11 @@ public class SmallNormalSessionPage : SendServerEventProcess
 		}
 		else {
 			// Finds the index of the player's current stage; if it is absent, count ends at
-			// b.Count and the lookups below use that value.
+			// smallSessionList.Count and the lookups below use that value.
 			int count=0;
-			for(;count<b.Count;count++)
+			for(;count<smallSessionList.Count;count++)
 			{
-				if(b[count].getKey().Equals(smallsessionId))
+				if(smallSessionList[count].getKey().Equals(smallsessionId))
 				{
 					break;
 				}
@@ -511,8 +511,9 @@ public class SmallNormalSessionPage : SendServerEventProcess
 			}
 			if(newTran != null)
 			{
-				// b[count] is read whenever newTran exists, so count must stay below b.Count here.
-				newTran.FindChild ("zz").FindChild ("Labelzz").GetComponent<UILabel>().text = ((SmallSessionBean)b[count]).OpsName;
+				// smallSessionList[count] is read whenever newTran exists, so count must stay below
+				// smallSessionList.Count here.
+				newTran.FindChild ("zz").FindChild ("Labelzz").GetComponent<UILabel>().text = ((SmallSessionBean)smallSessionList[count]).OpsName;
 			}
 			// Line N joins button N to button N+1, so "line"+count is the path into the newly
 			// opened stage.
