@@ -81,14 +81,14 @@ namespace AssemblyCSharp
 			//获取玩家已摇奖次数、可摇奖次数
 			//检查是否可以摇奖
 			//获取玩家已摇奖次数
-			Bean shakeBean = (Bean)BeanManager.getManagerInstance(typeof(ShakeBeanManager)).getBeanWithOutNet(GlobalGame.sUID);
+			Bean shakeBean = BeanManager.getManagerInstance(typeof(ShakeBeanManager)).getBeanWithOutNet(GlobalGame.sUID);
 			int iLeftShakeTime = 0;
 			if (shakeBean == null) {
 				// With no shake bean yet, the player is treated as having one shake left, so
 				// details are shown.
 				iLeftShakeTime = 1;
 			} else {
-				Bean ConfigureBean = (Bean)BeanManager.getManagerInstance (typeof(ConfigureManager)).getBeanWithOutNet ("basicconf");
+				Bean ConfigureBean = BeanManager.getManagerInstance (typeof(ConfigureManager)).getBeanWithOutNet ("basicconf");
 				if (ConfigureBean != null) {
 					// Remaining shakes equal the limit minus shakes already used; for example, a
 					// limit of 3 with 3 used gives 0, and nothing is shown. If the configuration
