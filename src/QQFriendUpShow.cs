@@ -82,12 +82,12 @@ namespace AssemblyCSharp
                 blist = BeanManager.getManagerInstance("QQFriendManager").getListFromCollection("OpiScore", OrderType.Desc);
             }
 
-            int num = int.Parse(up);
+            int upIndex = int.Parse(up);
             index = Convert.ToInt32((string)buttonPara.getPara("index"));
 
             // Throws if "up" is outside the list; with "up" = 3 the friend is the fourth entry
             // from the top.
-            friend = blist[num];
+            friend = blist[upIndex];
             //控制邀请按钮信息
             QQInviteWithConf qint = (QQInviteWithConf)gameObject.transform.FindChild("button_tell").GetComponent(typeof(QQInviteWithConf));
             if (qint.buttonPara == null)
@@ -138,8 +138,8 @@ namespace AssemblyCSharp
             ((UILabel)this.gameObject.transform.FindChild("l_up").GetComponent(typeof(UILabel))).text = "您的排名上升了";
             // Rows are 1-based: with "up" = 3 the first row is shown as rank 4 and the second as
             // rank 5.
-            drawlist(friend, list1, num + 1, true);
-            drawlist(friend, list2, num + 2, false);
+            drawlist(friend, list1, upIndex + 1, true);
+            drawlist(friend, list2, upIndex + 2, false);
         }
 
         //画列表
