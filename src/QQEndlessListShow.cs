@@ -163,28 +163,28 @@ namespace AssemblyCSharp
 			{
 				tableinfo = (QQFriendRoundBean)list[i];
 
-				GameObject b = (GameObject)MonoBehaviour.Instantiate(prefabobj);
+				GameObject rowObj = (GameObject)MonoBehaviour.Instantiate(prefabobj);
 				// getOrderStr(i+1) names rows from 1 upward, which the UITable can use to keep
 				// them in list order.
-				b.name = "item"+T.getOrderStr(i+1);
-				b.transform.parent = this.gameObject.transform;
+				rowObj.name = "item"+T.getOrderStr(i+1);
+				rowObj.transform.parent = this.gameObject.transform;
 				
-				b.transform.FindChild("Button").FindChild("l_name").GetComponent<UILabel>().text = ""+tableinfo.opsName+"[-]";
+				rowObj.transform.FindChild("Button").FindChild("l_name").GetComponent<UILabel>().text = ""+tableinfo.opsName+"[-]";
 				// "层" is the floor unit shown next to OpiRound.
-				b.transform.FindChild("l_score").GetComponent<UILabel>().text = tableinfo.OpiRound.ToString()+"层";
-				b.transform.FindChild("Label_order").GetComponent<UILabel>().text = "[3f0000]"+tableinfo.OpiTop;
+				rowObj.transform.FindChild("l_score").GetComponent<UILabel>().text = tableinfo.OpiRound.ToString()+"层";
+				rowObj.transform.FindChild("Label_order").GetComponent<UILabel>().text = "[3f0000]"+tableinfo.OpiTop;
 				
 				
 				
-				b.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				b.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObj.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObj.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
 				// Position and scale are reset because reparenting keeps world values; UITable
 				// places the rows afterwards.
-				b.transform.localPosition = new Vector3(0,0,0);
-				b.transform.localScale = new Vector3(1,1,1);
+				rowObj.transform.localPosition = new Vector3(0,0,0);
+				rowObj.transform.localScale = new Vector3(1,1,1);
 				
 
-				b.SetActive(true);
+				rowObj.SetActive(true);
 				
 				Texture2D tx = new Texture2D(100,100);
 				rowTextures.Add(tx);
@@ -206,9 +206,9 @@ namespace AssemblyCSharp
 						
 						// Scale is 100*(100/size) per axis; a 50x50 image gets scale 200, a
 						// 200x200 image gets 50.
-						b.transform.FindChild("panel").FindChild("Sprite (frame_light1)").localScale = 
+						rowObj.transform.FindChild("panel").FindChild("Sprite (frame_light1)").localScale = 
 							new Vector3(targetWidth*(100f/tx.width),targetHeight*(100f/tx.height),1);
-						b.transform.FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite = sp;
+						rowObj.transform.FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite = sp;
 
 					}
 				}
