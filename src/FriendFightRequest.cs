@@ -89,8 +89,7 @@ namespace AssemblyCSharp
                             key = "FriendFightLogic|getFightFriendList";
                             // The request is sent only if the lock is granted, so a second request
                             // for this key cannot start while one is pending.
-                            bool result = this.LockWindow(key);
-                            if (result)
+                            if (this.LockWindow(key))
                             {
                                 SendServerDele sc = new SendServerDele(sendToServer);
                                 // The send runs on a thread-pool thread; the reply only sets a
@@ -223,7 +222,7 @@ namespace AssemblyCSharp
 							obj.transform.FindChild ("Button").FindChild ("Sprite (fri_title)").active=true;
 						}
 						CardSysBean a_bean5 = (CardSysBean)BeanManager.getManagerInstance ("CardSysManager").getBean (fb.OpsCardID);
-						((GameObject)obj.transform.FindChild ("Button").FindChild ("player").gameObject).GetComponent<AutoAddCardPrefab> ().sCardSysID = fb.OpsCardID;
+						obj.transform.FindChild ("Button").FindChild ("player").gameObject.GetComponent<AutoAddCardPrefab> ().sCardSysID = fb.OpsCardID;
 
 			            obj.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = listcamera;
 			            obj.transform.GetComponent<UIDragCamera>().draggableCamera = listcamera;
@@ -231,7 +230,7 @@ namespace AssemblyCSharp
 			            obj.transform.localScale = new Vector3(1, 1, 1);
 			            //设置按钮
 			            obj.SetActive(true);
-			            s_eb = (examplebutton)obj.transform.FindChild("Button").GetComponent<examplebutton>();
+			            s_eb = obj.transform.FindChild("Button").GetComponent<examplebutton>();
 			            // Passes on the session ids received on enter, together with the friend's
 			            // ids, to the next screen; keys and values match by index.
 			            s_eb.sParaKey = new string[] { "fightFriendID", "sBigSessionID","sSmallSessionID","sSessionType","sFriendUID" };
