@@ -157,7 +157,7 @@ namespace AssemblyCSharp
 							obj.transform.localScale = new Vector3 (1, 1, 1);
 							obj.SetActive (true);
 							//设置按钮
-							s_eb = (examplebutton)obj.transform.FindChild ("Button").GetComponent<examplebutton> ();
+							s_eb = obj.transform.FindChild ("Button").GetComponent<examplebutton> ();
 							// The button sends the friend's key as fightFriendID; the two arrays
 							// must stay in the same order and length.
 							s_eb.sParaKey = new string[]{ "fightFriendID" };
