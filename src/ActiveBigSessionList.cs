@@ -58,12 +58,12 @@ namespace AssemblyCSharp
 		public override void dosthbeforeexit()
 		{
 			//小场景箱子销毁
-			int num=gameObject.transform.childCount;
+			int childCount=gameObject.transform.childCount;
 			try
 			{
-				if(num>0)
+				if(childCount>0)
 				{
-					for(int i=0;i<num;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						UnityEngine.Object.Destroy(this.gameObject.transform.GetChild(i).gameObject);
 					}
@@ -115,10 +115,10 @@ namespace AssemblyCSharp
 				BigSessionManager tManager=(BigSessionManager)BeanManager.getManagerInstance(typeof(BigSessionManager));
 				try
 				{
-					int num=gameObject.transform.childCount;
-					if(num>0)
+					int childCount=gameObject.transform.childCount;
+					if(childCount>0)
 					{
-						for(int i=0;i<num;i++)
+						for(int i=0;i<childCount;i++)
 						{
 							Transform child=gameObject.transform.GetChild(i);
 							
@@ -183,12 +183,12 @@ namespace AssemblyCSharp
 			if(bigSessionList==null)
 				{ return ;}
 			//小场景箱子销毁
-			int num=gameObject.transform.childCount;
+			int childCount=gameObject.transform.childCount;
 			try
 			{
-				if(num>0)
+				if(childCount>0)
 				{
-					for(int i=0;i<num;i++)
+					for(int i=0;i<childCount;i++)
 					{
 						UnityEngine.Object.Destroy(this.gameObject.transform.GetChild(i).gameObject);
 					}
