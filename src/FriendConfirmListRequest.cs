@@ -37,10 +37,10 @@ namespace AssemblyCSharp
                     gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = text;
                     gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = clickText;
                 }
-                UIButtonScale component = gameObject.GetComponent<UIButtonScale>();
-                if (component != null)
+                UIButtonScale buttonScale = gameObject.GetComponent<UIButtonScale>();
+                if (buttonScale != null)
                 {
-                    component.enabled = false;
+                    buttonScale.enabled = false;
                 }
             }
         }
@@ -57,10 +57,10 @@ namespace AssemblyCSharp
             {
                 gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = oldText;
             }
-            UIButtonScale component = gameObject.GetComponent<UIButtonScale>();
-            if (component != null)
+            UIButtonScale buttonScale = gameObject.GetComponent<UIButtonScale>();
+            if (buttonScale != null)
             {
-                component.enabled = true;
+                buttonScale.enabled = true;
             }
         }
 
@@ -79,8 +79,7 @@ namespace AssemblyCSharp
                 return;
             }
             key = "FriendLogic|getApplyList";
-            bool flag = LockWindow(key);
-            if (flag)
+            if (LockWindow(key))
             {
                 // Empties the old list before the reply so stale rows do not stay; only after the
                 // lock succeeds.
@@ -102,10 +101,10 @@ namespace AssemblyCSharp
                         oldText = gameObject.transform.FindChild("Label").GetComponent<UILabel>().text;
                         gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = clickText;
                     }
-                    UIButtonScale component = gameObject.GetComponent<UIButtonScale>();
-                    if (component != null)
+                    UIButtonScale buttonScale = gameObject.GetComponent<UIButtonScale>();
+                    if (buttonScale != null)
                     {
-                        component.enabled = false;
+                        buttonScale.enabled = false;
                     }
                     if (renewButton != null && (renewSprite != null || renewText != null))
                     {
@@ -124,10 +123,10 @@ namespace AssemblyCSharp
                             // Returns each other tab to clickable state 2, which makes this group
                             // act like radio tabs.
                             renewButton[i].GetComponent<MyButtonBasicProcess>().state = 2;
-                            UIButtonScale component2 = renewButton[i].gameObject.GetComponent<UIButtonScale>();
-                            if (component2 != null)
+                            UIButtonScale renewButtonScale = renewButton[i].gameObject.GetComponent<UIButtonScale>();
+                            if (renewButtonScale != null)
                             {
-                                component2.enabled = true;
+                                renewButtonScale.enabled = true;
                             }
                         }
                     }
