@@ -41,14 +41,14 @@ namespace AssemblyCSharp
                 if (renewSprite != null && renewSprite.Length != 0)
                 {
                     // The current sprite and text are saved so that OnDisable can restore them.
-                    oldSprite = ((UISprite)this.gameObject.transform.FindChild("Background").GetComponent<UISprite>()).spriteName;
-                    ((UISprite)this.gameObject.transform.FindChild("Background").GetComponent<UISprite>()).spriteName = clickSprite .Trim();
+                    oldSprite = this.gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName;
+                    this.gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName = clickSprite .Trim();
                 }
                 
                 if (renewText != null && renewText.Length != 0)
                 {
-                    oldText = ((UILabel)this.gameObject.transform.FindChild("Label").GetComponent<UILabel>()).text;
-                    ((UILabel)this.gameObject.transform.FindChild("Label").GetComponent<UILabel>()).text = clickText;
+                    oldText = this.gameObject.transform.FindChild("Label").GetComponent<UILabel>().text;
+                    this.gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = clickText;
                 }
                 UIButtonScale buttonScale = this.gameObject.GetComponent<UIButtonScale>();
                 if (buttonScale!=null)
@@ -67,11 +67,11 @@ namespace AssemblyCSharp
         {
             if (renewSprite != null && oldSprite != string.Empty)
             {
-                ((UISprite)this.gameObject.transform.FindChild("Background").GetComponent<UISprite>()).spriteName =oldSprite ;
+                this.gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName =oldSprite ;
             }
             if (renewText != null && oldText != string.Empty)
             {
-                ((UILabel)this.gameObject.transform.FindChild("Label").GetComponent<UILabel>()).text = oldText;
+                this.gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = oldText;
             }
             UIButtonScale buttonScale = this.gameObject.GetComponent<UIButtonScale>();
             if (buttonScale != null)
@@ -111,14 +111,14 @@ namespace AssemblyCSharp
 
                 if(renewSprite!= null && renewSprite.Length!= 0)
                 {
-                    oldSprite = ((UISprite)this.gameObject.transform.FindChild("Background").GetComponent<UISprite>()).spriteName;
-                    ((UISprite)this.gameObject.transform.FindChild("Background").GetComponent<UISprite>()).spriteName = clickSprite.Trim();
+                    oldSprite = this.gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName;
+                    this.gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName = clickSprite.Trim();
                 }
                 
                 if(renewText!= null && renewText.Length!= 0)
                 {
-                    oldText = ((UILabel)this.gameObject.transform.FindChild("Label").GetComponent<UILabel>()).text;
-                    ((UILabel)this.gameObject.transform.FindChild("Label").GetComponent<UILabel>()).text = clickText;
+                    oldText = this.gameObject.transform.FindChild("Label").GetComponent<UILabel>().text;
+                    this.gameObject.transform.FindChild("Label").GetComponent<UILabel>().text = clickText;
                 }
 
                 UIButtonScale buttonScale = this.gameObject.GetComponent<UIButtonScale>();
@@ -137,15 +137,15 @@ namespace AssemblyCSharp
                             // shorter array skips the missing entries.
                             if(renewSprite!= null && renewSprite.Length > i)
                             {
-                                ((UISprite)renewButton[i].transform.FindChild("Background").GetComponent<UISprite>()).spriteName = renewSprite[i];
+                                renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName = renewSprite[i];
                             }
                             // Entries that StringDeal.isNull reports as empty leave that label as
                             // it is.
                             if(renewText!= null && renewText.Length > i && !StringDeal.isNull(renewText[i]))
                             {
-                                ((UILabel)renewButton[i].transform.FindChild("Label").GetComponent<UILabel>()).text =renewText[i];
+                                renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text =renewText[i];
                             }
-                            ((MyButtonBasicProcess)renewButton[i].GetComponent<MyButtonBasicProcess>()).state =2;
+                            renewButton[i].GetComponent<MyButtonBasicProcess>().state =2;
 
                             UIButtonScale button_Scale = renewButton[i].gameObject.GetComponent<UIButtonScale>();
                             if (button_Scale != null)
@@ -164,13 +164,13 @@ namespace AssemblyCSharp
                 {
                     if(renewSprite!= null && renewSprite.Length >i)
                     {
-                        ((UISprite)renewButton[i].transform.FindChild("Background").GetComponent<UISprite>()).spriteName = renewSprite[i];
+                        renewButton[i].transform.FindChild("Background").GetComponent<UISprite>().spriteName = renewSprite[i];
                     }
                     if(renewText!= null && renewText.Length > i && !StringDeal.isNull(renewText[i]))
                     {
-                        ((UILabel)renewButton[i].transform.FindChild("Label").GetComponent<UILabel>()).text =renewText[i];
+                        renewButton[i].transform.FindChild("Label").GetComponent<UILabel>().text =renewText[i];
                     }
-                    ((MyButtonBasicProcess)renewButton[i].GetComponent<MyButtonBasicProcess>()).state =2;
+                    renewButton[i].GetComponent<MyButtonBasicProcess>().state =2;
 
                     //处理HoverButton、 UIButtonScale兼容
                     UIButtonScale button_Scale = renewButton[i].gameObject.GetComponent<UIButtonScale>();
