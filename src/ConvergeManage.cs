@@ -61,18 +61,17 @@ namespace AssemblyCSharp
 			// anywhere in the text, so the template must avoid them elsewhere. Example: 3 matching
 			// cards, HP 100 and Para1 "0.5" give c = 150. float.Parse throws if Para1 is empty or
 			// not a number.
-			string text = this.Mminlabel.Replace("a", string.Empty + this.SameAttributes());
-			string text2 = text.Replace("c", string.Empty + this.SameAttributes() * this.cardhp * float.Parse(this.para1));
-			string text3 = text2.Replace("b", string.Empty + this.cardatt);
-			this.skill_anim.transform.FindChild("skill_big_labelinfo").GetComponent<UILabel>().text = text3;
+			string countFilled = this.Mminlabel.Replace("a", string.Empty + this.SameAttributes());
+			string hpFilled = countFilled.Replace("c", string.Empty + this.SameAttributes() * this.cardhp * float.Parse(this.para1));
+			string attackFilled = hpFilled.Replace("b", string.Empty + this.cardatt);
+			this.skill_anim.transform.FindChild("skill_big_labelinfo").GetComponent<UILabel>().text = attackFilled;
 		}
 
 		public void unDrawBigSkill()
 		{
 			for (int i = 0; i < base.gameObject.transform.childCount; i++)
 			{
-				GameObject gameObject = base.gameObject.transform.GetChild(i).gameObject;
-				gameObject.SetActive(false);
+				base.gameObject.transform.GetChild(i).gameObject.SetActive(false);
 			}
 		}
 
@@ -82,16 +81,16 @@ namespace AssemblyCSharp
 		/// </summary>
 		public int SameAttributes()
 		{
-			int num = 0;
-			GameObject gameObject = GameObject.Find("kpNPC");
-			for (int i = 0; i < gameObject.transform.childCount; i++)
+			int count = 0;
+			GameObject kpNPC = GameObject.Find("kpNPC");
+			for (int i = 0; i < kpNPC.transform.childCount; i++)
 			{
-				if (gameObject.transform.childCount != 0 && gameObject.transform.GetChild(i).GetComponentInChildren<FightCard>().sAttribute == this.McardAttribute)
+				if (kpNPC.transform.childCount != 0 && kpNPC.transform.GetChild(i).GetComponentInChildren<FightCard>().sAttribute == this.McardAttribute)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		public void Showback(bool isback)
