@@ -8,7 +8,7 @@ namespace AssemblyCSharp
 {
 public class QQFriandHome : BasicProcess {
 	private int mynum=0;
-	private int num=1;
+	private int entryCount=1;
 	
 	private bool updata_isback=true;
 	/// <summary>
@@ -34,11 +34,11 @@ public class QQFriandHome : BasicProcess {
 		
 			List<Bean> list= BeanManager.getManagerInstance(typeof(QQFriendRoundManager)).getListFromCollection("OpiTop", OrderType.Asc,null, null); 
 			for(int i=0;i<list.Count;i++){
-			// num starts at 1 and is incremented before the comparison, so the first entry in the
+			// entryCount starts at 1 and is incremented before the comparison, so the first entry in the
 			// list gives mynum = 2.
-			num++;
+			entryCount++;
 			if(((QQFriendRoundBean)list[i]).opsName.Equals(((QQFriendRoundBean)myBean).opsName)){
-				mynum=num;
+				mynum=entryCount;
 			}
 			}
 		if(friendBean!=null){
