@@ -126,11 +126,11 @@ namespace AssemblyCSharp
 			
 			
 			// A missing beanList counts as empty.
-			int   num  = list.beanList == null ? 0 : list.beanList.Count;
+			int   goodsCount  = list.beanList == null ? 0 : list.beanList.Count;
 			GoodsBean  bean  =null;
 			BuySpriteLogic  uisb  =null;
-			MyDebug.Log("friend", "friend list count:"+num);
-			for(int i=0;i<num;i++)
+			MyDebug.Log("friend", "friend list count:"+goodsCount);
+			for(int i=0;i<goodsCount;i++)
 			{
 				bean = (GoodsBean)list.beanList[i];
 				GameObject  obj  = (GameObject)UnityEngine.Object.Instantiate(this.prefabobj);
@@ -161,7 +161,7 @@ namespace AssemblyCSharp
 			}
 			
 			// Scrolling is only unlocked when the rows exceed maxLines.
-			if(num>this.maxLines)
+			if(goodsCount>this.maxLines)
 			{
 				listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(false);
 			}
@@ -170,7 +170,7 @@ namespace AssemblyCSharp
 				listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(true);
 			}
 			
-			if(num == 0)
+			if(goodsCount == 0)
 			{
 				listcamera.gameObject.SetActive(false);
 			}
