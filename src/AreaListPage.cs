@@ -23,7 +23,7 @@ namespace AssemblyCSharp
         {
             // Areas are fetched in descending area ID order, so the newest area is instantiated
             // first.
-            List<Bean> managerInstance = ((AreaBeanManager) BeanManager.getManagerInstance("AreaBeanManager")).getListFromCollection("opsAreaID", OrderType.Desc, null, null);
+            List<Bean> areaList = ((AreaBeanManager) BeanManager.getManagerInstance("AreaBeanManager")).getListFromCollection("opsAreaID", OrderType.Desc, null, null);
             // Rows left from a previous entry are detached and destroyed before the list is rebuilt.
             for (int i = base.gameObject.transform.childCount - 1; i >= 0; i--)
             {
@@ -34,18 +34,18 @@ namespace AssemblyCSharp
                     UnityEngine.Object.Destroy(oldRow.gameObject);
                 }
             }
-            int num = 0;
-            if ((managerInstance != null) && (managerInstance.Count > 0))
+            int rowCount = 0;
+            if ((areaList != null) && (areaList.Count > 0))
             {
-                for (int j = 0; j < managerInstance.Count; j++)
+                for (int j = 0; j < areaList.Count; j++)
                 {
-                    num++;
-                    AreaBean bean = (AreaBean) managerInstance[j];
+                    rowCount++;
+                    AreaBean bean = (AreaBean) areaList[j];
                     GameObject go = (GameObject) UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset(this.sRowPrefabName));
                     // Row names count down from the list size, so the first row (highest area ID)
                     // gets the largest order string; UITable sorts children by name, which sets
                     // the visual order.
-                    go.name = "item" + T.getOrderStr(managerInstance.Count - j);
+                    go.name = "item" + T.getOrderStr(areaList.Count - j);
                     // The "Sprite (New)" child is set on every row in both branches, so a reused
                     // prefab never keeps a stale badge state.
                     if (AreaBeanBasic.isNewArea(bean))
@@ -56,27 +56,27 @@ namespace AssemblyCSharp
                     {
                         go.transform.FindChild("Sprite (New)").gameObject.SetActive(false);
                     }
-                    GameObject gameObject = go.transform.FindChild("Button").gameObject;
-                    gameObject.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-                    gameObject.transform.FindChild("Background").GetComponent<UISprite>().spriteName = AreaBeanBasic.sAreaStatusBgName(bean);
-                    gameObject.transform.FindChild("Label_name").GetComponent<UILabel>().text = string.Empty + bean.opsAreaName + string.Empty;
-                    gameObject.transform.FindChild("Label_number").GetComponent<UILabel>().text = string.Empty + bean.opsAreaID + string.Empty;
-                    gameObject.transform.FindChild("Label_status").GetComponent<UILabel>().text = AreaBeanBasic.sAreaStatus(bean);
-                    gameObject.GetComponent<Areabutton>().sAreaKey = bean.getKey();
+                    GameObject rowButton = go.transform.FindChild("Button").gameObject;
+                    rowButton.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+                    rowButton.transform.FindChild("Background").GetComponent<UISprite>().spriteName = AreaBeanBasic.sAreaStatusBgName(bean);
+                    rowButton.transform.FindChild("Label_name").GetComponent<UILabel>().text = string.Empty + bean.opsAreaName + string.Empty;
+                    rowButton.transform.FindChild("Label_number").GetComponent<UILabel>().text = string.Empty + bean.opsAreaID + string.Empty;
+                    rowButton.transform.FindChild("Label_status").GetComponent<UILabel>().text = AreaBeanBasic.sAreaStatus(bean);
+                    rowButton.GetComponent<Areabutton>().sAreaKey = bean.getKey();
                     // Every row logs in through the same logic name and then loads the "ui_a"
                     // scene; only sAreaKey differs between rows.
-                    gameObject.GetComponent<Areabutton>().sLogicName = "enter|LoginButton";
-                    gameObject.GetComponent<Areabutton>().LoadScenceName = "ui_a";
-                    gameObject.GetComponent<Areabutton>().startanima = this.startanima;
+                    rowButton.GetComponent<Areabutton>().sLogicName = "enter|LoginButton";
+                    rowButton.GetComponent<Areabutton>().LoadScenceName = "ui_a";
+                    rowButton.GetComponent<Areabutton>().startanima = this.startanima;
                     // sParaKey and ParaValue are matched by index: uid, session key (taken from
                     // "sid") and user name (taken from "nickname").
-                    gameObject.GetComponent<Areabutton>().sParaKey = new string[] { "uid", "sSessionKey", "sUserName" };
-                    gameObject.GetComponent<Areabutton>().ParaValue = new string[] { GlobalGame.QQLoginTable["uid"] + string.Empty, GlobalGame.QQLoginTable["sid"] + string.Empty, GlobalGame.QQLoginTable["nickname"] + string.Empty };
-                    gameObject.GetComponent<Areabutton>().UnActiveGameObject = this.UnActiveGameObject;
-                    gameObject.GetComponent<Areabutton>().ActiveGameObject = this.ActiveGameObject;
-                    gameObject.GetComponent<Areabutton>().Rolesel = this.rolesel;
-                    gameObject.GetComponent<Areabutton>().startanima = this.startanima;
-                    gameObject.GetComponent<Areabutton>().enterpanel = this.enterpanel;
+                    rowButton.GetComponent<Areabutton>().sParaKey = new string[] { "uid", "sSessionKey", "sUserName" };
+                    rowButton.GetComponent<Areabutton>().ParaValue = new string[] { GlobalGame.QQLoginTable["uid"] + string.Empty, GlobalGame.QQLoginTable["sid"] + string.Empty, GlobalGame.QQLoginTable["nickname"] + string.Empty };
+                    rowButton.GetComponent<Areabutton>().UnActiveGameObject = this.UnActiveGameObject;
+                    rowButton.GetComponent<Areabutton>().ActiveGameObject = this.ActiveGameObject;
+                    rowButton.GetComponent<Areabutton>().Rolesel = this.rolesel;
+                    rowButton.GetComponent<Areabutton>().startanima = this.startanima;
+                    rowButton.GetComponent<Areabutton>().enterpanel = this.enterpanel;
                     // The row is parented to this object before position and scale are reset, so
                     // the values are local to the table.
                     go.transform.parent = base.gameObject.transform;
@@ -86,7 +86,7 @@ namespace AssemblyCSharp
                 }
                 // Head locking is released only when there are more rows than maxNum; with maxNum
                 // rows or fewer the list stays pinned at the top.
-                if (num > this.maxNum)
+                if (rowCount > this.maxNum)
                 {
                     this.listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(false);
                 }
@@ -94,10 +94,10 @@ namespace AssemblyCSharp
                 {
                     this.listcamera.GetComponent<UIDraggableCamera>().setIsLockingHead(true);
                 }
-                // Inside this branch num equals the list count and is at least 1, so the camera is
+                // Inside this branch rowCount equals the list count and is at least 1, so the camera is
                 // always switched on here; an empty or null list skips the whole block and leaves
                 // the camera as it was.
-                if (num == 0)
+                if (rowCount == 0)
                 {
                     this.listcamera.gameObject.SetActive(false);
                 }
