@@ -33,27 +33,27 @@ namespace AssemblyCSharp
                 {
                     LastLoginInfo info = (LastLoginInfo) bean;
                     string opsLastLoginArea = info.opsLastLoginArea;
-                    Bean bean1 = BeanManager.getManagerInstance(typeof(AreaBeanManager)).getBeanWithOutNet(opsLastLoginArea);
-                    if (bean1 == null)
+                    Bean lastArea = BeanManager.getManagerInstance(typeof(AreaBeanManager)).getBeanWithOutNet(opsLastLoginArea);
+                    if (lastArea == null)
                     {
                         UnityEngine.Debug.Log("LastLoginInfo bean is null=" + opsLastLoginArea);
                     }
                     else
                     {
-                        AreaBean bean2 = (AreaBean) bean1;
-                        GameObject gameObject = this.lastLoginPanel.transform.FindChild("Button_enter").gameObject;
-                        gameObject.transform.FindChild("Label_name").GetComponent<UILabel>().text = string.Empty + bean2.opsAreaName + string.Empty;
+                        AreaBean areaBean = (AreaBean) lastArea;
+                        GameObject enterButton = this.lastLoginPanel.transform.FindChild("Button_enter").gameObject;
+                        enterButton.transform.FindChild("Label_name").GetComponent<UILabel>().text = string.Empty + areaBean.opsAreaName + string.Empty;
                         // The number label shows the stored opsAreaInfo text rather than the
                         // area's current ID.
-                        gameObject.transform.FindChild("Label_number").GetComponent<UILabel>().text = string.Empty + info.opsAreaInfo + string.Empty;
-                        gameObject.GetComponent<Areabutton>().sAreaKey = bean2.getKey();
-                        gameObject.GetComponent<Areabutton>().sLogicName = "enter|LoginButton";
-                        gameObject.GetComponent<Areabutton>().LoadScenceName = "ui_a";
-                        gameObject.GetComponent<Areabutton>().startanima = this.startanima;
+                        enterButton.transform.FindChild("Label_number").GetComponent<UILabel>().text = string.Empty + info.opsAreaInfo + string.Empty;
+                        enterButton.GetComponent<Areabutton>().sAreaKey = areaBean.getKey();
+                        enterButton.GetComponent<Areabutton>().sLogicName = "enter|LoginButton";
+                        enterButton.GetComponent<Areabutton>().LoadScenceName = "ui_a";
+                        enterButton.GetComponent<Areabutton>().startanima = this.startanima;
                         // Must match the parameters AreaListPage sets, because both drive the same
                         // "enter|LoginButton" logic.
-                        gameObject.GetComponent<Areabutton>().sParaKey = new string[] { "uid", "sSessionKey", "sUserName" };
-                        gameObject.GetComponent<Areabutton>().ParaValue = new string[] { GlobalGame.QQLoginTable["uid"] + string.Empty, GlobalGame.QQLoginTable["sid"] + string.Empty, GlobalGame.QQLoginTable["nickname"] + string.Empty };
+                        enterButton.GetComponent<Areabutton>().sParaKey = new string[] { "uid", "sSessionKey", "sUserName" };
+                        enterButton.GetComponent<Areabutton>().ParaValue = new string[] { GlobalGame.QQLoginTable["uid"] + string.Empty, GlobalGame.QQLoginTable["sid"] + string.Empty, GlobalGame.QQLoginTable["nickname"] + string.Empty };
                     }
                 }
             }
