@@ -224,8 +224,7 @@ public class getBenefitButton : SendServerEventProcess
 				CardSysBean cardwillcm = (CardSysBean)cardsysManager.getBeanWithOutNet(cardid);
 				if (CompoundBasic.getInstance().isCompound(cardwillcm,GlobalGame.cardMapvalues_OLD)) {
 					//对动画类进行初始化						
-					bool flag = CompoundBasic.getInstance().setManagerPara(compoundManage, cardwillcm);
-					if (flag) {
+					if (CompoundBasic.getInstance().setManagerPara(compoundManage, cardwillcm)) {
 						//构造卡牌合成动画回调函数
 						compoundManage.compoundOver = CompoundOver;
 						//激活动画对象
@@ -295,8 +294,7 @@ public class getBenefitButton : SendServerEventProcess
 			
 			if (CompoundBasic.getInstance().isCompound(cardwillcm,GlobalGame.cardMapvalues_OLD)) {
 				//对动画类进行初始化
-				bool flag = CompoundBasic.getInstance().setManagerPara(compoundManage, cardwillcm);
-				if (flag) {
+				if (CompoundBasic.getInstance().setManagerPara(compoundManage, cardwillcm)) {
 					//构造卡牌合成动画回调函数
 					compoundManage.compoundOver = CompoundOver;
 					//激活动画对象
