@@ -38,16 +38,16 @@ namespace AssemblyCSharp
 
                 // Versions are compared as floats, so "2" and "2.0" count as equal; an unparsable
                 // version throws.
-                float l = (float.Parse(resBean.OpsVersion));
+                float newVersion = (float.Parse(resBean.OpsVersion));
                 if (resoldBean == null)
                 {
-                    if (GlobalGame.PacketResVersion != l)
+                    if (GlobalGame.PacketResVersion != newVersion)
                         blist.Add(resBean);//将资源加进list
                     continue;
                 }
 
-                float i2 = (float.Parse(((ResOldBean)resoldBean).OpsVersion));
-                if (i2 != (l))//版本不符需要更新
+                float oldVersion = (float.Parse(((ResOldBean)resoldBean).OpsVersion));
+                if (oldVersion != (newVersion))//版本不符需要更新
                 {
                     blist.Add(resBean);//将资源加进list
                 }
