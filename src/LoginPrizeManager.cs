@@ -75,17 +75,17 @@ namespace AssemblyCSharp
 			{
 				"="
 			};
-			bool flag = false;
+			bool rowExists = false;
 			using (mySqliteReader mySqliteReader = dBManager.SelectWhere(dBparameter))
 			{
 				if (mySqliteReader.Read())
 				{
-					flag = true;
+					rowExists = true;
 				}
 				mySqliteReader.Dispose();
 			}
 			// The update branch matches on the same sKey as the lookup.
-			if (flag)
+			if (rowExists)
 			{
 				dBparameter.selectcols = new string[]
 				{
