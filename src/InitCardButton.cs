@@ -24,24 +24,24 @@ namespace AssemblyCSharp
 
 		void init()
 		{
-			Transform  b1  = this.gameObject.transform.FindChild("Button1");
-			Transform  b2  = this.gameObject.transform.FindChild("Button10");
+			Transform  button1  = this.gameObject.transform.FindChild("Button1");
+			Transform  button10  = this.gameObject.transform.FindChild("Button10");
 			UserBean bean = (UserBean)BeanManager.getManagerInstance(typeof(UserBeanManager)).getBeanWithOutNet(GlobalGame.sUID);
-			int num = bean.OpiGold;
+			int gold = bean.OpiGold;
 			// Thresholds: below 260 both draws are blocked, from 260 to 2599 only the ten-draw is
 			// blocked, 2600 or more enables both.
-			if(num<260)
+			if(gold<260)
 			{
-				b1.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
-				b2.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
+				button1.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
+				button10.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
 			}
-			else if(num<2600)
+			else if(gold<2600)
 			{
-				b1.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
-				b2.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
+				button1.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
+				button10.GetComponent<examplebutton>().sCapacityInfo = "钻石不足";
 			}else{
-				b1.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
-				b2.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
+				button1.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
+				button10.GetComponent<examplebutton>().sCapacityInfo = string.Empty;
 			}
 		}
 
