@@ -33,16 +33,16 @@ namespace AssemblyCSharp
 			{
 				// Cleared first, so each request spawns exactly one lock object.
 				this.suo_isback = false;
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("ui_res/ui/ui_suo"));
-				gameObject.name = "suo";
-				gameObject.transform.parent = base.gameObject.transform;
-				gameObject.transform.localScale = Vector3.one;
-				Animated component = gameObject.GetComponent<Animated>();
+				GameObject suo = (GameObject)UnityEngine.Object.Instantiate(ResOldBeanBasic.getAsset("ui_res/ui/ui_suo"));
+				suo.name = "suo";
+				suo.transform.parent = base.gameObject.transform;
+				suo.transform.localScale = Vector3.one;
+				Animated animated = suo.GetComponent<Animated>();
 				// Without suoother the lock object is still created but never played, so over is
 				// not called and zz stays inactive.
 				if (this.suoother != null)
 				{
-					component.CrashPlay(new Vector3(this.suoother.transform.localPosition.x, this.suoother.transform.localPosition.y, -5f), new AnimatedCallBack(this.over));
+					animated.CrashPlay(new Vector3(this.suoother.transform.localPosition.x, this.suoother.transform.localPosition.y, -5f), new AnimatedCallBack(this.over));
 				}
 			}
 		}
