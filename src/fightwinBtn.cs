@@ -69,22 +69,22 @@ namespace AssemblyCSharp
 			{
 				// Concatenating with an empty string turns a missing parameter into "" rather than
 				// null, so the Equals and int.Parse calls below do not hit a null reference.
-				bounds = string.Concat(buttonPara.getPara("bounds"), string.Empty);
-				loopsmnum = string.Concat(buttonPara.getPara("loopsmnum"), string.Empty);
-				sSmallSessionID = string.Concat(buttonPara.getPara("sSmallSessionID"), string.Empty);
-				sBigSessionID = string.Concat(buttonPara.getPara("sBigSessionID"), string.Empty);
+				bounds = buttonPara.getPara("bounds") + string.Empty;
+				loopsmnum = buttonPara.getPara("loopsmnum") + string.Empty;
+				sSmallSessionID = buttonPara.getPara("sSmallSessionID") + string.Empty;
+				sBigSessionID = buttonPara.getPara("sBigSessionID") + string.Empty;
 				// Both session beans are assumed to exist; a missing small or big session ID
 				// throws here, before any ranking is touched.
 				SmallSessionBean _smallsessionbean = (SmallSessionBean)BeanManager.getManagerInstance("SmallSessionManager").getBeanWithOutNet(sSmallSessionID);
 				sSmallSessionName = _smallsessionbean.OpsName;
 				BigSessionBean _bigsessionbean = (BigSessionBean)BeanManager.getManagerInstance("BigSessionManager").getBeanWithOutNet(sBigSessionID);
 				sBigSessionName = _bigsessionbean.OpsName;
-				getMoney = string.Concat(buttonPara.getPara("getMoney"), string.Empty);
-				allCardID = string.Concat(buttonPara.getPara("allCardID"), string.Empty);
+				getMoney = buttonPara.getPara("getMoney") + string.Empty;
+				allCardID = buttonPara.getPara("allCardID") + string.Empty;
 				sSessionType = ((BigSessionBean)((BigSessionBean)BeanManager.getManagerInstance(typeof(BigSessionManager))
 					.getBeanWithOutNet(sBigSessionID))).OpsSessionType;
-				state = string.Concat(buttonPara.getPara("sState"), string.Empty);
-                getScore = string.Concat(buttonPara.getPara("getScore"), string.Empty);
+				state = buttonPara.getPara("sState") + string.Empty;
+                getScore = buttonPara.getPara("getScore") + string.Empty;
                 // An absent score is forced to "0" so screens reading getScore can always parse
                 // it.
                 if (getScore.Equals(string.Empty))
@@ -217,10 +217,10 @@ namespace AssemblyCSharp
 				int index = 0;
 				while (enumerator.MoveNext())
 				{
-					string item = string.Concat(enumerator.Current, string.Empty);
-					string item2 = string.Concat(paraTable[item], string.Empty);
-					this.sParaKey[index] = item;
-					this.ParaValue[index] = item2;
+					string sKey = enumerator.Current + string.Empty;
+					string sValue = paraTable[sKey] + string.Empty;
+					this.sParaKey[index] = sKey;
+					this.ParaValue[index] = sValue;
 					index++;
 				}
 
@@ -297,8 +297,7 @@ namespace AssemblyCSharp
 			// Stops the experience bar animation before leaving the screen.
 			gameObject.transform.parent.FindChild("exp").GetComponent<ScoreUpdateSlider>().isStop = true;
 			// LockWindow gates the click so the result is only sent when it returns true.
-			bool flag = LockWindow("fight|fightwin");
-			if (flag)
+			if (LockWindow("fight|fightwin"))
 			{
 				FriendFightBean fightfriend = GlobalGame.fightfriend;
 				if (fightfriend != null)
