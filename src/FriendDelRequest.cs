@@ -20,8 +20,7 @@ namespace AssemblyCSharp
         {
             sFriendID = ParaValue[0];
             this.key = "FriendLogic|delFriend";
-            bool flag = LockWindow(key);
-            if (flag)
+            if (LockWindow(key))
             {
                 SendServerDele dele = new SendServerDele(sendToServer);
                 dele.BeginInvoke(null, null);
