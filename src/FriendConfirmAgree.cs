@@ -21,8 +21,7 @@ namespace AssemblyCSharp
             // Needs ParaValue set with at least one entry, or the index throws.
             sFriendID = ParaValue[0];
             this.key = "FriendLogic|applyFriend";
-            bool flag = LockWindow(key);
-            if (flag)
+            if (LockWindow(key))
             {
                 SendServerDele dele = new SendServerDele(sendToServer);
                 dele.BeginInvoke(null, null);
