@@ -30,8 +30,7 @@ namespace AssemblyCSharp
         {
             sFriendID = ParaValue[0];
             this.key = "FriendLogic|rejectFriend";
-            bool flag = LockWindow(key);
-            if (flag)
+            if (LockWindow(key))
             {
                 SendServerDele dele = new SendServerDele(sendToServer);
                 dele.BeginInvoke(null, null);
