@@ -122,7 +122,7 @@ namespace AssemblyCSharp
 								// A row is made only for an unclaimed gift to the logged-in player
 								// whose sender is known; every other entry lowers showcount
 								// instead.
-								if (bean.OpisGet == 0 && bean.opsTSub.Equals (GlobalGame.QQLoginTable [(string)"uid"]) && friend != null && friend.getKey()!=string.Empty) {
+								if (bean.OpisGet == 0 && bean.opsTSub.Equals (GlobalGame.QQLoginTable ["uid"]) && friend != null && friend.getKey()!=string.Empty) {
 
 									
 										GameObject newRow = (GameObject)UnityEngine.Object.Instantiate (prefabobj);
@@ -146,7 +146,7 @@ namespace AssemblyCSharp
 										// The claim button sends this gift's key.
 										script.sQQSpriteID = bean.getKey();
 						
-										((UIDragCamera)newRow.transform.GetComponent<UIDragCamera> ()).draggableCamera = listcamera;
+										newRow.transform.GetComponent<UIDragCamera> ().draggableCamera = listcamera;
 										newRow.transform.localPosition = new Vector3 (0, 0, 0);
 										newRow.transform.localScale = new Vector3 (1, 1, 1);
 					
