@@ -278,7 +278,7 @@ namespace AssemblyCSharp
 		void fresh (object bean)
 		{
 			if (freshitem != null && bean != null) {
-					QQFriendBean bean1 = (QQFriendBean)bean;
+					QQFriendBean friendBean = (QQFriendBean)bean;
 
 				GameObject item = freshitem;
 				
