@@ -35,9 +35,9 @@ namespace AssemblyCSharp
 		private void Start()
 		{
 			base.Start();
-			this.isLastSession = string.Concat(this.buttonPara.getPara("isLastSession"), string.Empty);
-			this.sSessionType = string.Concat(this.buttonPara.getPara("sSessionType"), string.Empty);
-			this.state = string.Concat(this.buttonPara.getPara("sState"), string.Empty);
+			this.isLastSession = this.buttonPara.getPara("isLastSession") + string.Empty;
+			this.sSessionType = this.buttonPara.getPara("sSessionType") + string.Empty;
+			this.state = this.buttonPara.getPara("sState") + string.Empty;
 
 			Hashtable paraTable = this.buttonPara.getParaTable();
 			int _count = paraTable.Count;
@@ -48,14 +48,14 @@ namespace AssemblyCSharp
 			int _index = 0;
 			while (enumerator.MoveNext())
 			{
-				string item = string.Concat(enumerator.Current, string.Empty);
-				string item2 = string.Concat(paraTable[item], string.Empty);
-				this.sParaKey[_index] = item;
-				this.ParaValue[_index] = item2;
+				string sKey = enumerator.Current + string.Empty;
+				string sValue = paraTable[sKey] + string.Empty;
+				this.sParaKey[_index] = sKey;
+				this.ParaValue[_index] = sValue;
 				_index++;
 			}
 
-			string smallSessionID = string.Concat(this.buttonPara.getPara("sSmallSessionID"), string.Empty);
+			string smallSessionID = this.buttonPara.getPara("sSmallSessionID") + string.Empty;
 			SmallSessionBean smallSessionBean = (SmallSessionBean)BeanManager.getManagerInstance(typeof(SmallSessionManager)).getBeanWithOutNet(smallSessionID);
 			string bigSessionID = smallSessionBean.OpsBigSessionID;
 			this.ActiveGameObject = new GameObject[]{base.gameObject};
