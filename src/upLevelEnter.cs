@@ -26,7 +26,7 @@ namespace AssemblyCSharp
 		private void OnEnable()
 		{
 			// iAddScore must be a parsable integer; a missing value throws FormatException.
-			this.iAddScore = int.Parse(string.Concat(this.buttonPara.getPara("iAddScore"), string.Empty));
+			this.iAddScore = int.Parse(this.buttonPara.getPara("iAddScore") + string.Empty);
 			Hashtable paraTable = buttonPara.getParaTable();
 			int _count = paraTable.Count;
 			this.sParaKey = new string[_count];
@@ -35,10 +35,10 @@ namespace AssemblyCSharp
 			int _index = 0;
 			while (enumerator.MoveNext())
 			{
-				string item = string.Concat(enumerator.Current, string.Empty);
-				string item2 = string.Concat(paraTable[item], string.Empty);
-				this.sParaKey[_index] = item;
-				this.ParaValue[_index] = item2;
+				string sKey = enumerator.Current + string.Empty;
+				string sValue = paraTable[sKey] + string.Empty;
+				this.sParaKey[_index] = sKey;
+				this.ParaValue[_index] = sValue;
 				_index++;
 			}
 		}
