@@ -30,11 +30,11 @@ namespace AssemblyCSharp
 		private void Start()
 		{
 			base.Start();
-			this.state = string.Concat(this.buttonPara.getPara("sState"), string.Empty);
-			bounds = string.Concat(buttonPara.getPara("bounds"), string.Empty);
-			loopsmnum = string.Concat(buttonPara.getPara("loopsmnum"), string.Empty);
-			string sSmallsessionID = string.Concat(buttonPara.getPara("sSmallSessionID"), string.Empty);
-			string sBigsessionID = string.Concat(buttonPara.getPara("sBigSessionID"), string.Empty);
+			this.state = this.buttonPara.getPara("sState") + string.Empty;
+			bounds = buttonPara.getPara("bounds") + string.Empty;
+			loopsmnum = buttonPara.getPara("loopsmnum") + string.Empty;
+			string sSmallsessionID = buttonPara.getPara("sSmallSessionID") + string.Empty;
+			string sBigsessionID = buttonPara.getPara("sBigSessionID") + string.Empty;
 
 			Hashtable paraTable = this.buttonPara.getParaTable();
 			int _count = paraTable.Count;
@@ -44,10 +44,10 @@ namespace AssemblyCSharp
             IEnumerator enumerator = ((IEnumerable)paraTable.Keys).GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				string item = string.Concat(enumerator.Current, string.Empty);
-				string item2 = string.Concat(paraTable[item], string.Empty);
-				this.sParaKey[iSiteparakey] = item;
-				this.ParaValue[iSiteparakey] = item2;
+				string sKey = enumerator.Current + string.Empty;
+				string sValue = paraTable[sKey] + string.Empty;
+				this.sParaKey[iSiteparakey] = sKey;
+				this.ParaValue[iSiteparakey] = sValue;
 				iSiteparakey++;
 			}
 
