@@ -34,10 +34,10 @@ namespace AssemblyCSharp
 		private void Start()
 		{
 			base.Start();
-			string smallSessionID = string.Concat(this.buttonPara.getPara("sSmallSessionID"), string.Empty);
+			string smallSessionID = this.buttonPara.getPara("sSmallSessionID") + string.Empty;
 			SmallSessionBean smallSessionBean = (SmallSessionBean)BeanManager.getManagerInstance(typeof(SmallSessionManager)).getBeanWithOutNet(smallSessionID);
 			string bigSessionID = smallSessionBean.OpsBigSessionID;
-			this.state = string.Concat(this.buttonPara.getPara("sState"), string.Empty);
+			this.state = this.buttonPara.getPara("sState") + string.Empty;
 			this.sSessionType = ((BigSessionBean)((BigSessionBean)BeanManager.getManagerInstance(typeof(BigSessionManager))
 					.getBeanWithOutNet(bigSessionID))).OpsSessionType;
 			
@@ -45,8 +45,8 @@ namespace AssemblyCSharp
 			// parameters are copied, so later screens show the loop rewards.
 			if (UserEndlessSessionBasic.getInstance().isEndLessBigSession(bigSessionID)) 
 			{
-				string loopmoney = string.Concat(this.buttonPara.getPara("loopmoney"), string.Empty);
-	            string loopcard = string.Concat(this.buttonPara.getPara("loopcard"), string.Empty);
+				string loopmoney = this.buttonPara.getPara("loopmoney") + string.Empty;
+	            string loopcard = this.buttonPara.getPara("loopcard") + string.Empty;
 	            this.buttonPara.setPara("getMoney", loopmoney);
 	            this.buttonPara.setPara("allCardID", loopcard);
 			}
@@ -61,10 +61,10 @@ namespace AssemblyCSharp
 			int _index = 0;
 			while (enumerator.MoveNext())
 			{
-				string item = string.Concat(enumerator.Current, string.Empty);
-				string item2 = string.Concat(paraTable[item], string.Empty);
-				this.sParaKey[_index] = item;
-				this.ParaValue[_index] = item2;
+				string sKey = enumerator.Current + string.Empty;
+				string sValue = paraTable[sKey] + string.Empty;
+				this.sParaKey[_index] = sKey;
+				this.ParaValue[_index] = sValue;
 				_index++;
 			}
 			
