@@ -43,7 +43,7 @@ namespace AssemblyCSharp
  
 		public static Hashtable updateinfoTable;
 
-		private  System.Reflection.BindingFlags flag =System.Reflection.BindingFlags.DeclaredOnly |System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.Public |System.Reflection.BindingFlags.NonPublic |System.Reflection.BindingFlags.SetField; 
+		private  System.Reflection.BindingFlags bindingFlags =System.Reflection.BindingFlags.DeclaredOnly |System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.Public |System.Reflection.BindingFlags.NonPublic |System.Reflection.BindingFlags.SetField; 
 
 		//页面更新队列
 		public static Queue Freshpage = new Queue(10);
@@ -647,7 +647,7 @@ namespace AssemblyCSharp
  		//能否排序的参数的位置
 		public virtual int getComparePara()
 		{
-			return (int)0;
+			return 0;
 		}
 		/**
 		 * 根据参数得到排序后的List集合可多条组合查询
@@ -725,7 +725,7 @@ namespace AssemblyCSharp
 			{
 				// The method value must parse as int, and method needs an entry for each sort
 				// field.
-				int icurValue = int.Parse(method[iSortSite].Invoke(sourcelist[i],flag,Type.DefaultBinder,null,null)+(string.Empty));
+				int icurValue = int.Parse(method[iSortSite].Invoke(sourcelist[i],bindingFlags,Type.DefaultBinder,null,null)+(string.Empty));
 				if(i!=0&&iOldValue==icurValue)
 				{
 					templist2.Add(sourcelist[i]);
@@ -783,7 +783,7 @@ namespace AssemblyCSharp
 		private OrderType[] sordertype;
 		public string sCompareAtt = string.Empty;
 		public string sCompareAttNext = string.Empty;
-		private System.Reflection.BindingFlags flag =System.Reflection.BindingFlags.DeclaredOnly |System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.Public |System.Reflection.BindingFlags.NonPublic |System.Reflection.BindingFlags.SetField;
+		private System.Reflection.BindingFlags bindingFlags =System.Reflection.BindingFlags.DeclaredOnly |System.Reflection.BindingFlags.Instance |System.Reflection.BindingFlags.Public |System.Reflection.BindingFlags.NonPublic |System.Reflection.BindingFlags.SetField;
 		//属性将比较属性的Method加入到比较器内
 		public CompareIMPData(string[] sCompareAtt1,System.Type t,OrderType[] ordertype)
 		{
@@ -819,21 +819,21 @@ namespace AssemblyCSharp
 					{
 						continue;
 					}
-					object intValue1 = method[i].Invoke(x,flag,Type.DefaultBinder,null, null);
-					object intValue2 = method[i].Invoke(y,flag,Type.DefaultBinder,null, null);
+					object intValue1 = method[i].Invoke(x,bindingFlags,Type.DefaultBinder,null, null);
+					object intValue2 = method[i].Invoke(y,bindingFlags,Type.DefaultBinder,null, null);
 					 
 					int int1 = 0; 
 					int int2 = 0;
 					
 					// A value containing ':' is compared as a DateTime; equal strings move on to
 					// the next field.
-					if(string.Concat(intValue1,(string.Empty)).IndexOf(":")>=0)
+					if((intValue1 + string.Empty).IndexOf(":")>=0)
 					{
-						System.DateTime t1 = System.DateTime.Parse((string.Concat(intValue1,(string.Empty))));
-						System.DateTime t2 = System.DateTime.Parse((string.Concat(intValue2,(string.Empty))));
+						System.DateTime t1 = System.DateTime.Parse(intValue1 + string.Empty);
+						System.DateTime t2 = System.DateTime.Parse(intValue2 + string.Empty);
 						if(OrderType.Asc.Equals(sordertype[i]))
 						{
-							if((string.Concat(intValue1,(string.Empty))).Equals(string.Concat(intValue2,(string.Empty))))
+							if((intValue1 + string.Empty).Equals(intValue2 + string.Empty))
 							{
 								continue;
 							}
@@ -844,7 +844,7 @@ namespace AssemblyCSharp
 						}
 						else
 						{
-							if((string.Concat(intValue1,(string.Empty))).Equals(string.Concat(intValue2,(string.Empty))))
+							if((intValue1 + string.Empty).Equals(intValue2 + string.Empty))
 							{
 								continue;
 							}
@@ -855,13 +855,13 @@ namespace AssemblyCSharp
 						}
 					}
 					// Empty values count as 0; other values must parse as int.
-					if(StringDeal.isNull(string.Concat(intValue1,(string.Empty))))
+					if(StringDeal.isNull(intValue1 + string.Empty))
 					{
-						intValue1 = (int) 0;
+						intValue1 = 0;
 					}
-					if(StringDeal.isNull(string.Concat(intValue2,(string.Empty))))
+					if(StringDeal.isNull(intValue2 + string.Empty))
 					{
-						intValue2 = (int) 0 ;
+						intValue2 = 0 ;
 					}
 					int1 =  int.Parse(intValue1+(string.Empty));
 					int2 =  int.Parse(intValue2+(string.Empty));
