@@ -66,7 +66,7 @@ public class ChouCardAnim : MyButtonBasicProcess {
 	}
 
 	void OnEnable(){
-		BuyCardButton tmpBCB = (BuyCardButton)gameObject.transform.FindChild("Button-shake").GetComponent<BuyCardButton>();
+		BuyCardButton tmpBCB = gameObject.transform.FindChild("Button-shake").GetComponent<BuyCardButton>();
 		// Registers the shake-button handler so a device shake triggers the same draw; it is
 		// removed again on exit so it is not registered twice.
 		gameObject.GetComponent<ShakePage>().RegeditShake(tmpBCB.shakedo);
@@ -77,7 +77,7 @@ public class ChouCardAnim : MyButtonBasicProcess {
 	public override void dosthbeforeexit ()
 	{
 		base.dosthbeforeexit ();
-		BuyCardButton tmpBCB = (BuyCardButton)gameObject.transform.FindChild("Button-shake").GetComponent<BuyCardButton>();
+		BuyCardButton tmpBCB = gameObject.transform.FindChild("Button-shake").GetComponent<BuyCardButton>();
 		gameObject.GetComponent<ShakePage>().removeShake(tmpBCB.shakedo);
 	}
 }
