@@ -118,14 +118,14 @@ namespace AssemblyCSharp
 							obj.transform.FindChild ("Button").FindChild ("l_name").GetComponent<UILabel> ().text =string.Empty+ fb.opsName+"[-]";
 							obj.transform.FindChild ("Button").FindChild ("Label_order").GetComponent<UILabel>().text = "[3f0000]" + (i + 1) + "[-]";
 							obj.transform.FindChild ("Button").GetComponent<UIDragCamera> ().draggableCamera = listcamera;
-							((GameObject)obj.transform.FindChild ("Button").FindChild ("player").gameObject).GetComponent<AutoAddCardPrefab> ().sCardSysID = fb.OpsCardID;
+							obj.transform.FindChild ("Button").FindChild ("player").gameObject.GetComponent<AutoAddCardPrefab> ().sCardSysID = fb.OpsCardID;
                             obj.transform.FindChild("Button").FindChild("l_score").GetComponent<UILabel>().text = fb.OpiFightScore.ToString();
 							obj.transform.GetComponent<UIDragCamera> ().draggableCamera = listcamera;
 							obj.transform.localPosition = new Vector3 (0, 0, 0);
 							obj.transform.localScale = new Vector3 (1, 1, 1);
 							obj.SetActive (true);
 							//设置按钮
-							s_eb = (examplebutton)obj.transform.FindChild ("Button").GetComponent<examplebutton> ();
+							s_eb = obj.transform.FindChild ("Button").GetComponent<examplebutton> ();
                             s_eb.sParaKey = new string[] { "cardsysID" ,"cardLevel"};
                             s_eb.ParaValue = new string[] {fb.OpsCardID,fb.OpiCardLevel.ToString()};
 							s_eb.UnActiveGameObject = UnActiveGameObject;
@@ -134,7 +134,7 @@ namespace AssemblyCSharp
                             obj.transform.FindChild("Button_del").active = false;
                             obj.transform.FindChild("Button_prize").active = true;
                             obj.transform.FindChild("Button_prize").FindChild("Label_silver").GetComponent<UILabel>().text =string.Empty+ fb.OpiAddMoney;
-                            FriendPrizeToServer fts = (FriendPrizeToServer)obj.transform.FindChild("Button_prize").GetComponent<FriendPrizeToServer>();
+                            FriendPrizeToServer fts = obj.transform.FindChild("Button_prize").GetComponent<FriendPrizeToServer>();
                             // The claim button sends the friend id as sTUID.
                             fts.sParaKey = new string[] { "sTUID" };
                             fts.ParaValue = new string[] { fb.opsFriendID };
