@@ -23,7 +23,7 @@ namespace AssemblyCSharp
 
            // Copies the session values to the fightFriendBtn on the direct child btn-back, so its
            // OnClick sends the same values. That child must exist.
-           fightFriendBtn temp = ((fightFriendBtn)this.gameObject.transform.FindChild("btn-back").GetComponent<fightFriendBtn>());
+           fightFriendBtn temp = this.gameObject.transform.FindChild("btn-back").GetComponent<fightFriendBtn>();
             if( temp!= null)
             {
                 temp.sBigSessionID = sBigSessionID;
