@@ -10,12 +10,12 @@ namespace AssemblyCSharp
 		public void OnClick(){
 			
 			int count = listmaterialchoose.transform.childCount;
-			BeanManager b = BeanManager.getManagerInstance("CardManager");
+			BeanManager cardManager = BeanManager.getManagerInstance("CardManager");
 			for(var i = 0;i < count;i++){
-				GameObject o = listmaterialchoose.transform.GetChild(i).gameObject;
+				GameObject cardItem = listmaterialchoose.transform.GetChild(i).gameObject;
 				// The selection marks are hidden and the compose counter is reset together, so the
 				// count matches the marks that are shown.
-				o.transform.FindChild("Sprite (cs_chark)").gameObject.SetActive(false);
+				cardItem.transform.FindChild("Sprite (cs_chark)").gameObject.SetActive(false);
 			}
 			listmaterialchoose.GetComponent<CardEventComposeOne>().count = 0;
 			// This needs an active object named "material-choose" in the scene.
