@@ -17,15 +17,15 @@ namespace AssemblyCSharp
 			// The counter is reset before the selected cards are collected.
 			listmaterialchoose.GetComponent<CardEventComposeOne>().count = 0;
 			int count = listmaterialchoose.transform.childCount;
-			BeanManager b = BeanManager.getManagerInstance("CardManager");
+			BeanManager cardManager = BeanManager.getManagerInstance("CardManager");
 			string skey = "";
 			for(var i = 0;i < count;i++){
-				GameObject o = listmaterialchoose.transform.GetChild(i).FindChild("card_item_btn").gameObject;
-				if(o.transform.FindChild("Sprite (cs_chark)").gameObject.activeSelf){
+				GameObject cardButton = listmaterialchoose.transform.GetChild(i).FindChild("card_item_btn").gameObject;
+				if(cardButton.transform.FindChild("Sprite (cs_chark)").gameObject.activeSelf){
 					// The keys of the selected cards are joined with a leading "|". Empty entries
 					// are removed when splitting, so "|a|b" becomes ["a","b"], sent as
 					// chooseCardID0 and chooseCardID1.
-					skey = skey + "|" + o.GetComponent<CardItemInfo>().sCardKey;
+					skey = skey + "|" + cardButton.GetComponent<CardItemInfo>().sCardKey;
 				}
 			}
 			
