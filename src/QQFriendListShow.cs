@@ -156,24 +156,24 @@ namespace AssemblyCSharp
 			{
 				tableinfo = (QQFriendBean)list[i];
 
-				GameObject b = (GameObject)MonoBehaviour.Instantiate(prefabobj);
-				b.name = "item"+T.getOrderStr(i+1);
-				b.transform.parent = this.gameObject.transform;
+				GameObject rowObj = (GameObject)MonoBehaviour.Instantiate(prefabobj);
+				rowObj.name = "item"+T.getOrderStr(i+1);
+				rowObj.transform.parent = this.gameObject.transform;
 				
-				b.transform.FindChild("Button").FindChild("l_name").GetComponent<UILabel>().text = ""+tableinfo.opsName+"[-]";
+				rowObj.transform.FindChild("Button").FindChild("l_name").GetComponent<UILabel>().text = ""+tableinfo.opsName+"[-]";
 				// "分" is the points unit shown next to OpiScore.
-				b.transform.FindChild("l_score").GetComponent<UILabel>().text = tableinfo.OpiScore.ToString()+"分";
-				b.transform.FindChild("Label_order").GetComponent<UILabel>().text = "[3f0000]"+tableinfo.OpiTop;
+				rowObj.transform.FindChild("l_score").GetComponent<UILabel>().text = tableinfo.OpiScore.ToString()+"分";
+				rowObj.transform.FindChild("Label_order").GetComponent<UILabel>().text = "[3f0000]"+tableinfo.OpiTop;
 				
 				
 				
-				b.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				b.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
-				b.transform.localPosition = new Vector3(0,0,0);
-				b.transform.localScale = new Vector3(1,1,1);
+				rowObj.transform.FindChild("Button").GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObj.transform.GetComponent<UIDragCamera>().draggableCamera = this.listcamera;
+				rowObj.transform.localPosition = new Vector3(0,0,0);
+				rowObj.transform.localScale = new Vector3(1,1,1);
 				
 
-				b.SetActive(true);
+				rowObj.SetActive(true);
 					
 				Texture2D tx = new Texture2D(100,100);
 				rowTextures.Add(tx);
@@ -194,9 +194,9 @@ namespace AssemblyCSharp
 						
 						// Scale is 100*(100/size) per axis; for example, a 50x50 image gets scale
 						// 200.
-						b.transform.FindChild("panel").FindChild("Sprite (frame_light1)").localScale = 
+						rowObj.transform.FindChild("panel").FindChild("Sprite (frame_light1)").localScale = 
 							new Vector3(targetWidth*(100f/tx.width),targetHeight*(100f/tx.height),1);
-						b.transform.FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite = sp;
+						rowObj.transform.FindChild("panel").FindChild("Sprite (frame_light1)").GetComponent<SpriteRenderer>().sprite = sp;
 
 					}
 				}
