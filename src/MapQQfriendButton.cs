@@ -33,8 +33,7 @@ namespace AssemblyCSharp
         sLogicName = "fight|getSmallSessionUser";
         // Sending goes ahead only when LockWindow returns true. BeginInvoke runs sendToServer on a
         // pool thread, so the click returns at once.
-        bool b = this.LockWindow(sLogicName);
-        if (b)
+        if (this.LockWindow(sLogicName))
         {
           SendServerDele tmp = new SendServerDele(sendToServer);
           tmp.BeginInvoke(null, null);
