@@ -27,12 +27,12 @@ namespace AssemblyCSharp
 		{
 			try
 			{
-                BenefitBean a=new BenefitBean(sqReader.getStr("sUID") +"|"+ sqReader.getStr("benKey"));
-                    a.OpsUID=sqReader.getStr ("sUID");
-                   a.OpbenKey=sqReader.getStr ("benKey");
-                    a.OpbenSchedule=sqReader.getStr ("benSchedule");
-                    a.OpbenState=sqReader.getInt ("benState");
-                    return a;
+                BenefitBean benefitBean=new BenefitBean(sqReader.getStr("sUID") +"|"+ sqReader.getStr("benKey"));
+                    benefitBean.OpsUID=sqReader.getStr ("sUID");
+                   benefitBean.OpbenKey=sqReader.getStr ("benKey");
+                    benefitBean.OpbenSchedule=sqReader.getStr ("benSchedule");
+                    benefitBean.OpbenState=sqReader.getInt ("benState");
+                    return benefitBean;
 			}
 			catch(Exception e)
 			{
