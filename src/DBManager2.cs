@@ -25,12 +25,12 @@ namespace AssemblyCSharp
                 db.Open(DBconfig.ConnString);
 
             }
-            catch (Exception a)
+            catch (Exception exception)
             {
 
-                string str = a.ToString();
+                string message = exception.ToString();
 
-                Debug.Log(str);
+                Debug.Log(message);
 
             }
 
