@@ -32,16 +32,16 @@ namespace AssemblyCSharp
 		// Update is called once per frame
 		void Update () {
 			if(m1 != null) {
-				float a = m1.transform.localPosition.x;
+				float posX = m1.transform.localPosition.x;
 				// Snap points are 640 apart. An x within 10 of 0, -640 or -1280 picks label 1, 2
 				// or 3, and between them the last label stays.
-				if(a < 10 && a > -10) {
+				if(posX < 10 && posX > -10) {
 					drawM(1);
 				}
-				else if(a < (-640 + 10) && a > (-640 -10)) {
+				else if(posX < (-640 + 10) && posX > (-640 -10)) {
 					drawM(2);
 				}
-				else if(a < (-1280 + 10) && a > (-1280 -10)) {
+				else if(posX < (-1280 + 10) && posX > (-1280 -10)) {
 					drawM(3);
 				}
 			} 
