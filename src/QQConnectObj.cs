@@ -23,8 +23,8 @@ namespace AssemblyCSharp
 			}
 			sLogicName = "QQConectLogic" + "|" + sReturnType;
 			unLockWindow (sLogicName);
-			SendServerDele a = new SendServerDele (sendToServer);
-			a.BeginInvoke (null, null);
+			SendServerDele dele = new SendServerDele (sendToServer);
+			dele.BeginInvoke (null, null);
 		}
 
 		public override IOData getIOData ()
