@@ -32,10 +32,10 @@ namespace AssemblyCSharp
 		/// </summary>
 		public override Bean initBeanBySDR (mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
 		{
-			string str = sqReader.getStr("sUID");
-			if(!StringDeal.isNull(str))
+			string uid = sqReader.getStr("sUID");
+			if(!StringDeal.isNull(uid))
 			{
-				UserEndlessSession bean = new UserEndlessSession(str);
+				UserEndlessSession bean = new UserEndlessSession(uid);
 				return bean;
 			}
 			return null;
