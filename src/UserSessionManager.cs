@@ -29,11 +29,11 @@ namespace AssemblyCSharp
 		
 		public override Bean initBeanBySDR (mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
 		{
-			string str = sqReader.getStr("sUID");
+			string uid = sqReader.getStr("sUID");
 			// A row with an empty sUID is skipped.
-			if(!StringDeal.isNull(str))
+			if(!StringDeal.isNull(uid))
 			{
-				UserSession bean = new UserSession(str){
+				UserSession bean = new UserSession(uid){
 				OpsBigSessionID = sqReader.getStr("sBigSessionID"),
 				OpsSmallSessionID = sqReader.getStr("sSmallSessionID")
 				};
