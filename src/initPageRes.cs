@@ -33,24 +33,24 @@ public class InitPageRes : MonoBehaviour {
         if (StringDeal.isNull(sObjName))
             return;
 		gameobjPath=ResOldBeanBasic.getPath(this.gameObject);
-		Transform transform = null;
+		Transform resChild = null;
         // For names like "dir/name" the part after the first slash is tried first.
         if (sObjName.IndexOf('/') >= 0)
-            transform = ResManager.transform.FindChild(sObjName.Split('/')[1]);
-		if (transform == null)
-			transform = ResManager.transform.FindChild(sObjName);
-		if (transform == null)
+            resChild = ResManager.transform.FindChild(sObjName.Split('/')[1]);
+		if (resChild == null)
+			resChild = ResManager.transform.FindChild(sObjName);
+		if (resChild == null)
 		{
 			// The last child whose name matches exactly wins.
 			for (int i = 0; i < ResManager.transform.childCount; i++)
 			{
 				if (ResManager.transform.GetChild(i).name.Equals(sObjName))
-					transform = ResManager.transform.GetChild(i);
+					resChild = ResManager.transform.GetChild(i);
 			}
 		}
-		if (transform != null)
+		if (resChild != null)
 		{
-				gameObject.GetComponent<UISprite>().atlas = transform.GetComponent<UISprite>().atlas;
+				gameObject.GetComponent<UISprite>().atlas = resChild.GetComponent<UISprite>().atlas;
 		}
 		else
 		{
