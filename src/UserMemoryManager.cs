@@ -23,7 +23,7 @@ namespace AssemblyCSharp
 			// Any other type, or a name already registered, returns false and registers nothing.
 			object conllection= null;
 
-			if (((Hashtable)hREGEDIT_MEMORY).ContainsKey(sMemName))
+			if (hREGEDIT_MEMORY.ContainsKey(sMemName))
 			{
 				return false;
 			}
@@ -52,7 +52,7 @@ namespace AssemblyCSharp
 			// If the ICollection branch gives null, nothing is stored, but true is still returned.
 			if(conllection != null)
 			{
-				((Hashtable)hREGEDIT_MEMORY).Add(sMemName, conllection);
+				hREGEDIT_MEMORY.Add(sMemName, conllection);
 			}
 			return true;
 		}
@@ -72,9 +72,9 @@ namespace AssemblyCSharp
 		{
 			// An unregistered name gives null rather than throwing.
 			object o = null;
-			if(((Hashtable)hREGEDIT_MEMORY).ContainsKey(sMemName))
+			if(hREGEDIT_MEMORY.ContainsKey(sMemName))
 			{
-				o = ((Hashtable)hREGEDIT_MEMORY)[sMemName];
+				o = hREGEDIT_MEMORY[sMemName];
 			}
 			return o;
 		}
