@@ -41,7 +41,7 @@ namespace AssemblyCSharp
 						// OpisOff 0 is the branch that handles gifts; any other value only lets
 						// the player's own row send the cooperation call.
 						if (friendbean.OpisOff == 0) {
-					if (((string)GlobalGame.QQLoginTable [(string)"uid"]).Equals (friendbean.opsFriendSub)) {
+					if (((string)GlobalGame.QQLoginTable ["uid"]).Equals (friendbean.opsFriendSub)) {
 						
 						FriendListShow.freshitem = this.item;
 						isget = false;
@@ -70,7 +70,7 @@ namespace AssemblyCSharp
 						}
 
 				} else {
-					if (((string)GlobalGame.QQLoginTable [(string)"uid"]).Equals (friendbean.opsFriendSub)) {
+					if (((string)GlobalGame.QQLoginTable ["uid"]).Equals (friendbean.opsFriendSub)) {
 						FriendListShow.freshitem = this.item;
 						isget = false;
 						key = "FriendCoopOpenLogic|setOpen";
