@@ -190,7 +190,6 @@ namespace AssemblyCSharp
         /// </summary>
         public void messgae(string sidinfo)
         {
-            if (!isLogining) return;
 
             string[] _infoArray = sidinfo.Split('&');
             if (GlobalGame.QQLoginTable == null)

@@ -11,7 +11,7 @@
 //                        scripts expect no answer from the pay call (they have no pay callback).
 //   onshare           -> logged, then onQQSuccess(<the share's "type" value>); a share without a type is only logged.
 // The game names no object (it passes null), so the message goes to every active object that has
-// a script with that method.
+// an enabled script with that method (a disabled one never made the call).
 using System;
 using System.Collections.Generic;
 
@@ -97,7 +97,7 @@ namespace UnityEngine
             {
                 var receivers = new List<GameObject>();
                 foreach (var mb in Scene.BehavioursSnapshot())
-                    if (!mb.destroyed && mb.owner.activeInHierarchy && Messages.HasMethod(mb.GetType(), method)
+                    if (!mb.destroyed && mb.EnabledFlag && mb.owner.activeInHierarchy && Messages.HasMethod(mb.GetType(), method)
                         && !receivers.Contains(mb.owner)) receivers.Add(mb.owner);
                 if (receivers.Count == 0) Debug.LogWarning("UnitySendMessage stand-in: no object receives " + method);
                 foreach (var go in receivers) go.SendMessage(method, text, SendMessageOptions.DontRequireReceiver);
