@@ -258,22 +258,26 @@ public class UnitySocket
     }
 
 
+    // The bytes a read gave, or 0 when it failed (a closed stream), which ends the receive.
+    private int endRead(IAsyncResult ar)
+    {
+        try
+        {
+            return workStream.EndRead(ar);
+        }
+        catch (Exception e)
+        {
+            UnityEngine.Debug.LogWarning(e.ToString());
+            return 0;
+        }
+    }
+
     //header文件读取完成
     private void receivePackHeadOK(IAsyncResult ar) // ACBreceiveSizeOK 
     {
 
         TcpClient tcpClient = (TcpClient)ar.AsyncState;
-        int total;
-        try
-        {
-            total = workStream.EndRead(ar);
-        }
-        catch (Exception e)
-        {
-            UnityEngine.Debug.LogWarning(e.ToString());
-            bisReceive = false;
-            return;
-        }
+        int total = endRead(ar);
 
         if (total <= 0)
         {
@@ -323,17 +327,7 @@ public class UnitySocket
     //Body文件读取完成 
     private void receivePackDataAsy(IAsyncResult ar)  // ACBreceiveContentOK    
     {
-        int total;
-        try
-        {
-            total = workStream.EndRead(ar);
-        }
-        catch (Exception e)
-        {
-            UnityEngine.Debug.LogWarning(e.ToString());
-            bisReceive = false;
-            return;
-        }
+        int total = endRead(ar);
 
         if (total <= 0)
         {
@@ -492,18 +486,8 @@ public class UnitySocket
     ***************************************************************************/
     private void sendPackOK(IAsyncResult ar)
     {
-        try
-        {
-            workStream.EndWrite(ar);
-        }
-        catch (Exception e)
-        {
-            Debug.LogWarning("e.ErrorCode=" + e.ToString());
-        }
-        finally
-        {
-            allDone.Set();
-        }
+        // Ends the write as the header's does.
+        sendPackHeadOK(ar);
     }
 
     /***************************************************************************
