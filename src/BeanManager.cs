@@ -177,6 +177,21 @@ namespace AssemblyCSharp
 		                // once every key has been added.
 		                AddtoTableDelegate.BeginInvoke(beanManager,skey,hashtable2,hashtable,null,null);
 					}
+					else
+					{
+						lock(hashtable2)
+						{
+							hashtable2.Add(skey,null);
+						}
+					}
+				}
+				// An empty table, or keys with no value last, leave no add to signal IODone.
+				lock(hashtable2)
+				{
+					if(hashtable2.Count == hashtable.Count)
+					{
+						GlobalGame.IODone.Set();
+					}
 				}
 				GlobalGame.isDataListDone.Set();
 			}
@@ -187,8 +202,7 @@ namespace AssemblyCSharp
 			finally
 			{
 				Debug.LogWarning("BeanManager wait IODone "+sinfo);
-				// Waits for all async adds; with an empty input table no add runs, so nothing sets
-				// IODone from this call.
+				// Waits until every key of the input table has an entry.
 				GlobalGame.IODone.WaitOne();
 				Debug.LogWarning("BeanManager wait isReadingData "+sinfo);
 				GlobalGame.isReadingData.Set();
@@ -198,18 +212,29 @@ namespace AssemblyCSharp
 		
 		public static void  AddtoTable(BeanManager beanManager,string skey,Hashtable tablevalue,Hashtable hashtable)
 		{
-			Bean bean = beanManager.getBean(skey);
+			Bean bean = null;
+			try
+			{
+				bean = beanManager.getBean(skey);
+			}
+			catch(Exception e)
+			{
+				Debug.LogWarning(e.ToString());
+			}
 			if(bean==null)
 			{
 				Debug.Log("bean is null");
 			}
 			// A null bean is still added so the count reaches the input count and IODone gets set.
-			tablevalue.Add(skey,bean);
 			// Several async adds write this table at once, and the count check decides when
 			// loading ends.
-			if(tablevalue.Count == hashtable.Count)
+			lock(tablevalue)
 			{
-				GlobalGame.IODone.Set();
+				tablevalue.Add(skey,bean);
+				if(tablevalue.Count == hashtable.Count)
+				{
+					GlobalGame.IODone.Set();
+				}
 			}
 		}
 		
@@ -341,9 +366,8 @@ namespace AssemblyCSharp
 					//这时getbean的代码要在添加一段，如果包的数据没有返回则到这个temptable中中现去
 	 				 if(bean.getDoType()==Bean_Do_Type.add)
 					 {
-						// Hashtable.Add throws if the key is already parked and not yet taken by
-						// getBean.
-						TempTable.Add(bean.getKey(),bean);
+						// A later add for a key not yet taken by getBean replaces the parked one.
+						TempTable[bean.getKey()]=bean;
 					 }
 				}	
 			}
