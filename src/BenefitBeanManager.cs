@@ -32,6 +32,7 @@ namespace AssemblyCSharp
                    benefitBean.OpbenKey=sqReader.getStr ("benKey");
                     benefitBean.OpbenSchedule=sqReader.getStr ("benSchedule");
                     benefitBean.OpbenState=sqReader.getInt ("benState");
+                    benefitBean.OpsType=sqReader.getStr ("sType");
                     return benefitBean;
 			}
 			catch(Exception e)
@@ -50,8 +51,8 @@ namespace AssemblyCSharp
 			{
 				DBparameter  tempDB1 = new DBparameter ();
 				tempDB1.tableName=sTableName;
-				tempDB1.cols=new string[]{"sUID","benKey","benState","benSchedule"};
-				tempDB1.colType=new string[]{"text","text","integer","integer"};
+				tempDB1.cols=new string[]{"sUID","benKey","benState","benSchedule","sType"};
+				tempDB1.colType=new string[]{"text","text","integer","integer","text"};
 				dbpara.Add(tempDB1);
 			}
 			catch (Exception ex) 

@@ -287,7 +287,7 @@ INSERT INTO tbl_sys_benefit VALUES
  ('西甲夺冠','session','奖励球星铁手门将','benefit_session',3,1,6,'AchieveLogic|getAchieve');
 
 -- tbl_user_benefit (BenefitBeanManager): the player's progress; server data, not read at login.
-CREATE TABLE tbl_user_benefit (sUID text, benKey text, benState integer, benSchedule integer);
+CREATE TABLE tbl_user_benefit (sUID text, benKey text, benState integer, benSchedule integer, sType text);
 
 -- ---------------------------------------------------------------- the player's other tables
 -- All server data, empty here. CardManager (tbl_card_user), CardFightManager (tbl_card_fight) and
