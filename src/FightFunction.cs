@@ -500,10 +500,12 @@ namespace AssemblyCSharp
                 newiFightRound = iFightRound - 6 * cy_time;
                 // This is the scenenumgo turns minus the turns already used by earlier scene-skill
                 // fires. For example, with OpiSkillRound 3, sceneskillnum 2 and scenenumgo 10, the
-                // result is 4, which is above 3, so Update fires another skill. This casts
-                // sceneskillbean without a null check, so a session with no scene skill reaching
-                // this line would throw.
-                sceneincident = scenenumgo - (sceneskillbean as SkillSysBean).OpiSkillRound * sceneskillnum;
+                // result is 4, which is above 3, so Update fires another skill. A session with no
+                // scene skill has no count to keep.
+                if (sceneskillbean != null)
+                {
+                    sceneincident = scenenumgo - (sceneskillbean as SkillSysBean).OpiSkillRound * sceneskillnum;
+                }
             }
         }
 
