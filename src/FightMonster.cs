@@ -694,7 +694,7 @@ namespace AssemblyCSharp
 						}						
 						break;
 					case 4:
-						if (sAttribute.Equals("water")) {
+						if (sAttribute.Equals("fire")) {
 							PropertiesDifferentNum = 1.2f;
 						}						
 						break;

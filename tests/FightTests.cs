@@ -105,11 +105,11 @@ public class FightTests
 		Assert.Contains("text=1788/1788", output);
 		Assert.Contains("UILabel text=张伟", PlayerRun.Printed(output, "hud/cy/Panel/cy_name"));
 		// The drag leaves the stick pulled -0.15 sideways and -0.5 down; the fire ball hits the side
-		// of the water monster (300 HP, defence 20): (84 - 20) * 1.05 = 67.2; then the light card's
-		// (42 - 20) * 1.05 = 23.1. The score counts 67.
+		// of the water monster (300 HP, defence 20), which fire counters: (84 - 20) * 1.05 * 1.2 =
+		// 80.64; then the light card's (42 - 20) * 1.05 = 23.1. The score counts 80.
 		Assert.Contains(" boll_x=-0.15 boll_z=-0.5 ", PlayerRun.Printed(output, "Joy"));
-		Assert.Contains(" iHp=209.7 ", PlayerRun.Printed(output, "boss/monster10102/gw10102"));
-		Assert.Contains("tk2dTextMesh text=67", PlayerRun.Printed(output, "hud/score/score_top"));
+		Assert.Contains(" iHp=196.26 ", PlayerRun.Printed(output, "boss/monster10102/gw10102"));
+		Assert.Contains("tk2dTextMesh text=80", PlayerRun.Printed(output, "hud/score/score_top"));
 		// After the second kick both monsters (attack 60) hit the team's mean defence 53.2: 1788 - 13.6.
 		Assert.Contains("tk2dTextMesh text=1775/1788", PlayerRun.Printed(output, "mySlider/slider_time"));
 	}
