@@ -161,8 +161,7 @@ namespace AssemblyCSharp
                 // The old main socket is closed before the new one opens, so replies come only
                 // from the chosen area's server.
                 NetManager.getInstance().closeSocket("mainsocket");
-                // The port is cast to short, so ports above 32767 wrap to negative values.
-                MsgProcess.getInstance().setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, (short) NetConf.iPort));
+                MsgProcess.getInstance().setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, NetConf.iPort));
                 MsgProcess.getInstance().MainExeResponse = new MsgProcess.ProcessResponse(CacheManager.getInstance().RecceiveDataHandler);
                 this.unLockWindow(this.sLogicName);
                 SendServerDele dele = new SendServerDele(this.sendToServer);

@@ -190,7 +190,7 @@ namespace AssemblyCSharp{
 			ResOldBeanManager tConfigureManager = (ResOldBeanManager)BeanManager.getManagerInstance("ResOldBeanManager");
 			tConfigureManager.dosthOnStartGame();  
 			BasicHandler.initAllHandler();
-			MsgProcess.getInstance().setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, (short)NetConf.iPort));
+			MsgProcess.getInstance().setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, NetConf.iPort));
 			MsgProcess.getInstance().MainExeResponse = new MsgProcess.ProcessResponse(CacheManager.getInstance().RecceiveDataHandler);
 			FirstConnectLogic();
 		}

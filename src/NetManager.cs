@@ -197,7 +197,7 @@ public class MsgProcess
 			Debug.Log("UnitySocket.isNeedReConnect="+UnitySocket.isNeedReConnect);
 			if(UnitySocket.isNeedReConnect){
 				Debug.Log("startNewSocket=");
-				setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, (short) NetConf.iPort));
+				setExeOutConnection(NetManager.getInstance().startNewSocket("mainsocket", NetConf.sIp, NetConf.iPort));
 				//发现超时重传
 					reSetPackage();
 			}else{
@@ -804,7 +804,7 @@ public class NetManager
 		/// Connects only for a new name; if the name is already open, it returns the existing
 		/// socket and ignores url and port.
 		/// </summary>
-		public UnitySocket startNewSocket (string socketName, string url, short pront)
+		public UnitySocket startNewSocket (string socketName, string url, int pront)
 		{
 				UnitySocket tempSocketConnection;
 				lock (allOpenSocket) {

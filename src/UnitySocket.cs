@@ -33,7 +33,7 @@ public class UnitySocket
     public static int timeoutMiliSecond = 30 * 1000;
 
     private string LocalIP;
-    private short LocalPort;
+    private int LocalPort;
 
     private byte[] buffSizeReceive = new byte[HEAD_SIZE]; //表示传来包接下来数据的长度
 
@@ -70,12 +70,12 @@ public class UnitySocket
     /***************************************************************************
     * Function Name  : 设置服务器IP地址和端口
     * Description    : 设置服务器IP地址和端口
-    * Input          : string LocalIP， short LocalPort
+    * Input          : string LocalIP， int LocalPort
     * Output         : N/A
     * Return         : N/A
     * Date           : 2010/2/27
     ***************************************************************************/
-    public void setConnectionInfo(string LocalIP, short LocalPort)
+    public void setConnectionInfo(string LocalIP, int LocalPort)
     {
         this.LocalIP = LocalIP;
         this.LocalPort = LocalPort;

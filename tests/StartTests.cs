@@ -102,6 +102,10 @@ public class AreaTests
 		output = PlayerRun.Run(Start + "; click ScenceMainCamera/Anchor/gonggao/btn-ok; frames 3; click ScenceMainCamera/Anchor/lastloginarea/Button_other; wait ScenceMainCamera/Anchor/arealist/table/item000002; print ScenceMainCamera/Anchor/arealist/table/item000002/Button/Label_status; click ScenceMainCamera/Anchor/arealist/table/item000001/Button; wait scene ui_a; scene");
 		Assert.Contains("UILabel text=维护", output);
 		Assert.Matches(InUiA, output);
+
+		// The servers on a port above 32767.
+		output = PlayerRun.Run(Enter + "; scene", "GAME_SERVER_PORT=" + (40000 + System.Diagnostics.Process.GetCurrentProcess().Id % 20000));
+		Assert.Matches(InUiA, output);
 	}
 
 	[Fact]
