@@ -86,14 +86,15 @@ namespace AssemblyCSharp{
 		}
 
 		/// <summary>
-		/// Runs on a background thread; any exception is only logged, so isDoneReadyData stays
-		/// false and the handshake never starts.
+		/// Runs on a background thread; an exception is logged and shows the disconnect dialog, as a
+		/// failed download does.
 		/// </summary>
 		public void Readyrun() {
 			try
 			{
 				DownLoadConf();
 			}catch (Exception e){
+				GlobalGame.isShowDisconnectDialog = true;
 				Debug.LogError(e.ToString());
 			}
 		}
