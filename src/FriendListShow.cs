@@ -126,7 +126,7 @@ namespace AssemblyCSharp
 				list = BeanManager.getManagerInstance("FriendManager").getListFromCollection("OpiFightScore",OrderType.Desc,null,null);
 				if(list != null)
 				{
-					this.addRowObject(list, "normal");
+					this.addRowObject(list, showType);
 				}
                 MyDebug.Log("friend", "friend list is null!!!!!!!!");
 			}
@@ -138,7 +138,7 @@ namespace AssemblyCSharp
 				list = BeanManager.getManagerInstance("FriendManager").getListFromCollection("OpiFightScore",OrderType.Desc,null,null);	
 				if(list != null)
 				{
-					this.addRowObject(list, "normal");
+					this.addRowObject(list, showType);
 				}
 				// Registers the download callback again after an avatar refresh.
 				QQDLThread.downAllOverDele += new DownAllOverDele(SpriteFresh);
@@ -431,6 +431,15 @@ namespace AssemblyCSharp
                     this.addRowObject(list, "normal");
                 }
                 return;
+            }
+            else
+            {
+                // With no own-account row to update, the rows are rebuilt as they are.
+                List<Bean> list = BeanManager.getManagerInstance("FriendManager").getListFromCollection("OpiFightScore", OrderType.Desc, null, null);
+                if (list != null)
+                {
+                    this.addRowObject(list, "normal");
+                }
             }
         } 
     }
