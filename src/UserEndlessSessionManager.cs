@@ -27,8 +27,7 @@ namespace AssemblyCSharp
 		}
 		
 		/// <summary>
-		/// Only the key is read from the row, so the round fields start at 0. A row with an empty
-		/// sUID gives null.
+		/// Reads the key and both round fields from the row. A row with an empty sUID gives null.
 		/// </summary>
 		public override Bean initBeanBySDR (mySqliteReader sqReader, DBManager2 db2, DBManager2 db3)
 		{
@@ -36,6 +35,8 @@ namespace AssemblyCSharp
 			if(!StringDeal.isNull(uid))
 			{
 				UserEndlessSession bean = new UserEndlessSession(uid);
+				bean.OpiRound = sqReader.getInt("iRound");
+				bean.OpiMaxRound = sqReader.getInt("iMaxRound");
 				return bean;
 			}
 			return null;

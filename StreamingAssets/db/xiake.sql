@@ -131,7 +131,7 @@ INSERT INTO tbl_small_session VALUES
 -- tbl_user_session (UserSessionManager, W): the player's frontier stage. Written by putBeanDb for
 -- server-pushed beans; not read at login.
 CREATE TABLE tbl_user_session (sUID text, sBigSessionID text, sSmallSessionID text);
--- tbl_user_session_endless (UserEndlessSessionManager): only sUID is read; server data.
+-- tbl_user_session_endless (UserEndlessSessionManager): server data.
 CREATE TABLE tbl_user_session_endless (sUID text, iRound integer, iMaxRound integer);
 
 -- ---------------------------------------------------------------- drops
