@@ -6,7 +6,8 @@ namespace AssemblyCSharp
 {
 	/// <summary>
 	/// Screen that lists the player's cards as tiles. It is built once, when the tile prefab has
-	/// loaded, and rebuilt one card at a time when CardManager reports a change.
+	/// loaded; a card that CardManager reports deleted loses its tile, and any other change
+	/// draws the list again.
 	/// </summary>
 	public class CardListShow:FunctionBasic
 	{
@@ -132,15 +133,22 @@ namespace AssemblyCSharp
 			//如果改变过来的是单个的BEAN
 			if(bean!=null)
 			{
+				// A deleted card loses its tile; any other change clears every tile, and the next
+				// Update draws the list again.
+				bool isDel=((Bean)bean).getDoType()==Bean_Do_Type.del;
 				for (int i=0;i<this.gameObject.transform.childCount;i++) 
 				{
 					string k=this.gameObject.transform.GetChild(i).FindChild("card_item_btn").GetComponent<clickbutton>().ParaValue[0];
 					//比较ID是否一致
-					if(((CardBean)bean).getKey().Equals(k))
+					if(!isDel||((CardBean)bean).getKey().Equals(k))
 					{
 						Destroy(this.gameObject.transform.GetChild(i).gameObject);//消除该实例化对象
 					}
 					
+				}
+				if(!isDel)
+				{
+					isinit=false;
 				}
 				this.table.repositionNow=true;
 				return ;
