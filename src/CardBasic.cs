@@ -149,11 +149,11 @@ namespace AssemblyCSharp
         }
 
         /// <summary>
-        /// Score span of the level before iLevel; needs iLevel of at least 2. With [10,30,60] and
-        /// level 3 it gives 30.
+        /// Score span of level iLevel, from its start to the next level. With [10,30,60] and level 3
+        /// it gives 30; level 1 starts at 0, so it gives the first entry.
         /// </summary>
         public int getCardNeedScore_ss(int iLevel, int iStar) => 
-            cardUpLevelScore[iLevel - 1] - cardUpLevelScore[iLevel - 2];
+            iLevel > 1 ? cardUpLevelScore[iLevel - 1] - cardUpLevelScore[iLevel - 2] : cardUpLevelScore[0];
 
         public int getCardNeedScore_sj(CardBean cardBean)
         {
