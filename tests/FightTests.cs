@@ -317,10 +317,10 @@ public class FightTestsLoss
 
 		FightTests.Request(output, "userLogic|BombUpdate");
 		Assert.Contains("children=[pop-boom, pop-x]", PlayerRun.Printed(output, "button/pop_propboom"));
-		// Stage 106's bomb: attack 500 on every monster (300 HP, defence 20): 480 each, so the next
-		// round comes.
+		// Stage 106's bomb: attack 500 on every monster (300 HP, defence 20): 480 each, and 576 on
+		// the water one, which the bomb's fire counters; so the next round comes.
 		Assert.Contains(" iHp=-180 ", PlayerRun.Printed(output, "boss/monster10601/gw10601"));
-		Assert.Contains(" iHp=-180 ", PlayerRun.Printed(output, "boss/monster10602/gw10602"));
+		Assert.Contains(" iHp=-276 ", PlayerRun.Printed(output, "boss/monster10602/gw10602"));
 		Assert.Matches("iRoundNow=1 .*fightbuttonboomnum=0 .*playbuyboomnum=1 ", PlayerRun.Printed(output, "fight/fightcenter"));
 		// Its scene skill (9002, rounds 2-3, after 3 turns) calls a monster (c01) onto a free square.
 		Assert.Contains("new_monster(", PlayerRun.Printed(output, "boss"));
