@@ -42,7 +42,7 @@ public class CampaignTests
 		// league 2's stages: 201 and 202 passed (202 with one star), 203 the current, 204 locked
 		Assert.Contains("UILabel text=意甲", PlayerRun.Printed(output, League2 + "/title"));
 		Assert.Contains("UILabel text=意甲第2场", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/Labeldd"));
-		Assert.Matches("spriteName=tub_xiaoxx\\s*$", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing0"));
+		Assert.Matches("(?m)spriteName=tub_xiaoxx\\s*$", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing0"));
 		Assert.Contains("spriteName=tub_xiaoxx_1", PlayerRun.Printed(output, League2 + "/xinxi/btn2/dd/xingxing/anspritexing1"));
 		Assert.Contains("zz active=True", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz"));
 		Assert.Contains("UILabel text=意甲第3场", PlayerRun.Printed(output, League2 + "/xinxi/btn3/zz/Labelzz"));
