@@ -432,6 +432,7 @@ public class UnitySocket
         catch (Exception e)
         {
             sendRight = false;
+
             Debug.LogWarning("e.ErrorCode=" + e.ToString());
 
         }
